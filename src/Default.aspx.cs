@@ -23,7 +23,7 @@ namespace QuaraDor
             wsRenmevikAuthenticator.RenmevikSSO sso = new wsRenmevikAuthenticator.RenmevikSSO();
             System.Net.NetworkCredential cred = new System.Net.NetworkCredential("SSO_SERVICE_USER", "SSO_SERVICE_PASSWORD");
             sso.Credentials = cred;
-            sso.Url = "https://sso-host.example/msso/Auth/User.asmx ";
+            sso.Url = Properties.Settings.Default.Renmevik_wsRenmevikAuthenticator_RenmevikSSO;
 
             try
             {

@@ -61,7 +61,7 @@ namespace QuaraDor
                     // Form keys are "checkbox-" plus the rendered ID plus one trailing character,
                     // so Substring(9, Length - 10) drops the 9-char prefix and that last
                     // character. For "checkbox-1|42]" this gives "1|42"; the part after the pipe
-                    // is the course ID and the part before it is the header ID.
+                    // is the formal link ID and the part before it is the header ID.
                     allValues = key.Substring(9, key.Length - 10);
                     splitCheckBoxValues = allValues.ToString().Split('|');
                     id = Convert.ToInt32(splitCheckBoxValues[1]);
@@ -72,7 +72,7 @@ namespace QuaraDor
                 {
                     // The informal prefix "checkboxi-" is 10 characters, one more than the formal
                     // one, so the offsets are 10 and Length - 11. The "header|course" layout is
-                    // the same, and the second part is the course ID.
+                    // the same, and the second part is the informal link ID.
                     allValues = key.Substring(10, key.Length - 11);
                     splitCheckBoxValues = allValues.ToString().Split('|');
                     id2 = Convert.ToInt32(splitCheckBoxValues[1]);
@@ -121,7 +121,7 @@ namespace QuaraDor
             foreach (CourseItem ci in formalListItems)
             {
                 userItem = new UserCourseItem();
-                userItem.CourseId = ci.CourseId;
+                userItem.CourseId = ci.FormalOrInformalCourseId;
                 userItem.CompetencyId = Convert.ToInt32(Session["CompetencyId"]);
                 userItem.PerformanceContributionId = Convert.ToInt32(Session["PerformanceContributionId"]);
                 userItem.Formal = true;
@@ -519,7 +519,7 @@ namespace QuaraDor
                 foreach (CourseItem localItem in formalCourses)
                 {
                     courseItem = Resources.FormalCourse;
-                    courseItem = courseItem.Replace("[ID]", ddlHeader.ID + "|" + localItem.CourseId.ToString());
+                    courseItem = courseItem.Replace("[ID]", ddlHeader.ID + "|" + localItem.FormalOrInformalCourseId.ToString());
                     courseItem = courseItem.Replace("[Title]", localItem.Description);
 
                     // showLinkInformation is never reset, so once any course has a link, the link
@@ -527,11 +527,10 @@ namespace QuaraDor
                     if (localItem.Description.Contains("<a") && !showLinkInformation)
                         showLinkInformation = true;
 
-                    // A box is ticked if the course ID appears anywhere in the list, whatever the
-                    // pair or whether the course is formal or informal. So a formal and an
-                    // informal course that share an ID tick each other.
+                    // A box is ticked if its link is in the list. The list's CourseId holds the
+                    // link ID, so the kind is compared too: formal and informal link IDs overlap.
                     List<UserCourseItem> userCourseItems = ((List<UserCourseItem>)Session["CourseList"]).Select(u => new { u })
-                                               .Where(b => b.u.CourseId == localItem.CourseId)
+                                               .Where(b => b.u.Formal && b.u.CourseId == localItem.FormalOrInformalCourseId)
                                                .Select(b => new { b.u })
                                                .Select(b => b.u).ToList();
 
@@ -620,14 +619,14 @@ namespace QuaraDor
                 foreach (CourseItem localItem in informalCourses)
                 {
                     courseItem = Resources.InformalCourse;
-                    courseItem = courseItem.Replace("[ID]", ddlHeader.ID + "|" + localItem.CourseId.ToString());
+                    courseItem = courseItem.Replace("[ID]", ddlHeader.ID + "|" + localItem.FormalOrInformalCourseId.ToString());
                     courseItem = courseItem.Replace("[Title]", localItem.Description);
 
                     if (localItem.Description.Contains("<a") && !showLinkInformation)
                         showLinkInformation = true;
 
                     List<UserCourseItem> userCourseItems = ((List<UserCourseItem>)Session["CourseList"]).Select(u => new { u })
-                                               .Where(b => b.u.CourseId == localItem.CourseId)
+                                               .Where(b => !b.u.Formal && b.u.CourseId == localItem.FormalOrInformalCourseId)
                                                .Select(b => new { b.u })
                                                .Select(b => b.u).ToList();
 
@@ -646,7 +645,7 @@ namespace QuaraDor
                     allItems += courseItem;
 
                     // Bullets are added right after their course, inside that header's block.
-                    informalBullets = bLayer.GetInformalBullets(localItem.CourseId);
+                    informalBullets = bLayer.GetInformalBullets(localItem.FormalOrInformalCourseId);
                     if (informalBullets != null && informalBullets.Count > 0)
                     {
                         allItems += Resources.InformalBulletList;

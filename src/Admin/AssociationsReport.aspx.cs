@@ -274,6 +274,50 @@ namespace QuaraDor.Admin
             // ADD OUR DETAIL VIEW TO THE MASTER GRID
             rgDetails.MasterTableView.DetailTables.Add(viewInformal);            
         }
+
+
+        // The course-range search: every association of the courses whose id lies between the two.
+        private void BuildDetailsGrid(bool dataSourceOnly, string startCourseId, string endCourseId)
+        {
+            BusinessLayer bl = new BusinessLayer();
+
+            BindDetailsGrid(dataSourceOnly, bl.GetAssociationsReportData(Convert.ToInt32(startCourseId), Convert.ToInt32(endCourseId)), "Courses " + startCourseId + " to " + endCourseId);
+        }
+
+
+        // The filter search: the associations matching every pipe-joined id list.
+        private void BuildDetailsGrid(bool dataSourceOnly, string positionTypes, string leadershipLevels, string brandCategories, string continents, string performanceContributions, string competencies, string courseTypes, string categories)
+        {
+            BusinessLayer bl = new BusinessLayer();
+
+            BindDetailsGrid(dataSourceOnly, bl.GetAssociationsReportData(positionTypes, leadershipLevels, brandCategories, continents, performanceContributions, competencies, courseTypes, categories), "Selected Filters");
+        }
+
+
+        // When called from NeedDataSource (dataSourceOnly) the grid binds itself, so only the caption
+        // and data source are set; an empty result hides the grid and shows a message instead.
+        private void BindDetailsGrid(bool dataSourceOnly, List<AssociationsReportItem> associations, string subtitle)
+        {
+            rgDetails.MasterTableView.Caption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">Associations<br /><br />" + subtitle + "</span>";
+            rgDetails.DataSource = associations;
+
+            if (dataSourceOnly)
+            {
+                return;
+            }
+
+            rgDetails.DataBind();
+
+            if (rgDetails.Items.Count <= 0)
+            {
+                rgDetails.Visible = false;
+                this.ValidationMessage.Text = "<div style=\"width:940px;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/error.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Maroon;\">No associations were found for the selected criteria.</span></div></div><br /><br />";
+                return;
+            }
+
+            rgDetails.Visible = true;
+            this.ValidationMessage.Text = "";
+        }
         #endregion
 
         #region Events

@@ -555,6 +555,36 @@ public partial class LearningActivityReport : WebpageBase
     }
 
     /// <summary>
+    /// From NeedDataSource (dataSourceOnly) only the caption and data source are set, as the grid
+    /// binds itself; otherwise the grid is bound, and an empty result hides it behind a message.
+    /// </summary>
+    private void BuildDetailsGrid(bool dataSourceOnly, DateTime startDate, DateTime endDate, string positionTypes, string leadershipLevels, string brandCategories,
+        string continents, string performanceContributions, string competencies, string courseTypes, string categories)
+    {
+        BusinessLayer bl = new BusinessLayer();
+
+        rgDetails.MasterTableView.Caption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">Learning Activity<br /><br />" + startDate.ToString("MM/dd/yyyy") + " to " + endDate.ToString("MM/dd/yyyy") + "</span>";
+        rgDetails.DataSource = bl.GetLearningActivityReportData(startDate, endDate, positionTypes, leadershipLevels, brandCategories, continents, performanceContributions, competencies, courseTypes, categories);
+
+        if (dataSourceOnly)
+        {
+            return;
+        }
+
+        rgDetails.DataBind();
+
+        if (rgDetails.Items.Count <= 0)
+        {
+            rgDetails.Visible = false;
+            ValidationMessage.Text = "<div style=\"width:940px;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/error.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Maroon;\">No learning activity was found for the selected date range and filters.</span></div></div><br /><br />";
+            return;
+        }
+
+        rgDetails.Visible = true;
+        ValidationMessage.Text = "";
+    }
+
+    /// <summary>
     /// The Count header text is set again on every header creation, so the sortable link's text
     /// stays "Count" even when the grid would otherwise show something else, such as an aggregate
     /// label.

@@ -1225,7 +1225,7 @@ namespace QuaraDor.Admin
                             {
                                 foreach(int CategoryHeaderId in iCategories)
                                 {
-                                    var vacInformal = dBOps.GetInformalCourses(CategoryHeaderId, CourseId, PositionTypeId, LeadershipLevelId, PerformanceContributionId, CompetencyId, "");
+                                    var vacInformal = dBOps.GetInformalCourses(PositionTypeId, LeadershipLevelId, 0, 0, PerformanceContributionId, CompetencyId, CategoryHeaderId);
 
                                     // The new row is placed last in its group. For example, if the
                                     // existing sort orders are 1, 2 and 5, the new row gets 6. A

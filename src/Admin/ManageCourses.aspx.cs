@@ -205,7 +205,7 @@ namespace QuaraDor.Admin
                         if (rgMain.PageCount >= (Convert.ToInt32(Session["Filter10"].ToString()) + 1))
                         {
                             rgMain.CurrentPageIndex = Convert.ToInt32(Session["Filter10"].ToString());
-                            rgMain.Rebind();
+                            rgMain.DataBind();
                         }
 
                         ddlCourseTypes.SelectedValue = _CourseType;

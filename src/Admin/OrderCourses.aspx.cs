@@ -537,7 +537,7 @@ namespace QuaraDor.Admin
             {
                 if (Convert.ToInt32(selectedCourseType) == 1)  // Leadership Level Change for Formal
                 {
-                    List<DropDownListItem> brandCategories = model.GetBrandCategories(Convert.ToInt32(selectedPositionType), Convert.ToInt32(selectedCourseType));
+                    List<DropDownListItem> brandCategories = model.GetBrandCategories(Convert.ToInt32(selectedPositionType), Convert.ToInt32(selectedLeadershipLevel));
                     ddlBrandCategories.Enabled = true;
                     this.ddlBrandCategories.DataSource = brandCategories;
                     this.ddlBrandCategories.DataValueField = "ID";
@@ -1003,13 +1003,13 @@ namespace QuaraDor.Admin
 
                     if (this.SelectedCourseType.Value == "1")
                     {
-                        // For a formal link the course id comes from FormalOrInformalCourseId. For
-                        // an informal link it comes from ID2. The edit window opens only if that
-                        // course is found.
+                        // For a formal link the course id comes from CourseId. For an informal
+                        // link it comes from ID2. The edit window opens only if that course is
+                        // found.
                         var informalcourses = model.GetFormalCourse(Convert.ToInt32(e.CommandArgument.ToString()));
                         if (informalcourses != null)
                         {
-                            pkId = informalcourses.FormalOrInformalCourseId;
+                            pkId = informalcourses.CourseId;
                             sortOrder = informalcourses.SortOrder;
                         }
 

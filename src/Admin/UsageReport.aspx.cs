@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Microsoft.Samples.EntityDataReader;
 using Telerik.Web.UI;
 using Telerik.Charting;
 using QuaraDor.Business;

@@ -1,3 +1,5 @@
+using System.Data.Objects.DataClasses;
+
 namespace QuaraDor.Business
 {
     #region Contexts

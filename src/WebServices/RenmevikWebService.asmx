@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="RenmevikWebService.asmx.cs" Class="QuaraDor.WebServices.RenmevikWebService" %>
