@@ -419,10 +419,11 @@ namespace QuaraDor.Admin
         {
             if (GetCache("GridData") != null)
             {
-                DetailsGrid.DataSource = (List<CourseLinkItem>)GetCache("GridData");
-                
                 //prevent buggy timing issues that cause rebind to call more than once per timer, this really helps display grid properly
                 System.Threading.Thread.Sleep(1000);
+                // Read after the wait, so rows the worker added while it lasted are shown with the
+                // completion it may have reached meanwhile.
+                DetailsGrid.DataSource = (List<CourseLinkItem>)GetCache("GridData");
             }
             // The timer keeps polling only while the worker reports loading; cancel or completion
             // stops it on the next rebind.

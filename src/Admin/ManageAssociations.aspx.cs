@@ -307,6 +307,9 @@ namespace QuaraDor.Admin
 
                     trBrandCategory.Visible = true;
                     trContinent.Visible = true;
+                    // An informal edit hides the two rows with CSS, which view state keeps.
+                    trBrandCategory.Style.Remove("display");
+                    trContinent.Style.Remove("display");
 
                     rcbBrandCategories.Visible = true;
                     rcbContinents.Visible = true;

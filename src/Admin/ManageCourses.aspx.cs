@@ -205,7 +205,6 @@ namespace QuaraDor.Admin
                         if (rgMain.PageCount >= (Convert.ToInt32(Session["Filter10"].ToString()) + 1))
                         {
                             rgMain.CurrentPageIndex = Convert.ToInt32(Session["Filter10"].ToString());
-                            rgMain.DataBind();
                         }
 
                         ddlCourseTypes.SelectedValue = _CourseType;
@@ -267,6 +266,12 @@ namespace QuaraDor.Admin
                         {
                             ddlCompetencies.SelectedValue = _Competency;
                         }
+
+                        // The search above ran while the levels below position type were still
+                        // disabled, so it counted them as "All". It runs again with them restored
+                        // and is bound on the saved page.
+                        rgMain.DataSource = ReturnCoursesBySearch(_CourseType, _PositionType, _LeadershipLevel, _BrandCategory, _Continent, _PerformanceContribution, _Competency, _Title);
+                        rgMain.DataBind();
                     }
                 }
                 else

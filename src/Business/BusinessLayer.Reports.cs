@@ -6,9 +6,9 @@ namespace QuaraDor.Business
 {
     /// <summary>
     /// The associations and learning activity report queries. Their filters arrive as the pages'
-    /// pipe-joined id lists ("3|7|12"); a course type list holds 1 (formal) and 2 (informal), a
-    /// category list -1 (instructor-led) and -2 (online) for formal rows and header ids for
-    /// informal ones.
+    /// pipe-joined id lists ("3|7|12"), an empty list meaning all; a course type list holds 1
+    /// (formal) and 2 (informal), a category list -1 (instructor-led) and -2 (online) for formal
+    /// rows and header ids for informal ones.
     /// </summary>
     public partial class BusinessLayer
     {
@@ -24,8 +24,8 @@ namespace QuaraDor.Business
             string performanceContributions, string competencies, string courseTypes, string categories)
         {
             Dictionary<string, object> args = ReportFilter(positionTypes, leadershipLevels, brandCategories, continents, performanceContributions, competencies, courseTypes, categories);
-            return Associations(FormalFilter + " AND FIND_IN_SET(1, @types) AND FIND_IN_SET(IF(x.OnlineLearning, -2, -1), @cats)",
-                InformalFilter + " AND FIND_IN_SET(2, @types) AND FIND_IN_SET(x.InformalCourseHeaderId, @cats)", args);
+            return Associations(FormalFilter + " AND (@types = '' OR FIND_IN_SET(1, @types)) AND (@cats = '' OR FIND_IN_SET(IF(x.OnlineLearning, -2, -1), @cats))",
+                InformalFilter + " AND (@types = '' OR FIND_IN_SET(2, @types)) AND (@cats = '' OR FIND_IN_SET(x.InformalCourseHeaderId, @cats))", args);
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace QuaraDor.Business
                 " LEFT JOIN PerformanceContributions pc ON pc.PerformanceContributionId = x.PerformanceContributionId LEFT JOIN Competencies cp ON cp.CompetencyId = x.CompetencyId" +
                 " LEFT JOIN InformalCourseHeaders h ON h.InformalCourseHeaderId = x.InformalCourseHeaderId" +
                 " WHERE g.UsageDate BETWEEN @start AND @end AND " + FormalFilter +
-                " AND FIND_IN_SET(x.CourseTypeId, @types) AND FIND_IN_SET(IF(x.CourseTypeId = 1, IF(x.OnlineLearning, -2, -1), x.InformalCourseHeaderId), @cats)" +
+                " AND (@types = '' OR FIND_IN_SET(x.CourseTypeId, @types)) AND (@cats = '' OR FIND_IN_SET(IF(x.CourseTypeId = 1, IF(x.OnlineLearning, -2, -1), x.InformalCourseHeaderId), @cats))" +
                 " GROUP BY DATE(g.UsageDate), x.CompetencyTypeId, x.CompetencyLevelId, x.CompetencyCategoryId, x.ContinentId, x.PerformanceContributionId," +
                 " x.CompetencyId, x.CourseTypeId, x.OnlineLearning, x.InformalCourseHeaderId ORDER BY UsageDate, PositionType, LeadershipLevel, CourseType, Category", args);
         }

@@ -67,6 +67,18 @@ namespace Telerik.Web.UI
             }
         }
 
+        /// <summary>A posted number outside MinValue and MaxValue is replaced by the nearest bound, text included.</summary>
+        protected override bool LoadPostData(string postDataKey, NameValueCollection postCollection)
+        {
+            bool changed = base.LoadPostData(postDataKey, postCollection);
+            double? value = Value;
+            if (value == MinValue || value == MaxValue)
+            {
+                Value = value;
+            }
+            return changed;
+        }
+
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             base.AddAttributesToRender(writer);

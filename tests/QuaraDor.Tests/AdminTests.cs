@@ -42,9 +42,10 @@ namespace QuaraDor.Tests
         {
             Browser b = Browser.Admin();
             Assert.EndsWith("Admin/Home.aspx", b.Url.AbsolutePath);
-            Assert.Contains("href=\"ManagePositionTypes.aspx\"", b.Html);
-            Assert.Contains("ManageInformalCourseHeaders.aspx", b.Html);
+            Assert.Matches("<a href=\"ManagePositionTypes.aspx\"><img [^>]*imgManagePositionTypes", b.Html);
+            Assert.Matches("<a href=\"ManageCourses.aspx\"><img [^>]*Image15", b.Html);
             Assert.Contains("Log Out", b.Html);
+            Assert.Contains("LinkVerifierReport.aspx", b.Html);
 
             b.PostBack("", b.Field("ibUsageReport") + ".x", "1", b.Field("ibUsageReport") + ".y", "1");
             Assert.EndsWith("Admin/UsageReport.aspx", b.Url.AbsolutePath);
