@@ -66,7 +66,7 @@ INSERT INTO InformalCourseHeaders (InformalCourseHeaderId, Description, SortOrde
 INSERT INTO Courses (CourseId, Description) VALUES
 (1, 'Leading High-Performance Teams'),
 (2, 'Effective Business Communication'),
-(3, '<a href="https://learning.example.com/decisions" target="_blank">Decision Making Essentials</a> (e-learning)'),
+(3, 'Decision Making Essentials (e-learning)'),
 (4, 'Coaching for Results'),
 (5, 'Present a topic at your next team meeting'),
 (6, 'Read "Crucial Conversations: Tools for Talking When Stakes Are High"'),
