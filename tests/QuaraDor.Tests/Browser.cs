@@ -127,6 +127,29 @@ namespace QuaraDor.Tests
             return browser;
         }
 
+        /// <summary>Chooses an option of an auto-postback list, as a browser's change does.</summary>
+        public string Choose(string id, string value)
+        {
+            return PostBack(Field(id), Field(id), value);
+        }
+
+        /// <summary>Signs on and builds the guide for Property / Manager / Luxury / North America /
+        /// Delivers Results and the competency with that id: the seed links courses to that choice.</summary>
+        public static Browser Guide(string competencyId)
+        {
+            Browser browser = SignedOn();
+            browser.Get("Home.aspx");
+            foreach (string[] step in new[] { new[] { "ddlCompetencyType", "Property" }, new[] { "ddlCompetencyLevel", "Manager" },
+                new[] { "ddlCompetencyCategory", "Luxury" }, new[] { "ddlContinent", "North America" } })
+            {
+                browser.Choose(step[0], browser.Option(step[0], step[1]));
+            }
+            browser.PostBack("ContinueLink");
+            browser.Choose("ddlPerformanceContribution", browser.Option("ddlPerformanceContribution", "Delivers Results"));
+            browser.Choose("ddlCompetency", competencyId);
+            return browser;
+        }
+
         /// <summary>Logs on to the admin area with the log-on of a fresh install.</summary>
         public static Browser Admin()
         {

@@ -43,16 +43,11 @@ namespace QuaraDor.Tests
                 .Select(row => Regex.Match(row.Value, "__doPostBack\\((?:'|&#39;)([^'&]*" + Regex.Escape(id) + ")")).First(m => m.Success).Groups[1].Value;
         }
 
-        private static void Choose(Browser b, string id, string value)
-        {
-            b.PostBack(b.Field(id), b.Field(id), value);
-        }
-
         /// <summary>Manage Courses searched for the tag under a course type ("1", "2", "-1" Unassigned).</summary>
         private Browser Search(Browser b, string courseType)
         {
             b.Get("/Admin/ManageCourses.aspx");
-            Choose(b, "ddlCourseTypes", courseType);
+            b.Choose("ddlCourseTypes", courseType);
             b.PostBack("", b.Field("txtTitle"), tag, b.Field("btnSearch"), "Search");
             return b;
         }
@@ -74,22 +69,6 @@ namespace QuaraDor.Tests
         {
             string[] hidden = { "hdnPositionTypes", "hdnLeadershipLevels", "hdnBrandCategories", "hdnContinents", "hdnPerformanceContributions", "hdnCompetencies", "hdnCategories" };
             b.PostBack("", hidden.Zip(values.Split(','), (h, v) => new[] { b.Field(h), v }).SelectMany(p => p).Concat(new[] { b.Field("hdnFormAction"), action }).Concat(fields).ToArray());
-        }
-
-        /// <summary>The user's guide for Property / Manager / Luxury / North America / Delivers Results and the test's competency.</summary>
-        private Browser Guide()
-        {
-            Browser b = Browser.SignedOn();
-            b.Get("/Home.aspx");
-            foreach (string[] step in new[] { new[] { "ddlCompetencyType", "Property" }, new[] { "ddlCompetencyLevel", "Manager" },
-                new[] { "ddlCompetencyCategory", "Luxury" }, new[] { "ddlContinent", "North America" } })
-            {
-                Choose(b, step[0], b.Option(step[0], step[1]));
-            }
-            b.PostBack("ContinueLink");
-            Choose(b, "ddlPerformanceContribution", b.Option("ddlPerformanceContribution", "Delivers Results"));
-            Choose(b, "ddlCompetency", competency.ToString());
-            return b;
         }
 
         [Fact]
@@ -152,11 +131,11 @@ namespace QuaraDor.Tests
             Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM FormalCourses WHERE CourseId = @p0 AND CompetencyId = @p1 AND CompetencyCategoryId = 1 AND OnlineLearning = 0", id, competency));
 
             b.PostBack(b.Field("btnAddNew"));
-            Choose(b, "ddlCourseTypes", "2");
+            b.Choose("ddlCourseTypes", "2");
             Save(b, "PerformInsert", "1,3,,,1," + competency + ",2");
             Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM InformalCourses WHERE CourseId = @p0 AND CompetencyId = @p1 AND InformalCourseHeaderId = 2", id, competency));
 
-            string home = Guide().Html;
+            string home = Browser.Guide(competency.ToString()).Html;
             Assert.Equal(2, Regex.Matches(home, course).Count);
 
             b.PostBack(RowLink(b, "Formal", "lbEdit"));
@@ -187,7 +166,7 @@ namespace QuaraDor.Tests
             Assert.Contains("Position Type required", b.Html);
             foreach (string id in new[] { "ddlPositionTypes", "ddlLeadershipLevels", "ddlBrandCategories", "ddlContinents", "ddlPerformanceContributions" })
             {
-                Choose(b, id, id == "ddlLeadershipLevels" ? "3" : "1");
+                b.Choose(id, id == "ddlLeadershipLevels" ? "3" : "1");
             }
             b.PostBack("", b.Field("ddlCompetencies"), competency.ToString(), b.Field("ddlTypes"), "2", b.Field("btnSearch"), "Search");
             Assert.Contains("First " + tag, b.Html);
@@ -204,7 +183,7 @@ namespace QuaraDor.Tests
             Assert.Equal(5, Db.Count("SELECT SortOrder FROM FormalCourses WHERE CourseId = @p0", first));
             Assert.True(b.Html.IndexOf("Second " + tag) < b.Html.IndexOf("First " + tag));
 
-            string home = Guide().Html;
+            string home = Browser.Guide(competency.ToString()).Html;
             Assert.True(home.IndexOf("Second " + tag) > 0 && home.IndexOf("Second " + tag) < home.IndexOf("First " + tag));
         }
 
@@ -229,8 +208,8 @@ namespace QuaraDor.Tests
             Link(Insert("INSERT INTO Courses (Description) VALUES (@p0)", "Senior " + tag), true, 1, 2);
             Browser b = Browser.Admin();
             b.Get("/Admin/ManageCourses.aspx");
-            Choose(b, "ddlPositionTypes", "1");
-            Choose(b, "ddlLeadershipLevels", "3");
+            b.Choose("ddlPositionTypes", "1");
+            b.Choose("ddlLeadershipLevels", "3");
             b.PostBack("", b.Field("txtTitle"), tag, b.Field("btnSearch"), "Search");
             b.PostBack(RowLink(b, "Manager " + tag, "lbAssociations"));
             b.PostBack("", b.Field("btnReturn"), "Return to Courses");
@@ -253,7 +232,7 @@ namespace QuaraDor.Tests
             Assert.Contains("Please select at least one brand category", b.Html);
             Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM FormalCourses WHERE CourseId = @p0", id));
 
-            Choose(b, "ddlCourseTypes", "2");
+            b.Choose("ddlCourseTypes", "2");
             Save(b, "PerformInsert", "1,3,,,1," + competency + ",");
             Assert.Contains("Please select at least one category", b.Html);
             Save(b, "PerformInsert", "1,3,,,1," + competency + ",1");

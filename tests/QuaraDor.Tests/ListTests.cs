@@ -154,7 +154,7 @@ namespace QuaraDor.Tests
             Action<Browser> open = b =>
             {
                 b.Get("/Admin/ManageCourses.aspx");
-                b.PostBack(b.Field("ddlCourseTypes"), b.Field("ddlCourseTypes"), "2");
+                b.Choose("ddlCourseTypes", "2");
                 b.PostBack("", b.Field("txtTitle"), course, b.Field("btnSearch"), "Search");
                 b.PostBack(RowTarget(b, course, "lbAssociations"));
                 b.PostBack(RowTarget(b, "On-the-Job Experiences", "lblBullets"));
@@ -169,15 +169,7 @@ namespace QuaraDor.Tests
                 AddEditDelete(b, "InformalCourseBullets", "Description", false, true, Uri.EscapeDataString, (bullet, added) =>
                 {
                     if (!added) return;
-                    Browser user = Browser.SignedOn();
-                    user.Get("Home.aspx");
-                    foreach (string[] choice in new[] { new[] { "ddlCompetencyType", "Property" }, new[] { "ddlCompetencyLevel", "Manager" },
-                        new[] { "ddlCompetencyCategory", "Luxury" }, new[] { "ddlContinent", "North America" }, null,
-                        new[] { "ddlPerformanceContribution", "Delivers Results" }, new[] { "ddlCompetency", "Communication" } })
-                    {
-                        if (choice == null) user.PostBack("ContinueLink");
-                        else user.PostBack(user.Field(choice[0]), user.Field(choice[0]), user.Option(choice[0], choice[1]));
-                    }
+                    Browser user = Browser.Guide("1");
                     Assert.Matches(Regex.Escape(course) + "</td></tr><tr><td></td><td[^>]*><ul><li>" + Regex.Escape(bullet) + "</li>", user.Html);
                     string box = Regex.Match(user.Html, "name=\"(checkboxi-\\d+\\|\\d+\\])\"[^>]*/></td><td[^>]*>" + Regex.Escape(course)).Groups[1].Value;
                     user.PostBack("aSave", box, "on");
@@ -227,7 +219,7 @@ namespace QuaraDor.Tests
                 Assert.Contains(prefix + " 20", b.Html);
                 Assert.DoesNotContain("Page 1 of", b.Html);
 
-                b.PostBack(b.Field("PageSizeComboBox"), b.Field("PageSizeComboBox"), "50");
+                b.Choose("PageSizeComboBox", "50");
                 Assert.Contains("Page 1 of 1", b.Html);
                 Assert.Contains(prefix + " 10", b.Html);
                 Assert.Contains(prefix + " 20", b.Html);

@@ -77,7 +77,7 @@ namespace QuaraDor.Tests
         {
             Browser user = Browser.SignedOn();
             user.Get("Home.aspx");
-            user.PostBack(user.Field("ddlCompetencyType"), user.Field("ddlCompetencyType"), user.Option("ddlCompetencyType", "Administrative Professional"));
+            user.Choose("ddlCompetencyType", user.Option("ddlCompetencyType", "Administrative Professional"));
 
             Browser report = Generate("UsageReport.aspx", "btnGenerate", "$StartDate", Today, "$EndDate", Today, "$Categories", "1");
             long count = Db.Count("SELECT COUNT(*) FROM CompetencyTypeCounts WHERE CompetencyTypeId = 3 AND DATE(UsageDate) = CURDATE()");
@@ -92,9 +92,9 @@ namespace QuaraDor.Tests
         {
             Browser user = Browser.SignedOn("token-bob");
             user.Get("Home.aspx");
-            user.PostBack(user.Field("ddlCompetencyType"), user.Field("ddlCompetencyType"), user.Option("ddlCompetencyType", "Administrative Professional"));
+            user.Choose("ddlCompetencyType", user.Option("ddlCompetencyType", "Administrative Professional"));
             user.PostBack("ContinueLink");
-            user.PostBack(user.Field("ddlCompetency"), user.Field("ddlCompetency"), user.Option("ddlCompetency", "Planning and Organizing"));
+            user.Choose("ddlCompetency", user.Option("ddlCompetency", "Planning and Organizing"));
             user.PostBack("aSave", Regex.Matches(user.Html, "name=\"(checkboxi?-[^\"]*)\"").Cast<Match>().SelectMany(m => new[] { m.Groups[1].Value, "on" }).ToArray());
             Assert.EndsWith("/results.aspx", user.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
 
@@ -121,7 +121,7 @@ namespace QuaraDor.Tests
             int course = CreateCourse(admin, "Report course " + tag);
             try
             {
-                admin.PostBack(admin.Field("ddlCourseTypes"), admin.Field("ddlCourseTypes"), "-1");
+                admin.Choose("ddlCourseTypes", "-1");
                 admin.PostBack("", admin.Field("txtTitle"), tag, admin.Field("btnSearch"), "Search");
                 admin.PostBack(Regex.Match(admin.Html, "__doPostBack\\(&#39;([^&]*lbAssociations)&#39;").Groups[1].Value);
                 foreach (string type in new[] { "1", "2" })
@@ -129,7 +129,7 @@ namespace QuaraDor.Tests
                     admin.PostBack("", admin.Field("btnAddNew"), "Add New Association");
                     if (type == "2")
                     {
-                        admin.PostBack(admin.Field("ddlCourseTypes"), admin.Field("ddlCourseTypes"), type);
+                        admin.Choose("ddlCourseTypes", type);
                     }
                     admin.PostBack("", admin.Field("hdnPositionTypes"), "3", admin.Field("hdnLeadershipLevels"), "14", admin.Field("hdnBrandCategories"), "6",
                         admin.Field("hdnContinents"), "7", admin.Field("hdnPerformanceContributions"), "6", admin.Field("hdnCompetencies"), "5",

@@ -9,22 +9,6 @@ namespace QuaraDor.Tests
     /// <summary>The user side: sign on, build the guide, results, PDF, log off, the web service.</summary>
     public class UserTests
     {
-        /// <summary>Chooses Property / Manager / Luxury / North America, then Delivers Results and
-        /// Communication: the seed links formal and self directed courses to that choice.</summary>
-        private static Browser BuildGuide(Browser browser)
-        {
-            browser.Get("Home.aspx");
-            foreach (string[] step in new[] { new[] { "ddlCompetencyType", "Property" }, new[] { "ddlCompetencyLevel", "Manager" },
-                new[] { "ddlCompetencyCategory", "Luxury" }, new[] { "ddlContinent", "North America" } })
-            {
-                browser.PostBack(browser.Field(step[0]), browser.Field(step[0]), browser.Option(step[0], step[1]));
-            }
-            browser.PostBack("ContinueLink");
-            browser.PostBack(browser.Field("ddlPerformanceContribution"), browser.Field("ddlPerformanceContribution"), browser.Option("ddlPerformanceContribution", "Delivers Results"));
-            browser.PostBack(browser.Field("ddlCompetency"), browser.Field("ddlCompetency"), browser.Option("ddlCompetency", "Communication"));
-            return browser;
-        }
-
         [Fact]
         public void SignOnRecordsTheLogOnShowsTheDisclaimerAndContinuesToHome()
         {
@@ -54,7 +38,7 @@ namespace QuaraDor.Tests
         [Fact]
         public void TheGuideListsTheMatchingCoursesAndSaveRecordsItAndShowsTheResults()
         {
-            Browser browser = BuildGuide(Browser.SignedOn());
+            Browser browser = Browser.Guide("1");
             Assert.Contains("Leading High-Performance Teams", browser.Html);
             Assert.Contains("Present a topic at your next team meeting", browser.Html);
             Assert.Contains("Ask two colleagues for feedback afterwards", browser.Html);
@@ -86,7 +70,7 @@ namespace QuaraDor.Tests
         [Fact]
         public void SaveWithNothingTickedAsksForACourse()
         {
-            Browser browser = BuildGuide(Browser.SignedOn());
+            Browser browser = Browser.Guide("1");
             long guides = Db.Count("SELECT COUNT(*) FROM UserGuides");
             browser.PostBack("aSave");
             Assert.EndsWith("/Home.aspx", browser.Url.AbsolutePath);
@@ -99,12 +83,12 @@ namespace QuaraDor.Tests
         {
             Browser browser = Browser.SignedOn();
             browser.Get("Home.aspx");
-            browser.PostBack(browser.Field("ddlCompetencyType"), browser.Field("ddlCompetencyType"), "3");
+            browser.Choose("ddlCompetencyType", "3");
             Assert.DoesNotContain("Select Leadership Level", browser.Html);
             Assert.Contains("ContinueLink", browser.Html);
             browser.PostBack("ContinueLink");
             Assert.DoesNotContain("Leadership Level : ", browser.Html);
-            browser.PostBack(browser.Field("ddlCompetency"), browser.Field("ddlCompetency"), browser.Option("ddlCompetency", "Planning and Organizing"));
+            browser.Choose("ddlCompetency", browser.Option("ddlCompetency", "Planning and Organizing"));
             Assert.Contains("Managing Priorities and Time", browser.Html);
         }
 
