@@ -5,7 +5,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 
 need=()
-for pkg in mono-complete mono-fastcgi-server4 nginx-light mariadb-server poppler-utils; do
+for pkg in mono-complete mono-fastcgi-server4 nginx-light mariadb-server; do
     dpkg -s "$pkg" >/dev/null 2>&1 || need+=("$pkg")
 done
 if [ ${#need[@]} -gt 0 ]; then
