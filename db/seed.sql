@@ -106,8 +106,8 @@ INSERT INTO InformalCourseBullets (InformalCourseId, Description, SortOrder) VAL
 (3, 'Write down three things you will do differently', 2),
 (5, 'Offer to present the monthly office update', 1);
 
--- The admin: LogOnId admin, password Admin123. PasswordHash is the lower-case hex SHA-256 of
+-- The admin: LogOnId administrator, password Admin123. PasswordHash is the lower-case hex SHA-256 of
 -- PasswordSalt followed by the password, as BusinessLayer computes it.
 SET @salt = LEFT(SHA2(CONCAT(RAND(), NOW(6)), 256), 32);
 INSERT INTO Users (UserId, LogOnId, PasswordSalt, PasswordHash) VALUES
-(1, 'admin', @salt, SHA2(CONCAT(@salt, 'Admin123'), 256));
+(1, 'administrator', @salt, SHA2(CONCAT(@salt, 'Admin123'), 256));

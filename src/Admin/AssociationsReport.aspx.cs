@@ -337,7 +337,7 @@ namespace QuaraDor.Admin
                 Response.Redirect("Default.aspx?refAction=Timeout");               
             }
 
-            CustomControlStyles.ChangeReportGridStyle(rgDetails, "LearningActivityReport_Details");
+            CustomControlStyles.ChangeReportGridStyle(rgDetails, "AssociationsReport_Details");
 
 
             CustomControlStyles.SetupGridViewState(rgDetails);

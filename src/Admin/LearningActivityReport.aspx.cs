@@ -644,7 +644,7 @@ public partial class LearningActivityReport : WebpageBase
             case RadGrid.ExportToPdfCommandName:
                 // Convert.ToDateTime is used because the fields are nullable. A null value would
                 // turn into DateTime.MinValue here rather than throw.
-                string pageHeaderText = "User Log Ons " + Convert.ToDateTime(_StartDate).ToString("MM/dd/yyyy") + " to " + Convert.ToDateTime(_EndDate).ToString("MM/dd/yyyy");
+                string pageHeaderText = "Learning Activity " + Convert.ToDateTime(_StartDate).ToString("MM/dd/yyyy") + " to " + Convert.ToDateTime(_EndDate).ToString("MM/dd/yyyy");
                 this.rgDetails.ExportSettings.Pdf.PageTitle = pageHeaderText;
                 break;
             default:

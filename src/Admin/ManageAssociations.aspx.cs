@@ -1012,7 +1012,8 @@ namespace QuaraDor.Admin
             else if (Session["FormalOrInformal"].ToString() == "Informal")
             {
                 // Informal rows have no brand category or continent, so only position type,
-                // leadership level, performance contribution and competency are checked and saved.
+                // leadership level, performance contribution and competency are checked, and they
+                // are saved with the chosen category.
                 if (string.IsNullOrEmpty(_PositionTypes))
                 {
                     ValidationMessageWindow.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/error.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Maroon;\">Please select a position type</span></div></div></div><br />";
@@ -1100,7 +1101,7 @@ namespace QuaraDor.Admin
                 PerformanceContributionId = Convert.ToInt32(rcbPerformanceContributions.SelectedValue);
                 CompetencyId = Convert.ToInt32(rcbCompetencies.SelectedValue);
 
-                b = dBOps.UpdateInformalCourse(Convert.ToInt32(Session["FormalOrInformalCourseId"].ToString()), PositionTypeId, LeadershipLevelId, PerformanceContributionId, CompetencyId);
+                b = dBOps.UpdateInformalCourse(Convert.ToInt32(Session["FormalOrInformalCourseId"].ToString()), PositionTypeId, LeadershipLevelId, PerformanceContributionId, CompetencyId, Convert.ToInt32(rcbCategories.SelectedValue));
 
                 if (!b)
                 {

@@ -753,11 +753,11 @@ namespace QuaraDor.Admin
                     /* ======================================
                    * Empty out validation messages
                    * ====================================== */
-                    ValidationMessageWindow.Text = "";
+                    Literal1.Text = "";
                     ValidationMessage.Text = "";
 
                     this.txtCourseName.Text = "";
-                    this.txtSortOrder.Text = "";
+                    this.txtSortOrder2.Text = "";
 
                     this.rwAddCourse.Visible = true;
                     this.rwAddCourse.VisibleOnPageLoad = true;
@@ -807,7 +807,7 @@ namespace QuaraDor.Admin
                     }
                     else
                     {
-                        ValidationMessageWindow.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/error.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Maroon;\">Please enter a sort order (1 - 1000)</span></div></div></div><br />";
+                        Literal1.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/error.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Maroon;\">Please enter a sort order (1 - 1000)</span></div></div></div><br />";
 
                         this.btnSaveCourse.Enabled = true;
                         this.rwAddCourse.VisibleOnPageLoad = true;
@@ -899,8 +899,8 @@ namespace QuaraDor.Admin
                         // SelectedInformalCourseHeader.
                         List<CourseItem> informalCourses = model.GetInformalCourses((Convert.ToInt32(this.SelectedPositionType.Value)),
                                                                                     (Convert.ToInt32(this.SelectedLeadershipLevel.Value)),
-                                                                                    (Convert.ToInt32(this.SelectedBrandCategory.Value)),
-                                                                                    (Convert.ToInt32(this.SelectedContinent.Value)),
+                                                                                    0,
+                                                                                    0,
                                                                                     (Convert.ToInt32(this.SelectedPerformanceContribution.Value)),
                                                                                     (Convert.ToInt32(this.SelectedCompetency.Value)),
                                                                                     (Convert.ToInt32(this.ddlHeaders.SelectedValue)));

@@ -678,11 +678,12 @@ namespace QuaraDor.Business
                 new { informalCourseHeaderId, courseId, positionTypeId, leadershipLevelId, performanceContributionId, competencyId, sortOrder });
         }
 
-        public bool UpdateInformalCourse(int informalCourseId, int positionTypeId, int leadershipLevelId, int performanceContributionId, int competencyId)
+        public bool UpdateInformalCourse(int informalCourseId, int positionTypeId, int leadershipLevelId, int performanceContributionId, int competencyId, int informalCourseHeaderId)
         {
             return Execute("UPDATE InformalCourses SET CompetencyTypeId = @positionTypeId, CompetencyLevelId = @leadershipLevelId," +
-                " PerformanceContributionId = @performanceContributionId, CompetencyId = @competencyId WHERE InformalCourseId = @informalCourseId",
-                new { informalCourseId, positionTypeId, leadershipLevelId, performanceContributionId, competencyId });
+                " PerformanceContributionId = @performanceContributionId, CompetencyId = @competencyId, InformalCourseHeaderId = @informalCourseHeaderId" +
+                " WHERE InformalCourseId = @informalCourseId",
+                new { informalCourseId, positionTypeId, leadershipLevelId, performanceContributionId, competencyId, informalCourseHeaderId });
         }
 
         public bool UpdateInformalCourse(int informalCourseId, int sortOrder, bool flag)

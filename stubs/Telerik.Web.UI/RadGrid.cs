@@ -3,7 +3,8 @@
 //
 // The grid binds through NeedDataSource (first render without data, Rebind, paging, sorting,
 // grouping, export) or through DataSource + DataBind. Commands from controls in the rows bubble
-// up as ItemCommand; the built-in ones (page, sort, expand, refresh, export) are then carried out.
+// up as ItemCommand; the built-in ones (page, sort, expand, refresh, export) are then carried out,
+// and a grid bound through NeedDataSource binds again after a command that changes rows.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -18,6 +19,8 @@ namespace Telerik.Web.UI
     public class RadGrid : WebControl, INamingContainer, IPostBackEventHandler
     {
         public const string DeleteCommandName = "Delete";
+        public const string UpdateCommandName = "Update";
+        public const string PerformInsertCommandName = "PerformInsert";
         public const string ExportToExcelCommandName = "ExportToExcel";
         public const string ExportToWordCommandName = "ExportToWord";
         public const string ExportToPdfCommandName = "ExportToPdf";
@@ -313,6 +316,11 @@ namespace Telerik.Web.UI
                 case RebindGridCommandName:
                     rebindPending = true;
                     break;
+                case DeleteCommandName:
+                case UpdateCommandName:
+                case PerformInsertCommandName:
+                    rebindPending = NeedDataSource != null;
+                    break;
                 case ExportToExcelCommandName:
                 case ExportToWordCommandName:
                 case ExportToPdfCommandName:
@@ -354,7 +362,7 @@ namespace Telerik.Web.UI
             }
         }
 
-        /// <summary>Binds when nothing is bound yet, after paging, sorting or grouping, and for an export.</summary>
+        /// <summary>Binds when nothing is bound yet, after paging, sorting, grouping or a command that changes rows, and for an export.</summary>
         protected override void OnPreRender(EventArgs e)
         {
             if (pendingExport.HasValue)

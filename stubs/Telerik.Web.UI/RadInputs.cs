@@ -43,7 +43,7 @@ namespace Telerik.Web.UI
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public NumberFormat NumberFormat { get; } = new NumberFormat();
 
-        /// <summary>The number in Text, kept within MinValue and MaxValue.</summary>
+        /// <summary>The number in Text, rounded to DecimalDigits and kept within MinValue and MaxValue.</summary>
         public double? Value
         {
             get
@@ -56,6 +56,10 @@ namespace Telerik.Web.UI
                 {
                     return null;
                 }
+                if (NumberFormat.DecimalDigits >= 0)
+                {
+                    value = Math.Round(value, NumberFormat.DecimalDigits, MidpointRounding.AwayFromZero);
+                }
                 return Math.Min(MaxValue, Math.Max(MinValue, value));
             }
             set
@@ -67,12 +71,15 @@ namespace Telerik.Web.UI
             }
         }
 
-        /// <summary>A posted number outside MinValue and MaxValue is replaced by the nearest bound, text included.</summary>
+        /// <summary>
+        /// A posted number is rounded to DecimalDigits, and one outside MinValue and MaxValue is
+        /// replaced by the nearest bound, text included.
+        /// </summary>
         protected override bool LoadPostData(string postDataKey, NameValueCollection postCollection)
         {
             bool changed = base.LoadPostData(postDataKey, postCollection);
             double? value = Value;
-            if (value == MinValue || value == MaxValue)
+            if (value != null && NumberFormat.DecimalDigits >= 0 || value == MinValue || value == MaxValue)
             {
                 Value = value;
             }

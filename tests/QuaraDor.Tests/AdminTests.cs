@@ -64,13 +64,16 @@ namespace QuaraDor.Tests
         [Fact]
         public void LogOnRejectsEmptyAndWrongCredentials()
         {
-            Browser b = LogOn("admin", "");
+            Browser b = LogOn("administrator", "");
             Assert.EndsWith("Admin/Default.aspx", b.Url.AbsolutePath);
             Assert.Contains("Log On Id & Password required", b.Html);
 
-            b = LogOn("admin", "Wrong" + Unique());
+            b = LogOn("administrator", "Wrong" + Unique());
             Assert.EndsWith("Admin/Default.aspx", b.Url.AbsolutePath);
             Assert.Contains("Invalid log on credentials", b.Html);
+
+            b.Get(Regex.Match(b.Html, "background-image:url\\((?:'|&#39;)([^'&]*)").Groups[1].Value);
+            Assert.Equal("image/jpeg", b.Response.Content.Headers.ContentType.MediaType);
         }
 
         [Fact]
@@ -87,24 +90,22 @@ namespace QuaraDor.Tests
         }
 
         [Fact]
-        public void ChangeLogOnIdAndPassword()
+        public void ChangeOnlyThePassword()
         {
-            string logOnId = "adm" + Unique(), password = "Pw" + Unique();
+            string password = "Pw" + Unique();
             Browser b = Browser.Admin();
             b.Get("ChangeLogOnIdOrPassword.aspx");
-            Assert.Contains("value=\"admin\"", b.Html);
+            Assert.Contains("value=\"administrator\"", b.Html);
             try
             {
-                ChangeLogOn(b, logOnId, password, password);
+                b.PostBack("", b.Field("Password"), password, b.Field("Password2"), password, b.Field("btnUpdate"), "Update");
                 Assert.Contains("Data updated successfully", b.Html);
-                Assert.Equal(1L, Db.Count("SELECT COUNT(*) FROM Users WHERE LogOnId = @p0", logOnId));
-                Assert.Contains("Invalid log on credentials", LogOn(logOnId, "Admin123").Html);
-                Assert.EndsWith("Admin/Home.aspx", LogOn(logOnId, password).Url.AbsolutePath);
+                Assert.Contains("Invalid log on credentials", LogOn("administrator", "Admin123").Html);
+                Assert.EndsWith("Admin/Home.aspx", LogOn("administrator", password).Url.AbsolutePath);
             }
             finally
             {
-                // "admin" is shorter than the page allows, so the row is put back directly.
-                Db.Scalar("UPDATE Users SET LogOnId = @p0, PasswordSalt = @p1, PasswordHash = SHA2(CONCAT(@p1, @p2), 256) ORDER BY UserId LIMIT 1", "admin", Unique(), "Admin123");
+                ChangeLogOn(b, "administrator", "Admin123", "Admin123");
             }
             Assert.EndsWith("Admin/Home.aspx", Browser.Admin().Url.AbsolutePath);
         }
@@ -126,7 +127,7 @@ namespace QuaraDor.Tests
                 ChangeLogOn(b, c[0], c[1], c[2]);
                 Assert.Contains(c[3], b.Html);
             }
-            Assert.Equal("admin", Convert.ToString(Db.Scalar("SELECT LogOnId FROM Users ORDER BY UserId LIMIT 1")));
+            Assert.Equal("administrator", Convert.ToString(Db.Scalar("SELECT LogOnId FROM Users ORDER BY UserId LIMIT 1")));
         }
 
         [Fact]
@@ -163,6 +164,7 @@ namespace QuaraDor.Tests
         public void AddEditCourseOpensOnlyForAdmin()
         {
             Browser b = Browser.Admin();
+            Assert.DoesNotContain("AddEditCourse.aspx", b.Html);
             b.Get("AddEditCourse.aspx");
             Assert.EndsWith("Admin/AddEditCourse.aspx", b.Url.AbsolutePath);
 

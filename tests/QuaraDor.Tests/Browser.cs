@@ -155,7 +155,7 @@ namespace QuaraDor.Tests
         {
             Browser browser = new Browser();
             browser.Get("Admin/Default.aspx");
-            browser.PostBack("", browser.Field("UserName"), "admin", browser.Field("Password"), "Admin123", browser.Field("btnLogOn"), "Log On");
+            browser.PostBack("", browser.Field("UserName"), "administrator", browser.Field("Password"), "Admin123", browser.Field("btnLogOn"), "Log On");
             return browser;
         }
     }

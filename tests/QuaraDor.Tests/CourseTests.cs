@@ -148,6 +148,11 @@ namespace QuaraDor.Tests
             Assert.Contains("Association&nbsp;successfully&nbsp;deleted", b.Html);
             Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM FormalCourses WHERE CourseId = @p0", id));
 
+            b.PostBack(RowLink(b, "Informal", "lbEdit"));
+            Save(b, "PerformUpdate", "1,3,,,1," + competency + ",3", b.Field("rcbCategories"), "3");
+            Assert.Contains("Associations&nbsp;successfully&nbsp;updated", b.Html);
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM InformalCourses WHERE CourseId = @p0 AND InformalCourseHeaderId = 3", id));
+
             b.PostBack(RowLink(b, "Informal", "lblBullets"));
             Assert.EndsWith("/Admin/ManageBullets.aspx", b.Url.AbsolutePath);
             Assert.Contains(course, b.Html);
@@ -173,18 +178,40 @@ namespace QuaraDor.Tests
 
             b.PostBack(b.Field("btnAddNew"));
             b.PostBack("", b.Field("txtCourseName"), tag, b.Field("btnSearchCourses"), "Find");
+            b.PostBack("", b.Field("ddlCourses"), second.ToString(), b.Field("txtSortOrder2"), "", b.Field("btnSaveCourse"), "Save");
+            Assert.Contains("Please enter a sort order (1 - 1000)", b.Html);
             b.PostBack("", b.Field("ddlCourses"), second.ToString(), b.Field("txtSortOrder2"), "2", b.Field("btnSaveCourse"), "Save");
             Assert.Contains("Course association successfully saved", b.Html);
             Assert.Equal(2, Db.Count("SELECT SortOrder FROM FormalCourses WHERE CourseId = @p0 AND CompetencyId = @p1", second, competency));
 
+            // The sort order box rounds to whole numbers.
             b.PostBack(RowLink(b, "First " + tag, "lbEdit"));
-            b.PostBack(b.Field("btnInsertUpdate"), b.Field("txtSortOrder"), "5");
+            b.PostBack(b.Field("btnInsertUpdate"), b.Field("txtSortOrder"), "4.6");
             Assert.Contains("Course&nbsp;successfully&nbsp;updated", b.Html);
             Assert.Equal(5, Db.Count("SELECT SortOrder FROM FormalCourses WHERE CourseId = @p0", first));
             Assert.True(b.Html.IndexOf("Second " + tag) < b.Html.IndexOf("First " + tag));
 
             string home = Browser.Guide(competency.ToString()).Html;
             Assert.True(home.IndexOf("Second " + tag) > 0 && home.IndexOf("Second " + tag) < home.IndexOf("First " + tag));
+
+            b.PostBack(RowLink(b, "Second " + tag, "lbDelete"));
+            Assert.Contains("Course association successfully deleted", b.Html);
+            Assert.DoesNotContain("Second " + tag, b.Html);
+            Assert.Contains("First " + tag, b.Html);
+
+            // A self-directed course under Communication: no brand category or continent.
+            b.Choose("ddlCourseTypes", "2");
+            foreach (string id in new[] { "ddlPositionTypes", "ddlLeadershipLevels", "ddlPerformanceContributions" })
+            {
+                b.Choose(id, id == "ddlLeadershipLevels" ? "3" : "1");
+            }
+            b.PostBack("", b.Field("ddlCompetencies"), "1", b.Field("ddlHeaders"), "1", b.Field("btnSearch"), "Search");
+            b.PostBack(b.Field("btnAddNew"));
+            b.PostBack("", b.Field("txtCourseName"), tag, b.Field("btnSearchCourses"), "Find");
+            b.PostBack("", b.Field("ddlCourses"), second.ToString(), b.Field("txtSortOrder2"), "1", b.Field("btnSaveCourse"), "Save");
+            Assert.Contains("Course association successfully saved", b.Html);
+            Assert.Equal(1, Db.Count("SELECT SortOrder FROM InformalCourses WHERE CourseId = @p0 AND CompetencyId = 1 AND InformalCourseHeaderId = 1", second));
+            Assert.Matches("<td>1</td>.*Second " + tag, b.Html);
         }
 
         [Fact]

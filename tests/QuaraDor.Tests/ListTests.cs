@@ -44,7 +44,8 @@ namespace QuaraDor.Tests
 
         /// <summary>
         /// On the page b shows: adds a row (enabled, sort order 1), exports the grid to Excel, edits the
-        /// row (disabled, sort order 2) and deletes it, checking the page, the download and the table.
+        /// row (disabled, sort order 1.6, which the box rounds to 2) and deletes it, checking the page,
+        /// the download and the table.
         /// shown(name, added) checks where the list is used, after the add and after the edit; reopen
         /// brings the page back after the download (by default a GET of it).
         /// </summary>
@@ -80,7 +81,7 @@ namespace QuaraDor.Tests
                 Assert.Contains(encode(name), b.Html);
                 fields = new List<string> { b.Field("txtName"), encode(renamed) };
                 if (hasEnabled) fields.AddRange(new[] { b.Field("cbEnabled"), null });
-                if (hasSortOrder) fields.AddRange(new[] { b.Field("txtSortOrder"), "2" });
+                if (hasSortOrder) fields.AddRange(new[] { b.Field("txtSortOrder"), "1.6" });
                 b.PostBack(b.Field("btnInsertUpdate"), fields.ToArray());
                 Assert.Contains("successfully&nbsp;updated", b.Html);
                 Assert.Contains(renamed, b.Html);

@@ -110,7 +110,8 @@ namespace QuaraDor.Tests
             Assert.Matches(Row(TodayShown, "Administrative Professional", "Administrative Professional", "Administrative Professional", "Global",
                 "Supports the Team", "Planning and Organizing", "Informal", "On-the-Job Experiences", count), report.Html);
             Assert.DoesNotContain("Instructor-Led Training</td>", report.Html);
-            Export(report, "Excel", "excel", "On-the-Job Experiences");
+            Export(report, "Pdf", "pdf", "(Learning Activity " + TodayShown);
+            Assert.Contains("(Supports the Team) Tj", report.Html);
         }
 
         [Fact]
@@ -147,6 +148,7 @@ namespace QuaraDor.Tests
                 report.PostBack(Regex.Match(report.Html, "__doPostBack\\(&#39;([^&]*\\$exp)&#39;").Groups[1].Value);
                 Assert.Contains("Bullet " + tag, report.Html);
                 Export(report, "Word", "msword", "Report course " + tag);
+                Assert.Contains("AssociationsReport_Details.doc", report.Response.Content.Headers.ContentDisposition.ToString());
 
                 // The same choice through the filter lists, formal and instructor-led only: the formal row alone.
                 report = Generate("AssociationsReport.aspx", "btnGenerate", "$rcbPositionTypes", "3", "$rcbLeadershipLevels", "14", "$rcbBrandCategories", "6",
