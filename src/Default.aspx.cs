@@ -21,7 +21,7 @@ namespace QuaraDor
             BusinessLayer businessLayer = new BusinessLayer();
 
             wsRenmevikAuthenticator.RenmevikSSO sso = new wsRenmevikAuthenticator.RenmevikSSO();
-            System.Net.NetworkCredential cred = new System.Net.NetworkCredential("SSO_SERVICE_USER", "SSO_SERVICE_PASSWORD");
+            System.Net.NetworkCredential cred = new System.Net.NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["SsoServiceUser"], System.Configuration.ConfigurationManager.AppSettings["SsoServicePassword"]);
             sso.Credentials = cred;
             sso.Url = Properties.Settings.Default.Renmevik_wsRenmevikAuthenticator_RenmevikSSO;
 
@@ -70,7 +70,7 @@ namespace QuaraDor
             {
                 if (Session["BaseUrl"] == null)
                 {
-                    Session.Add("BaseUrl", Request.Url.ToString().Substring(0, Request.Url.ToString().LastIndexOf("/")) + "/");
+                    Session.Add("BaseUrl", Request.Url.GetLeftPart(UriPartial.Path).Substring(0, Request.Url.GetLeftPart(UriPartial.Path).LastIndexOf("/")) + "/");
                 }
                  if (Convert.ToInt64(Session["LoggedIn"]) == 0)
                 {

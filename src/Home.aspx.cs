@@ -388,6 +388,14 @@ namespace QuaraDor
             if (!string.IsNullOrEmpty(ddlContinent.SelectedValue))
                 continentid = Convert.ToInt32(ddlContinent.SelectedValue);
 
+            // Types 2 and 3 hide both lists, which may still hold an earlier type's choice, and
+            // keep their fixed values in Session.
+            if (typeid >= 2)
+            {
+                categoryid = Convert.ToInt32(Session["BrandCategoryId"]);
+                continentid = Convert.ToInt32(Session["ContinentId"]);
+            }
+
             performanceContributions = bLayer.GetPerformanceContributions(typeid, levelid, categoryid, continentid);
 
             ddlPerformanceContribution.DataSource = performanceContributions;
@@ -495,6 +503,7 @@ namespace QuaraDor
             // first part of each checkbox name.
             foreach (DropDownListItem ddlHeader in lstInstructorLedHeaders)
             {
+                showLinkInformation = false;
                 if (ddlHeader.ID == 1)
                 {
                     formalCourses = bLayer.GetFormalCourses(typeid, levelid, categoryid, continentid, performanceContributionId, competencyId, false);
@@ -522,15 +531,17 @@ namespace QuaraDor
                     courseItem = courseItem.Replace("[ID]", ddlHeader.ID + "|" + localItem.FormalOrInformalCourseId.ToString());
                     courseItem = courseItem.Replace("[Title]", localItem.Description);
 
-                    // showLinkInformation is never reset, so once any course has a link, the link
-                    // notice is added under every later header.
+                    // showLinkInformation is reset for each header, so the link notice is added
+                    // only under a header whose own courses have a link.
                     if (localItem.Description.Contains("<a") && !showLinkInformation)
                         showLinkInformation = true;
 
-                    // A box is ticked if its link is in the list. The list's CourseId holds the
-                    // link ID, so the kind is compared too: formal and informal link IDs overlap.
+                    // A box is ticked if its link is in the list for the pair being shown. The
+                    // list's CourseId holds the link ID, so the kind is compared too: formal and
+                    // informal link IDs overlap. An empty list choice shows the courses of every
+                    // pair, and SaveChecked files the ticks under the Session pair alone.
                     List<UserCourseItem> userCourseItems = ((List<UserCourseItem>)Session["CourseList"]).Select(u => new { u })
-                                               .Where(b => b.u.Formal && b.u.CourseId == localItem.FormalOrInformalCourseId)
+                                               .Where(b => b.u.Formal && b.u.CourseId == localItem.FormalOrInformalCourseId && b.u.PerformanceContributionId == Convert.ToInt32(Session["PerformanceContributionId"]) && b.u.CompetencyId == Convert.ToInt32(Session["CompetencyId"]))
                                                .Select(b => new { b.u })
                                                .Select(b => b.u).ToList();
 
@@ -609,6 +620,7 @@ namespace QuaraDor
 
             foreach (DropDownListItem ddlHeader in lstInformalCourseHeaders)
             {
+                showLinkInformation = false;
                 informalCourses = bLayer.GetInformalCourses(typeid, levelid, categoryid, continentid, performanceContributionId, competencyId, ddlHeader.ID);
                 if (informalCourses != null && informalCourses.Count > 0)
                 {
@@ -626,7 +638,7 @@ namespace QuaraDor
                         showLinkInformation = true;
 
                     List<UserCourseItem> userCourseItems = ((List<UserCourseItem>)Session["CourseList"]).Select(u => new { u })
-                                               .Where(b => !b.u.Formal && b.u.CourseId == localItem.FormalOrInformalCourseId)
+                                               .Where(b => !b.u.Formal && b.u.CourseId == localItem.FormalOrInformalCourseId && b.u.PerformanceContributionId == Convert.ToInt32(Session["PerformanceContributionId"]) && b.u.CompetencyId == Convert.ToInt32(Session["CompetencyId"]))
                                                .Select(b => new { b.u })
                                                .Select(b => b.u).ToList();
 
@@ -745,14 +757,16 @@ namespace QuaraDor
 
         protected void ddlCompetencyType_OnSelectedIndexChanged(object sender, EventArgs e)
         {
-            selectTwo.Visible = true;
+            // The empty first item is not counted, and the next step stays hidden until a real
+            // choice is made.
+            selectTwo.Visible = !string.IsNullOrEmpty(ddlCompetencyType.SelectedValue);
             selectThree.Visible = false;
             selectFour.Visible = false;
             continueBtn.Visible = false;
 
-            // The count is taken before the dependent lists reload. A postback of the empty first
-            // item makes Convert.ToInt32 fail here.
-            InsertCompetencyTypeCount(Convert.ToInt32(ddlCompetencyType.SelectedValue));
+            // The count is taken before the dependent lists reload.
+            if (!string.IsNullOrEmpty(ddlCompetencyType.SelectedValue))
+                InsertCompetencyTypeCount(Convert.ToInt32(ddlCompetencyType.SelectedValue));
 
             LoadCompetencyLevel();
             LoadCompetencyCategory();
@@ -762,11 +776,12 @@ namespace QuaraDor
 
         protected void ddlCompetencyLevel_OnSelectedIndexChanged(object sender, EventArgs e)
         {
-            selectThree.Visible = true;
+            selectThree.Visible = !string.IsNullOrEmpty(ddlCompetencyLevel.SelectedValue);
             selectFour.Visible = false;
             continueBtn.Visible = false;
 
-            InsertCompetencyLevelCount(Convert.ToInt32(ddlCompetencyLevel.SelectedValue));
+            if (!string.IsNullOrEmpty(ddlCompetencyLevel.SelectedValue))
+                InsertCompetencyLevelCount(Convert.ToInt32(ddlCompetencyLevel.SelectedValue));
 
             // Type 2 never fires the category or continent events, so their fixed counts are
             // recorded here.
@@ -784,13 +799,14 @@ namespace QuaraDor
 
         protected void ddlCompetencyCategory_OnSelectedIndexChanged(object sender, EventArgs e)
         {
-            selectFour.Visible = true;
+            selectFour.Visible = !string.IsNullOrEmpty(ddlCompetencyCategory.SelectedValue);
             continueBtn.Visible = false;
             // Session is the source for category and continent in later steps, so this must match
             // the list.
             Session["BrandCategoryId"] = ddlCompetencyCategory.SelectedValue;
 
-            InsertCompetencyCategoryCount(Convert.ToInt32(ddlCompetencyCategory.SelectedValue));
+            if (!string.IsNullOrEmpty(ddlCompetencyCategory.SelectedValue))
+                InsertCompetencyCategoryCount(Convert.ToInt32(ddlCompetencyCategory.SelectedValue));
 
             LoadContinent();
             LoadPerformanceContribution();
@@ -800,10 +816,11 @@ namespace QuaraDor
         {
             Session["ContinentId"] = ddlContinent.SelectedValue;
 
-            InsertContinentCount(Convert.ToInt32(ddlContinent.SelectedValue));
+            if (!string.IsNullOrEmpty(ddlContinent.SelectedValue))
+                InsertContinentCount(Convert.ToInt32(ddlContinent.SelectedValue));
 
             LoadPerformanceContribution();
-            continueBtn.Visible = true;
+            continueBtn.Visible = !string.IsNullOrEmpty(ddlContinent.SelectedValue);
         }
 
         protected void ddlPerformanceContribution_OnSelectedIndexChanged(object sender, EventArgs e)

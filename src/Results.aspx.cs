@@ -202,13 +202,13 @@ namespace QuaraDor
 
                             if (formalTypeId != lastFormalType)
                             {
-                                lastFormalType = formalTypeId;
-
                                 string lineBreak = "";
                                 if (lastFormalType != 0)
                                 {
                                     lineBreak = "<br />";
                                 }
+
+                                lastFormalType = formalTypeId;
 
                                 stringBuilder = stringBuilder + "<tr><td colspan=\"2\" align=\"left\">" + lineBreak + "<strong>" + formalType + "</strong><br /><br /></td></tr>";
                             }
@@ -226,13 +226,13 @@ namespace QuaraDor
 
                             if (header.ID != lastFormalHeaderID)
                             {
-                                lastFormalHeaderID = header.ID;
-
                                 string lineBreak = "";
                                 if (lastFormalHeaderID != 0)
                                 {
                                     lineBreak = "<br />";
                                 }
+
+                                lastFormalHeaderID = header.ID;
 
                                 stringBuilder = stringBuilder + "<tr><td colspan=\"2\" align=\"left\">" + lineBreak + "<strong>" + header.Name + "</strong><br /><br /></td></tr>";
                             }

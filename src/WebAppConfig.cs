@@ -10,18 +10,22 @@ namespace QuaraDor {
         {
         }
 
+        // The appSettings collection is read-only, so a value set at run time is kept here.
+        private static string referrerValue;
+        private static string loginPath;
+
         public static string ReferrerValue
         {
             // Throws if the key is missing from appSettings, because ToString is called on null.
-            get { return ConfigurationManager.AppSettings["ReferrerValue"].ToString(); }
-            // Changes only the in-memory settings for this process; web.config is not written.
-            set { ConfigurationManager.AppSettings["ReferrerValue"] = value; }
+            get { return referrerValue ?? ConfigurationManager.AppSettings["ReferrerValue"].ToString(); }
+            // Changes only the value for this process; web.config is not written.
+            set { referrerValue = value; }
         }
 
         public static string LoginPath
         {
-            get { return ConfigurationManager.AppSettings["LoginPath"].ToString(); }
-            set { ConfigurationManager.AppSettings["LoginPath"] = value; }
+            get { return loginPath ?? ConfigurationManager.AppSettings["LoginPath"].ToString(); }
+            set { loginPath = value; }
         }
     }
 }

@@ -545,9 +545,9 @@ public partial class LearningActivityReport : WebpageBase
         SelectedCategories.Value = _Categories;
 
         // The end date is pushed to 11:59:59 PM of the selected day so activity on that day is
-        // included. For example, an end of 03/15/2024 becomes 03/15/2024 11:59:59 PM. The
-        // MM/dd/yyyy round trip through a string assumes the server culture parses that format.
-        BuildDetailsGrid(false, _StartDate.Value, Convert.ToDateTime(_EndDate.Value.ToString("MM/dd/yyyy") + " 11:59:59 PM"), 
+        // included. For example, an end of 03/15/2024 becomes 03/15/2024 11:59:59 PM, whatever
+        // the server culture.
+        BuildDetailsGrid(false, _StartDate.Value, _EndDate.Value.Date.AddDays(1).AddSeconds(-1), 
             _PositionTypes, _LeadershipLevels, _BrandCategories, _Continents, _PerformanceContributions, _Competencies,
             _CourseTypes, _Categories);
 
@@ -608,7 +608,7 @@ public partial class LearningActivityReport : WebpageBase
         // Runs on every grid rebind after a postback, so it relies on Page_Load having restored
         // _StartDate and _EndDate from the hidden fields; if those fields are empty, .Value on the
         // null date throws.
-        BuildDetailsGrid(true, _StartDate.Value, Convert.ToDateTime(_EndDate.Value.ToString("MM/dd/yyyy") + " 11:59:59 PM"),
+        BuildDetailsGrid(true, _StartDate.Value, _EndDate.Value.Date.AddDays(1).AddSeconds(-1),
             _PositionTypes, _LeadershipLevels, _BrandCategories, _Continents, _PerformanceContributions, _Competencies,
             _CourseTypes, _Categories);
     }

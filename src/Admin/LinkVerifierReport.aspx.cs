@@ -145,16 +145,16 @@ namespace QuaraDor.Admin
             {
                 oLink = new CourseLinkItem();
                 // Only the first href in each description is taken: the text between the next two
-                // double quotes after it. If no quote follows, IndexOf gives -1, so startpoint
-                // becomes 0 and Substring throws.
+                // double quotes after it. If no pair of quotes follows, the link is left empty, and
+                // the request for it fails as an invalid link.
                 startpoint = oCourse.Description.IndexOf(@"href");
                 startpoint = oCourse.Description.IndexOf(@"""", startpoint) + 1;
-                endpoint = oCourse.Description.IndexOf(@"""", startpoint);
+                endpoint = startpoint > 0 ? oCourse.Description.IndexOf(@"""", startpoint) : -1;
 
                 oLink.CourseId = oCourse.CourseId;
                 // CourseName takes the whole description, link markup included.
                 oLink.CourseName = oCourse.Description;
-                oLink.CourseLink = oCourse.Description.Substring(startpoint, endpoint - startpoint);
+                oLink.CourseLink = endpoint < 0 ? string.Empty : oCourse.Description.Substring(startpoint, endpoint - startpoint);
                 
                 //check for internal links
                 if (oLink.CourseLink.Contains("extranet.renmevik.com") || oLink.CourseLink.Contains("performancemanager8.successfactors.com") || oLink.CourseLink.Contains("renmevik.plateau.com"))
@@ -207,6 +207,10 @@ namespace QuaraDor.Admin
                 DetailsGrid.Visible = false;
                 ValidationMessage.Visible = true;
                 ValidationText.Text = "No courses were found for the selected criteria.";
+                // The controls above are not sent back from this thread; the next timer tick ends
+                // the report through the cache.
+                SaveCache("InvalidLinksFound", false);
+                SaveCache("ReportComplete", true);
                 return;
             }
             int iCount = 0;
@@ -276,10 +280,9 @@ namespace QuaraDor.Admin
                 if (!oCheckInvalidOnly.Checked || oLink.Status != "OK")
                 {
                     lstResult.Add(oLink);
-                    // The same list instance is stored again after each add, so each rebind sees
-                    // the rows found so far; the grid reads this list while the worker may still
-                    // be adding to it.
-                    SaveCache("GridData", lstResult);
+                    // A copy is stored after each add, so each rebind sees the rows found so far
+                    // and never reads a list the worker is still adding to.
+                    SaveCache("GridData", new List<CourseLinkItem>(lstResult));
                 }
             }
 
@@ -400,8 +403,12 @@ namespace QuaraDor.Admin
             {
                 DetailsGrid.Rebind();
             }
-            catch
+            catch (Exception err)
             {
+                // A rebind that fails, e.g. once the cache entries have expired, stops the polling.
+                Timer1.Enabled = false;
+                ValidationMessage.Visible = true;
+                ValidationText.Text = err.Message;
             }
 
         }
@@ -475,7 +482,7 @@ namespace QuaraDor.Admin
                     DetailsGrid.ExportSettings.Pdf.PageTitle = "Link Verifier Report";
                     GridColumn column;
                     // Column lookup uses unique names; these widths apply only to the PDF export.
-                    column = DetailsGrid.MasterTableView.GetColumn("CourseID");
+                    column = DetailsGrid.MasterTableView.GetColumn("CourseId");
                     column.HeaderStyle.Width = Unit.Pixel(80);
                     column = DetailsGrid.MasterTableView.GetColumn("CourseName");
                     column.HeaderStyle.Width = Unit.Pixel(150);

@@ -959,7 +959,7 @@ namespace QuaraDor.Admin
                 {
                     if (string.IsNullOrEmpty(_Competencies))
                     {
-                        rcbCompetencies.Items.Clear();
+                        rcbCategories.Items.Clear();
                     }
 
                     if (!HasErrors)
@@ -1025,7 +1025,7 @@ namespace QuaraDor.Admin
                 {
                     if (!string.IsNullOrEmpty(_PositionTypes))
                     {
-                        LoadLeadershipLevels("1" + "|" + "1" + "|" + "P" + "|" + _PositionTypes);
+                        LoadLeadershipLevels("2" + "|" + "1" + "|" + "P" + "|" + _PositionTypes);
                     }
                     else
                     {
@@ -1044,9 +1044,9 @@ namespace QuaraDor.Admin
 
                 if (string.IsNullOrEmpty(_PerformanceContributions))
                 {
-                    if (!string.IsNullOrEmpty(_Continents))
+                    if (!string.IsNullOrEmpty(_LeadershipLevels))
                     {
-                        LoadPerformanceContributions("1" + "|" + "1" + "|" + "P" + "|" + _PositionTypes + "|" + "L" + "|" + _LeadershipLevels + "|" + "B" + "|" + _BrandCategories + "|" + "CO" + "|" + _Continents);
+                        LoadPerformanceContributions("2" + "|" + "1" + "|" + "P" + "|" + _PositionTypes + "|" + "L" + "|" + _LeadershipLevels);
                     }
                     else
                     {
@@ -1068,7 +1068,7 @@ namespace QuaraDor.Admin
                 {
                     if (!string.IsNullOrEmpty(_PerformanceContributions))
                     {
-                        LoadCompetencies("1" + "|" + "1" + "|" + "P" + "|" + _PositionTypes + "|" + "L" + "|" + _LeadershipLevels + "|" + "B" + "|" + _BrandCategories + "|" + "CO" + "|" + _Continents + "|" + "PC" + "|" + _PerformanceContributions);
+                        LoadCompetencies("2" + "|" + "1" + "|" + "P" + "|" + _PositionTypes + "|" + "L" + "|" + _LeadershipLevels + "|" + "PC" + "|" + _PerformanceContributions);
                     }
                     else
                     {

@@ -141,8 +141,8 @@ namespace QuaraDor.Admin
                 ddlPositionTypes.Items.Insert(0, new ListItem("All Position Types", "0"));
 
                 // Filters are restored only when the associations page set FromPage. That page is
-                // reached through SetupAddEdit_Command, which stores the page size and page index
-                // as Filter9 and Filter10. Filter1 to Filter8 were written by the last search.
+                // reached through SetupAddEdit_Command, which stores the filters in force as
+                // Filter1 to Filter8 and the page size and page index as Filter9 and Filter10.
                 if (Session["FromPage"].ToString() == "AddEditAssociation")
                 {
                     _PositionType = Session["Filter1"].ToString();
@@ -800,6 +800,16 @@ namespace QuaraDor.Admin
                     Session["TableId2"] = "";
                     Session["TableId3"] = "";
                     Session["TableId4"] = "";
+                    // The filters in force, restored from the hidden fields, go along too: the
+                    // return from an earlier trip cleared the ones the last search saved.
+                    Session["Filter1"] = _PositionType;
+                    Session["Filter2"] = _LeadershipLevel;
+                    Session["Filter3"] = _BrandCategory;
+                    Session["Filter4"] = _Continent;
+                    Session["Filter5"] = _PerformanceContribution;
+                    Session["Filter6"] = _Competency;
+                    Session["Filter7"] = _CourseType;
+                    Session["Filter8"] = _Title;
                     Session["Filter9"] = rgMain.PageSize;
                     Session["Filter10"] = rgMain.CurrentPageIndex;
 

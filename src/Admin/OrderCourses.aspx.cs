@@ -831,14 +831,14 @@ namespace QuaraDor.Admin
                     {
                         // The duplicate check reads the current links for the saved filter. It
                         // must run before the insert so the same course is not linked twice.
-                        // Online learning comes from the live drop-down, not from SelectedType.
+                        // Online learning comes from SelectedType, not from the live drop-down.
                         List<CourseItem> formalCourses = model.GetFormalCourses((Convert.ToInt32(this.SelectedPositionType.Value)),
                                                                                         (Convert.ToInt32(this.SelectedLeadershipLevel.Value)),
                                                                                         (Convert.ToInt32(this.SelectedBrandCategory.Value)),
                                                                                         (Convert.ToInt32(this.SelectedContinent.Value)),
                                                                                         (Convert.ToInt32(this.SelectedPerformanceContribution.Value)),
                                                                                         (Convert.ToInt32(this.SelectedCompetency.Value)),
-                                                                                        (ddlTypes.SelectedValue == "1" ? true : false));
+                                                                                        (this.SelectedType.Value == "1" ? true : false));
 
                         // The CourseId compared here is the same value passed to the insert below.
                         CourseItem c = formalCourses.Where(x => x.CourseId == Convert.ToInt32(this.ddlCourses.SelectedValue)).FirstOrDefault();
@@ -856,7 +856,7 @@ namespace QuaraDor.Admin
                                                                     Convert.ToInt32(this.SelectedContinent.Value),
                                                                     Convert.ToInt32(this.SelectedPerformanceContribution.Value),
                                                                     Convert.ToInt32(this.SelectedCompetency.Value),
-                                                                    (ddlTypes.SelectedValue == "1" ? true : false),
+                                                                    (this.SelectedType.Value == "1" ? true : false),
                                                                     setSortOrder, true);
 
                             if (retValue <= 0)
@@ -894,8 +894,7 @@ namespace QuaraDor.Admin
                     }
                     else
                     {
-                        // The informal check and insert use the header currently chosen in the
-                        // drop-down, while the re-query below uses the saved
+                        // The informal check, the insert and the re-query below all use the saved
                         // SelectedInformalCourseHeader.
                         List<CourseItem> informalCourses = model.GetInformalCourses((Convert.ToInt32(this.SelectedPositionType.Value)),
                                                                                     (Convert.ToInt32(this.SelectedLeadershipLevel.Value)),
@@ -903,7 +902,7 @@ namespace QuaraDor.Admin
                                                                                     0,
                                                                                     (Convert.ToInt32(this.SelectedPerformanceContribution.Value)),
                                                                                     (Convert.ToInt32(this.SelectedCompetency.Value)),
-                                                                                    (Convert.ToInt32(this.ddlHeaders.SelectedValue)));
+                                                                                    (Convert.ToInt32(this.SelectedInformalCourseHeader.Value)));
 
                         CourseItem c = informalCourses.Where(x => x.CourseId == Convert.ToInt32(this.ddlCourses.SelectedValue)).FirstOrDefault();
 
@@ -913,7 +912,7 @@ namespace QuaraDor.Admin
 
                             // The informal insert takes no brand, continent or online-learning
                             // arguments.
-                            int retValue = model.InsertInformalCourse(Convert.ToInt32(this.ddlHeaders.SelectedValue), 
+                            int retValue = model.InsertInformalCourse(Convert.ToInt32(this.SelectedInformalCourseHeader.Value), 
                                                                     Convert.ToInt32(this.ddlCourses.SelectedValue),
                                                                     Convert.ToInt32(this.SelectedPositionType.Value),
                                                                     Convert.ToInt32(this.SelectedLeadershipLevel.Value),

@@ -155,10 +155,9 @@ namespace QuaraDor.Admin
 
 
             // The end date is rebuilt as its day at 11:59:59 PM so the whole end day is included;
-            // e.g. 03/14/2024 10:00 AM becomes 03/14/2024 11:59:59 PM. This round trip relies on
-            // the server culture parsing the "MM/dd/yyyy" text.
-            this.BuildDetailsChart(_Category, Convert.ToDateTime(_StartDate), Convert.ToDateTime(Convert.ToDateTime(_EndDate).ToString("MM/dd/yyyy") + " 11:59:59 PM"));
-            this.BuildDetailsGrid(false, _Category, Convert.ToDateTime(_StartDate), Convert.ToDateTime(Convert.ToDateTime(_EndDate).ToString("MM/dd/yyyy") + " 11:59:59 PM"));
+            // e.g. 03/14/2024 10:00 AM becomes 03/14/2024 11:59:59 PM, whatever the server culture.
+            this.BuildDetailsChart(_Category, Convert.ToDateTime(_StartDate), Convert.ToDateTime(_EndDate).Date.AddDays(1).AddSeconds(-1));
+            this.BuildDetailsGrid(false, _Category, Convert.ToDateTime(_StartDate), Convert.ToDateTime(_EndDate).Date.AddDays(1).AddSeconds(-1));
         }
 
         private void BuildDetailsChart(string Category, DateTime startDate, DateTime endDate)
@@ -248,7 +247,7 @@ namespace QuaraDor.Admin
         {
             // Runs on grid paging, sorting and export postbacks, using the range restored from the
             // hidden fields in Page_Load; _StartDate.Value throws if no report was generated yet.
-            BuildDetailsGrid(true, _Category, _StartDate.Value, Convert.ToDateTime(_EndDate.Value.ToString("MM/dd/yyyy") + " 11:59:59 PM"));
+            BuildDetailsGrid(true, _Category, _StartDate.Value, _EndDate.Value.Date.AddDays(1).AddSeconds(-1));
         }
         protected void rgDetails_PageSizeChanged(object sender, GridPageSizeChangedEventArgs e)
         {

@@ -197,13 +197,13 @@ namespace QuaraDor.Admin
             // The end date is pushed to 11:59:59 PM so that log ons during the whole final day
             // count. For example, an end of 06/30 becomes 06/30 11:59:59 PM instead of midnight at
             // the start of 06/30.
-            List<LogOnReportItem> UserLogOns = blHelper.GetUserLogOnData(Convert.ToDateTime(_StartDate), Convert.ToDateTime(Convert.ToDateTime(_EndDate).ToString("MM/dd/yyyy") + " 11:59:59 PM"));
+            List<LogOnReportItem> UserLogOns = blHelper.GetUserLogOnData(Convert.ToDateTime(_StartDate), Convert.ToDateTime(_EndDate).Date.AddDays(1).AddSeconds(-1));
 
             //*** BUILD THE CHART ***
-            BuildDetailsChart((List<LogOnReportItem>)DeepClone.DeepCloneObject(UserLogOns), Convert.ToDateTime(_StartDate), Convert.ToDateTime(Convert.ToDateTime(_EndDate).ToString("MM/dd/yyyy") + " 11:59:59 PM"));
+            BuildDetailsChart((List<LogOnReportItem>)DeepClone.DeepCloneObject(UserLogOns), Convert.ToDateTime(_StartDate), Convert.ToDateTime(_EndDate).Date.AddDays(1).AddSeconds(-1));
 
             //*** BUILD THE GRID ***
-            BuildDetailsGrid(false, UserLogOns, Convert.ToDateTime(_StartDate), Convert.ToDateTime(Convert.ToDateTime(_EndDate).ToString("MM/dd/yyyy") + " 11:59:59 PM"));
+            BuildDetailsGrid(false, UserLogOns, Convert.ToDateTime(_StartDate), Convert.ToDateTime(_EndDate).Date.AddDays(1).AddSeconds(-1));
         }
         #endregion
 
@@ -333,10 +333,10 @@ namespace QuaraDor.Admin
         {
             //*** GET THE DATA ***
             BusinessLayer blHelper = new BusinessLayer();
-            List<LogOnReportItem> UserLogOns = blHelper.GetUserLogOnData(Convert.ToDateTime(_StartDate), Convert.ToDateTime(Convert.ToDateTime(_EndDate).ToString("MM/dd/yyyy") + " 11:59:59 PM"));
+            List<LogOnReportItem> UserLogOns = blHelper.GetUserLogOnData(Convert.ToDateTime(_StartDate), Convert.ToDateTime(_EndDate).Date.AddDays(1).AddSeconds(-1));
 
             //*** BUILD THE GRID ***
-            BuildDetailsGrid(true, UserLogOns, (DateTime)_StartDate, Convert.ToDateTime(((DateTime)_EndDate).ToString("MM/dd/yyyy") + " 11:59:59 PM"));
+            BuildDetailsGrid(true, UserLogOns, (DateTime)_StartDate, ((DateTime)_EndDate).Date.AddDays(1).AddSeconds(-1));
         }
 
         protected void rgDetails_PageSizeChanged(object sender, GridPageSizeChangedEventArgs e)

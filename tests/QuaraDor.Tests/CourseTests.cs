@@ -149,7 +149,10 @@ namespace QuaraDor.Tests
             Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM FormalCourses WHERE CourseId = @p0", id));
 
             b.PostBack(RowLink(b, "Informal", "lbEdit"));
-            Save(b, "PerformUpdate", "1,3,,,1," + competency + ",3", b.Field("rcbCategories"), "3");
+            Save(b, "PerformUpdate", "1,3,,,1,,3");
+            Assert.Contains("Please select a one competency", b.Html);
+            Assert.Contains("value=\"" + competency + "\">Competency " + tag + "<", b.Html);
+            Save(b, "PerformUpdate", "1,3,,,1," + competency + ",3", b.Field("rcbCategories"), "3", b.Field("rcbCompetencies"), competency.ToString());
             Assert.Contains("Associations&nbsp;successfully&nbsp;updated", b.Html);
             Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM InformalCourses WHERE CourseId = @p0 AND InformalCourseHeaderId = 3", id));
 
@@ -180,9 +183,10 @@ namespace QuaraDor.Tests
             b.PostBack("", b.Field("txtCourseName"), tag, b.Field("btnSearchCourses"), "Find");
             b.PostBack("", b.Field("ddlCourses"), second.ToString(), b.Field("txtSortOrder2"), "", b.Field("btnSaveCourse"), "Save");
             Assert.Contains("Please enter a sort order (1 - 1000)", b.Html);
-            b.PostBack("", b.Field("ddlCourses"), second.ToString(), b.Field("txtSortOrder2"), "2", b.Field("btnSaveCourse"), "Save");
+            // The link goes under the searched filter, whatever the drop-downs show by now.
+            b.PostBack("", b.Field("ddlCourses"), second.ToString(), b.Field("txtSortOrder2"), "2", b.Field("ddlTypes"), "1", b.Field("btnSaveCourse"), "Save");
             Assert.Contains("Course association successfully saved", b.Html);
-            Assert.Equal(2, Db.Count("SELECT SortOrder FROM FormalCourses WHERE CourseId = @p0 AND CompetencyId = @p1", second, competency));
+            Assert.Equal(2, Db.Count("SELECT SortOrder FROM FormalCourses WHERE CourseId = @p0 AND CompetencyId = @p1 AND OnlineLearning = 0", second, competency));
 
             // The sort order box rounds to whole numbers.
             b.PostBack(RowLink(b, "First " + tag, "lbEdit"));
@@ -208,7 +212,7 @@ namespace QuaraDor.Tests
             b.PostBack("", b.Field("ddlCompetencies"), "1", b.Field("ddlHeaders"), "1", b.Field("btnSearch"), "Search");
             b.PostBack(b.Field("btnAddNew"));
             b.PostBack("", b.Field("txtCourseName"), tag, b.Field("btnSearchCourses"), "Find");
-            b.PostBack("", b.Field("ddlCourses"), second.ToString(), b.Field("txtSortOrder2"), "1", b.Field("btnSaveCourse"), "Save");
+            b.PostBack("", b.Field("ddlCourses"), second.ToString(), b.Field("txtSortOrder2"), "1", b.Field("ddlHeaders"), "2", b.Field("btnSaveCourse"), "Save");
             Assert.Contains("Course association successfully saved", b.Html);
             Assert.Equal(1, Db.Count("SELECT SortOrder FROM InformalCourses WHERE CourseId = @p0 AND CompetencyId = 1 AND InformalCourseHeaderId = 1", second));
             Assert.Matches("<td>1</td>.*Second " + tag, b.Html);
@@ -243,6 +247,12 @@ namespace QuaraDor.Tests
             Assert.Contains("Manager " + tag, b.Html);
             Assert.DoesNotContain("Senior " + tag, b.Html);
             Assert.Contains("selected=\"selected\" value=\"3\"", Regex.Match(b.Html, "<select[^>]*ddlLeadershipLevels\".*?</select>", RegexOptions.Singleline).Value);
+
+            // A second trip, with no search in between, comes back to the same list.
+            b.PostBack(RowLink(b, "Manager " + tag, "lbAssociations"));
+            b.PostBack("", b.Field("btnReturn"), "Return to Courses");
+            Assert.Contains("Manager " + tag, b.Html);
+            Assert.DoesNotContain("Senior " + tag, b.Html);
         }
 
         [Fact]

@@ -199,6 +199,8 @@ namespace QuaraDor.Tests
             Browser admin = Browser.Admin();
             int good = CreateCourse(admin, "<a href=\"http://127.0.0.1:8080/SessionTimeout.aspx?" + tag + "=extranet.renmevik.com\">Good " + tag + "</a>");
             int bad = CreateCourse(admin, "<a href=\"http://127.0.0.1:8080/NoSuchPage-" + tag + ".aspx?extranet.renmevik.com\">Bad " + tag + "</a>");
+            // A link in single quotes is not read, and the check still ends.
+            int quoted = CreateCourse(admin, "<a href='http://127.0.0.1:8080/SessionTimeout.aspx'>Quoted " + tag + "</a>");
             try
             {
                 Browser report = VerifyLinks(true);
@@ -215,6 +217,7 @@ namespace QuaraDor.Tests
             {
                 DeleteCourse(good);
                 DeleteCourse(bad);
+                DeleteCourse(quoted);
             }
         }
 
@@ -224,6 +227,12 @@ namespace QuaraDor.Tests
             Browser report = Generate("LinkVerifierReport.aspx", "btnGenerate", "$CheckExternal", null, "$CheckInternal", null);
             Assert.Contains("Please select an option to verify external and/or internal websites.", report.Html);
             Assert.DoesNotContain("\"enabled\":true", report.Html);
+
+            // No course has an internal link: the check ends at once.
+            report = Generate("LinkVerifierReport.aspx", "btnGenerate", "$CheckExternal", null);
+            report.PostBack(Regex.Match(report.Html, "\"uniqueID\":\"([^\"]*Timer1)\"").Groups[1].Value);
+            Assert.Contains("Report Complete", report.Html);
+            Assert.Contains("\"enabled\":false", report.Html);
 
             report = Generate("LinkVerifierReport.aspx", "btnGenerate", "$CheckExternal", null);
             report.PostBack("", report.Field("CancelButton"), "Cancel");

@@ -93,6 +93,66 @@ namespace QuaraDor.Tests
         }
 
         [Fact]
+        public void PositionTypeTwoOffersTheContributionsOfItsFixedBrandAndContinent()
+        {
+            object course = Db.Scalar("INSERT INTO Courses (Description) VALUES ('Corporate planning'); SELECT LAST_INSERT_ID()");
+            Db.Scalar("INSERT INTO FormalCourses (CourseId, CompetencyTypeId, CompetencyLevelId, CompetencyCategoryId, ContinentId, PerformanceContributionId, CompetencyId)" +
+                " VALUES (@p0, 2, 2, 5, 6, 2, 1)", course);
+            try
+            {
+                Browser browser = Browser.SignedOn();
+                browser.Get("Home.aspx");
+                // A brand category and continent chosen under another type first are not its filter.
+                foreach (string[] step in new[] { new[] { "ddlCompetencyType", "Property" }, new[] { "ddlCompetencyLevel", "Manager" },
+                    new[] { "ddlCompetencyCategory", "Luxury" }, new[] { "ddlContinent", "North America" },
+                    new[] { "ddlCompetencyType", "Corporate" }, new[] { "ddlCompetencyLevel", "Senior Leader" } })
+                {
+                    browser.Choose(step[0], browser.Option(step[0], step[1]));
+                }
+                browser.PostBack("ContinueLink");
+                browser.Choose("ddlPerformanceContribution", browser.Option("ddlPerformanceContribution", "Develops People"));
+                Assert.Contains("Communication", browser.Html);
+            }
+            finally
+            {
+                Db.Scalar("DELETE FROM Courses WHERE CourseId = @p0", course);
+            }
+        }
+
+        [Fact]
+        public void ACourseTickedUnderOnePairIsNotShownTickedUnderAnother()
+        {
+            Browser browser = Browser.Guide("1");
+            browser.PostBack(browser.Field("ddlPerformanceContribution"), browser.Field("ddlPerformanceContribution"), "2", "checkbox-1|1]", "on");
+            browser.Choose("ddlCompetency", "3");
+            // No contribution lists the courses of every contribution, now under Develops People and Communication.
+            browser.Choose("ddlPerformanceContribution", "");
+            browser.Choose("ddlCompetency", "1");
+            Assert.Contains("name=\"checkbox-1|1]\"", browser.Html);
+            Assert.DoesNotContain("name=\"checkbox-1|1]\" value=\"on\" checked", browser.Html);
+        }
+
+        [Fact]
+        public void ChoosingTheFirstEntryOfAListAgainKeepsThePageWorking()
+        {
+            Browser browser = Browser.SignedOn();
+            browser.Get("Home.aspx");
+            // Each list, then the step after it.
+            foreach (string[] step in new[] { new[] { "ddlCompetencyType", "Property", "ddlCompetencyLevel" }, new[] { "ddlCompetencyLevel", "Manager", "ddlCompetencyCategory" },
+                new[] { "ddlCompetencyCategory", "Luxury", "ddlContinent" }, new[] { "ddlContinent", "North America", "ContinueLink" } })
+            {
+                string value = browser.Option(step[0], step[1]);
+                browser.Choose(step[0], value);
+                browser.Choose(step[0], "");
+                Assert.Equal(HttpStatusCode.OK, browser.Response.StatusCode);
+                Assert.DoesNotContain(step[2], browser.Html);
+                browser.Choose(step[0], value);
+            }
+            browser.PostBack("ContinueLink");
+            Assert.Contains("Select a Performance Contribution", browser.Html);
+        }
+
+        [Fact]
         public void LogOffEndsTheVisitAndAnExpiredSessionLandsOnSessionTimeout()
         {
             Browser browser = Browser.SignedOn();
