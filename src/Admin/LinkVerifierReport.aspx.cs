@@ -297,8 +297,8 @@ namespace QuaraDor.Admin
 
             if (System.Web.HttpRuntime.Cache.Get(key) != null)
             {
-                //Key exists so just update data
-                System.Web.HttpRuntime.Cache[key] = value;
+                //Key exists so update data, keeping an expiry
+                System.Web.HttpRuntime.Cache.Insert(key, value, null, System.DateTime.UtcNow.AddMinutes(30), System.Web.Caching.Cache.NoSlidingExpiration);
             }
             else
             {

@@ -364,8 +364,6 @@ namespace QuaraDor.Admin
                     ddlCourseTypes.Enabled = false;
                     ddlCourseTypes.SelectedIndex = 0;
 
-                    ddlAssociationTypes.SelectedIndex = 0;
-
                     foreach (RadComboBoxItem item in rcbPositionTypes.Items)
                     {
                         if (item.Checked) item.Checked = false;

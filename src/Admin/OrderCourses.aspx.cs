@@ -1103,9 +1103,7 @@ namespace QuaraDor.Admin
                     }
                     else
                     {
-                        // The failure message goes to the window literal, which is shown only when
-                        // a window is open.
-                        ValidationMessageWindow.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/error.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Maroon;\">Course association failed to delete</span></div></div></div><br />";
+                        ValidationMessage.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/error.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Maroon;\">Course association failed to delete</span></div></div></div><br />";
                     }
 
                     break;
