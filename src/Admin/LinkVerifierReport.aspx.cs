@@ -215,8 +215,8 @@ namespace QuaraDor.Admin
             }
             int iCount = 0;
             // Set before the first request so the first timer tick's rebind keeps Timer1 enabled.
-            // GetCache returns null after the 30-minute absolute expiry, and the bool casts would
-            // then throw.
+            // GetCache returns null after the 30-minute expiry, which the rebind reads as not
+            // loading and not complete.
             SaveCache("GridLoading", true);
             SaveCache("InvalidLinksFound", false);
             foreach (CourseLinkItem oLink in oFilteredCourses)
@@ -434,13 +434,13 @@ namespace QuaraDor.Admin
             }
             // The timer keeps polling only while the worker reports loading; cancel or completion
             // stops it on the next rebind.
-            Timer1.Enabled = (bool)GetCache("GridLoading");
+            Timer1.Enabled = (bool)(GetCache("GridLoading") ?? false);
 
-            if ((bool)GetCache("ReportComplete") == true)
+            if ((bool)(GetCache("ReportComplete") ?? false) == true)
             {
                 ReportSelectionText.Text = "Report Complete";
                 LoadingDiv.Visible = false;
-                if ((bool)GetCache("InvalidLinksFound") == false)
+                if ((bool)(GetCache("InvalidLinksFound") ?? true) == false)
                 {
                     ValidationMessage.Visible = true;
                     ValidationText.Text = "No invalid links were found for the selected criteria";
