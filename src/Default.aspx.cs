@@ -21,8 +21,7 @@ namespace QuaraDor
             BusinessLayer businessLayer = new BusinessLayer();
 
             wsRenmevikAuthenticator.RenmevikSSO sso = new wsRenmevikAuthenticator.RenmevikSSO();
-            System.Net.NetworkCredential cred = new System.Net.NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["SsoServiceUser"], System.Configuration.ConfigurationManager.AppSettings["SsoServicePassword"]);
-            sso.Credentials = cred;
+            sso.Credentials = new System.Net.NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["SsoServiceUser"], System.Configuration.ConfigurationManager.AppSettings["SsoServicePassword"]);
             sso.Url = Properties.Settings.Default.Renmevik_wsRenmevikAuthenticator_RenmevikSSO;
 
             try

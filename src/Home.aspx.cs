@@ -49,7 +49,7 @@ namespace QuaraDor
 
             string allValues = string.Empty;
             string[] splitCheckBoxValues = null;
-            int id, id2;
+            int formalLinkId, informalLinkId;
 
             foreach (string key in Request.Form.Keys)
             {
@@ -63,9 +63,9 @@ namespace QuaraDor
                     // character. For "checkbox-1|42]" this gives "1|42"; the part after the pipe
                     // is the formal link ID and the part before it is the header ID.
                     allValues = key.Substring(9, key.Length - 10);
-                    splitCheckBoxValues = allValues.ToString().Split('|');
-                    id = Convert.ToInt32(splitCheckBoxValues[1]);
-                    formalItem = bLayer.GetFormalCourse(id);
+                    splitCheckBoxValues = allValues.Split('|');
+                    formalLinkId = Convert.ToInt32(splitCheckBoxValues[1]);
+                    formalItem = bLayer.GetFormalCourse(formalLinkId);
                     formalListItems.Add(formalItem);
                 }
                 else if (key.Contains("checkboxi-"))
@@ -74,10 +74,10 @@ namespace QuaraDor
                     // one, so the offsets are 10 and Length - 11. The "header|course" layout is
                     // the same, and the second part is the informal link ID.
                     allValues = key.Substring(10, key.Length - 11);
-                    splitCheckBoxValues = allValues.ToString().Split('|');
-                    id2 = Convert.ToInt32(splitCheckBoxValues[1]);
+                    splitCheckBoxValues = allValues.Split('|');
+                    informalLinkId = Convert.ToInt32(splitCheckBoxValues[1]);
 
-                    informalItem = bLayer.GetInformalCourse(id2);
+                    informalItem = bLayer.GetInformalCourse(informalLinkId);
                     informalListItems.Add(informalItem);
                 }
             }            
@@ -115,8 +115,8 @@ namespace QuaraDor
             }
             UserCourseItem userItem = null;
             List<string> userGuideCounts = new List<string>();
-            bool tryCount = false;
-            string checkCount = "";
+            bool alreadyCounted = false;
+            string countKey = "";
 
             foreach (CourseItem ci in formalListItems)
             {
@@ -135,30 +135,30 @@ namespace QuaraDor
                     // filters only one formal count row is written per guide for classroom courses
                     // and one for online courses, however many courses of that kind are ticked.
                     // For example, three online courses give one row, not three.
-                    tryCount = false;
-                    checkCount = "Formal";
-                    checkCount = checkCount + "|" + ddlCompetencyType.SelectedValue;
-                    checkCount = checkCount + "|" + ddlCompetencyLevel.SelectedValue;
-                    checkCount = checkCount + "|" + Session["BrandCategoryId"];
-                    checkCount = checkCount + "|" + Session["ContinentId"];
-                    checkCount = checkCount + "|" + Session["PerformanceContributionId"].ToString();
-                    checkCount = checkCount + "|" + Session["CompetencyId"].ToString();
-                    checkCount = checkCount + "|" + ci.OnlineLearning.ToString();
+                    alreadyCounted = false;
+                    countKey = "Formal";
+                    countKey = countKey + "|" + ddlCompetencyType.SelectedValue;
+                    countKey = countKey + "|" + ddlCompetencyLevel.SelectedValue;
+                    countKey = countKey + "|" + Session["BrandCategoryId"];
+                    countKey = countKey + "|" + Session["ContinentId"];
+                    countKey = countKey + "|" + Session["PerformanceContributionId"].ToString();
+                    countKey = countKey + "|" + Session["CompetencyId"].ToString();
+                    countKey = countKey + "|" + ci.OnlineLearning.ToString();
 
                     foreach (string s in userGuideCounts)
                     {
-                        if (s == checkCount)
+                        if (s == countKey)
                         {
-                            tryCount = true;
+                            alreadyCounted = true;
                             break;
                         }
                     }
-                    if (!tryCount)
+                    if (!alreadyCounted)
                     {
                         // The 1 marks a formal count, and the last argument 0 means there is no
                         // informal header for formal rows.
                         bLayer.InsertUserGuideCount(userGuideID, Convert.ToInt32(ddlCompetencyType.SelectedValue), Convert.ToInt32(ddlCompetencyLevel.SelectedValue), Convert.ToInt32(Session["BrandCategoryId"]), Convert.ToInt32(Session["ContinentId"]), Convert.ToInt32(Session["PerformanceContributionId"]), Convert.ToInt32(Session["CompetencyId"]), 1, ci.OnlineLearning, 0);
-                        userGuideCounts.Add(checkCount);
+                        userGuideCounts.Add(countKey);
                     }
 
                 }
@@ -182,32 +182,32 @@ namespace QuaraDor
                 informalHeader = bLayer.GetInformalCourseHeader(dli.ID);
                 if (onsubmit)
                 {
-                    tryCount = false;
-                    checkCount = "Informal";
-                    checkCount = checkCount + "|" + ddlCompetencyType.SelectedValue;
-                    checkCount = checkCount + "|" + ddlCompetencyLevel.SelectedValue;
-                    checkCount = checkCount + "|" + Session["BrandCategoryId"];
-                    checkCount = checkCount + "|" + Session["ContinentId"];
-                    checkCount = checkCount + "|" + Session["PerformanceContributionId"].ToString();
-                    checkCount = checkCount + "|" + Session["CompetencyId"].ToString();
+                    alreadyCounted = false;
+                    countKey = "Informal";
+                    countKey = countKey + "|" + ddlCompetencyType.SelectedValue;
+                    countKey = countKey + "|" + ddlCompetencyLevel.SelectedValue;
+                    countKey = countKey + "|" + Session["BrandCategoryId"];
+                    countKey = countKey + "|" + Session["ContinentId"];
+                    countKey = countKey + "|" + Session["PerformanceContributionId"].ToString();
+                    countKey = countKey + "|" + Session["CompetencyId"].ToString();
                     // Informal counts are kept apart by their course header, so ticking many
                     // courses under one header records a single count.
-                    checkCount = checkCount + "|" + informalHeader.ID.ToString();
+                    countKey = countKey + "|" + informalHeader.ID.ToString();
 
                     foreach (string s in userGuideCounts)
                     {
-                        if (s == checkCount)
+                        if (s == countKey)
                         {
-                            tryCount = true;
+                            alreadyCounted = true;
                             break;
                         }
                     }
-                    if (!tryCount)
+                    if (!alreadyCounted)
                     {
                         // The 2 marks an informal count. Online is always false here, and the
                         // header ID takes the place of the formal 0.
                         bLayer.InsertUserGuideCount(userGuideID, Convert.ToInt32(ddlCompetencyType.SelectedValue), Convert.ToInt32(ddlCompetencyLevel.SelectedValue), Convert.ToInt32(Session["BrandCategoryId"]), Convert.ToInt32(Session["ContinentId"]), Convert.ToInt32(Session["PerformanceContributionId"]), Convert.ToInt32(Session["CompetencyId"]), 2, false, informalHeader.ID);
-                        userGuideCounts.Add(checkCount);
+                        userGuideCounts.Add(countKey);
                     }
                 }
 
@@ -405,12 +405,12 @@ namespace QuaraDor
             ddlPerformanceContribution.Items.Insert(0, new ListItem("Select a Performance Contribution", ""));
         }
 
-        private void LoadPerformanceContributionCompetencyLevel()
+        private void LoadCompetencies()
         {
             #region variables
 
             BusinessLayer bLayer = new BusinessLayer();
-            List<DropDownListItem> competencyLevel = null;
+            List<DropDownListItem> competencies = null;
 
             int typeid = 0;
             int levelid = 0;
@@ -438,9 +438,9 @@ namespace QuaraDor
             if (!string.IsNullOrEmpty(ddlPerformanceContribution.SelectedValue))
                 performanceContributionId = Convert.ToInt32(ddlPerformanceContribution.SelectedValue);
 
-            competencyLevel = bLayer.GetPerformanceContributionCompetencies(typeid, levelid, categoryid, continentid, performanceContributionId);
+            competencies = bLayer.GetPerformanceContributionCompetencies(typeid, levelid, categoryid, continentid, performanceContributionId);
 
-            ddlCompetency.DataSource = competencyLevel;
+            ddlCompetency.DataSource = competencies;
             ddlCompetency.DataTextField = "Name";
             ddlCompetency.DataValueField = "ID";
             ddlCompetency.DataBind();
@@ -480,17 +480,17 @@ namespace QuaraDor
             if (!string.IsNullOrEmpty(ddlCompetency.SelectedValue))
                 competencyId = Convert.ToInt32(ddlCompetency.SelectedValue);
             
-            List<DropDownListItem> lstInstructorLedHeaders = new List<DropDownListItem>();
+            List<DropDownListItem> formalCourseHeaders = new List<DropDownListItem>();
 
-            DropDownListItem instructorLedHeader = new DropDownListItem();
-            instructorLedHeader.ID = 1;
-            instructorLedHeader.Name = "Instructor-Led Training";
-            lstInstructorLedHeaders.Add(instructorLedHeader);
+            DropDownListItem formalCourseHeader = new DropDownListItem();
+            formalCourseHeader.ID = 1;
+            formalCourseHeader.Name = "Instructor-Led Training";
+            formalCourseHeaders.Add(formalCourseHeader);
 
-            instructorLedHeader = new DropDownListItem();
-            instructorLedHeader.ID = 2;
-            instructorLedHeader.Name = "Online Learning";
-            lstInstructorLedHeaders.Add(instructorLedHeader);
+            formalCourseHeader = new DropDownListItem();
+            formalCourseHeader.ID = 2;
+            formalCourseHeader.Name = "Online Learning";
+            formalCourseHeaders.Add(formalCourseHeader);
 
             FormalCourseList.Text = "";
             string allItems = "";
@@ -501,10 +501,10 @@ namespace QuaraDor
             // The two fixed headers split the formal courses by their online flag. Header 1 holds
             // classroom courses and header 2 holds online ones, and that header ID becomes the
             // first part of each checkbox name.
-            foreach (DropDownListItem ddlHeader in lstInstructorLedHeaders)
+            foreach (DropDownListItem header in formalCourseHeaders)
             {
                 showLinkInformation = false;
-                if (ddlHeader.ID == 1)
+                if (header.ID == 1)
                 {
                     formalCourses = bLayer.GetFormalCourses(typeid, levelid, categoryid, continentid, performanceContributionId, competencyId, false);
                 }
@@ -518,9 +518,9 @@ namespace QuaraDor
                     // Replace acts on the whole text gathered so far, so the SelectAll and
                     // DeselectAll placeholders must already be filled for earlier headers.
                     // Otherwise this header's ID would be written into them as well.
-                    allItems += Resources.FormalCourseHeader.Replace("[CourseHeader]", ddlHeader.Name);
-                    allItems = allItems.Replace("[SelectAllClick]", "SelectAll('" + ddlHeader.ID + "', true)");
-                    allItems = allItems.Replace("[DeselectAllClick]", "DeselectAll('" + ddlHeader.ID + "', true)");
+                    allItems += Resources.FormalCourseHeader.Replace("[CourseHeader]", header.Name);
+                    allItems = allItems.Replace("[SelectAllClick]", "SelectAll('" + header.ID + "', true)");
+                    allItems = allItems.Replace("[DeselectAllClick]", "DeselectAll('" + header.ID + "', true)");
                 }
 
                 // This loop is not guarded against null, unlike the checks around it, so a null
@@ -528,7 +528,7 @@ namespace QuaraDor
                 foreach (CourseItem localItem in formalCourses)
                 {
                     courseItem = Resources.FormalCourse;
-                    courseItem = courseItem.Replace("[ID]", ddlHeader.ID + "|" + localItem.FormalOrInformalCourseId.ToString());
+                    courseItem = courseItem.Replace("[ID]", header.ID + "|" + localItem.FormalOrInformalCourseId.ToString());
                     courseItem = courseItem.Replace("[Title]", localItem.Description);
 
                     // showLinkInformation is reset for each header, so the link notice is added
@@ -540,10 +540,9 @@ namespace QuaraDor
                     // list's CourseId holds the link ID, so the kind is compared too: formal and
                     // informal link IDs overlap. An empty list choice shows the courses of every
                     // pair, and SaveChecked files the ticks under the Session pair alone.
-                    List<UserCourseItem> userCourseItems = ((List<UserCourseItem>)Session["CourseList"]).Select(u => new { u })
-                                               .Where(b => b.u.Formal && b.u.CourseId == localItem.FormalOrInformalCourseId && b.u.PerformanceContributionId == Convert.ToInt32(Session["PerformanceContributionId"]) && b.u.CompetencyId == Convert.ToInt32(Session["CompetencyId"]))
-                                               .Select(b => new { b.u })
-                                               .Select(b => b.u).ToList();
+                    List<UserCourseItem> userCourseItems = ((List<UserCourseItem>)Session["CourseList"])
+                                               .Where(u => u.Formal && u.CourseId == localItem.FormalOrInformalCourseId && u.PerformanceContributionId == Convert.ToInt32(Session["PerformanceContributionId"]) && u.CompetencyId == Convert.ToInt32(Session["CompetencyId"]))
+                                               .ToList();
 
                     bool foundItem = false;
 
@@ -618,29 +617,28 @@ namespace QuaraDor
             List<CourseItem> informalCourses = null;
             List<DropDownListItem> informalBullets = null;
 
-            foreach (DropDownListItem ddlHeader in lstInformalCourseHeaders)
+            foreach (DropDownListItem header in lstInformalCourseHeaders)
             {
                 showLinkInformation = false;
-                informalCourses = bLayer.GetInformalCourses(typeid, levelid, categoryid, continentid, performanceContributionId, competencyId, ddlHeader.ID);
+                informalCourses = bLayer.GetInformalCourses(typeid, levelid, categoryid, continentid, performanceContributionId, competencyId, header.ID);
                 if (informalCourses != null && informalCourses.Count > 0)
                 {
-                    allItems += Resources.InformalCourseHeader.Replace("[CourseHeader]", ddlHeader.Name);
-                    allItems = allItems.Replace("[SelectAllClick]", "SelectAll('" + ddlHeader.ID + "', false)");
-                    allItems = allItems.Replace("[DeselectAllClick]", "DeselectAll('" + ddlHeader.ID + "', false)");
+                    allItems += Resources.InformalCourseHeader.Replace("[CourseHeader]", header.Name);
+                    allItems = allItems.Replace("[SelectAllClick]", "SelectAll('" + header.ID + "', false)");
+                    allItems = allItems.Replace("[DeselectAllClick]", "DeselectAll('" + header.ID + "', false)");
                 }
                 foreach (CourseItem localItem in informalCourses)
                 {
                     courseItem = Resources.InformalCourse;
-                    courseItem = courseItem.Replace("[ID]", ddlHeader.ID + "|" + localItem.FormalOrInformalCourseId.ToString());
+                    courseItem = courseItem.Replace("[ID]", header.ID + "|" + localItem.FormalOrInformalCourseId.ToString());
                     courseItem = courseItem.Replace("[Title]", localItem.Description);
 
                     if (localItem.Description.Contains("<a") && !showLinkInformation)
                         showLinkInformation = true;
 
-                    List<UserCourseItem> userCourseItems = ((List<UserCourseItem>)Session["CourseList"]).Select(u => new { u })
-                                               .Where(b => !b.u.Formal && b.u.CourseId == localItem.FormalOrInformalCourseId && b.u.PerformanceContributionId == Convert.ToInt32(Session["PerformanceContributionId"]) && b.u.CompetencyId == Convert.ToInt32(Session["CompetencyId"]))
-                                               .Select(b => new { b.u })
-                                               .Select(b => b.u).ToList();
+                    List<UserCourseItem> userCourseItems = ((List<UserCourseItem>)Session["CourseList"])
+                                               .Where(u => !u.Formal && u.CourseId == localItem.FormalOrInformalCourseId && u.PerformanceContributionId == Convert.ToInt32(Session["PerformanceContributionId"]) && u.CompetencyId == Convert.ToInt32(Session["CompetencyId"]))
+                                               .ToList();
 
                     bool foundItem = false;
 
@@ -662,10 +660,10 @@ namespace QuaraDor
                     {
                         allItems += Resources.InformalBulletList;
                         string informalBullet = "";
-                        foreach (DropDownListItem ddlBullet in informalBullets)
+                        foreach (DropDownListItem bullet in informalBullets)
                         {
                             informalBullet = Resources.InformalBulletItem;
-                            informalBullet = informalBullet.Replace("[BulletTitle]", ddlBullet.Name);
+                            informalBullet = informalBullet.Replace("[BulletTitle]", bullet.Name);
                             allItems += informalBullet;
                         }
                         allItems += Resources.InformalBulletListBottom;
@@ -720,9 +718,7 @@ namespace QuaraDor
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            bool redirectToLogin = CheckForSessionTimeout(false);            
-
-            if (redirectToLogin)
+            if (CheckForSessionTimeout(false))
             {
                 Response.Redirect("SessionTimeout.aspx");
             }
@@ -835,7 +831,7 @@ namespace QuaraDor
             if (!string.IsNullOrEmpty(ddlPerformanceContribution.SelectedValue))
                 Session["PerformanceContributionId"] = Convert.ToInt32(ddlPerformanceContribution.SelectedValue);
 
-            LoadPerformanceContributionCompetencyLevel();
+            LoadCompetencies();
 
             compItems.Visible = true;
             buttonContainer.Visible = true;
@@ -976,7 +972,7 @@ namespace QuaraDor
             buttonContainer.Visible = true;           
 
             LoadPerformanceContribution();
-            LoadPerformanceContributionCompetencyLevel();
+            LoadCompetencies();
 
             SaveExit.Style.Remove("display");
             ChooseAnother.Style.Remove("display");
@@ -1052,7 +1048,7 @@ namespace QuaraDor
             buttonContainer.Visible = true;
 
             LoadPerformanceContribution();
-            LoadPerformanceContributionCompetencyLevel();
+            LoadCompetencies();
 
             if (((List<UserCourseItem>)Session["CourseList"]).Count > 0)
             {

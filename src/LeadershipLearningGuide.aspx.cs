@@ -124,28 +124,27 @@ namespace QuaraDor
         private string GetReport()
         {
             string pathToImage = Session["BaseUrl"].ToString() + "sysimages/EmptyCheckbox.png";
-            List<UserCourseItem> courseItem = null;
 
             // The sort order drives the grouping below: rows with the same performance area and
             // competency sit together, and within them formal (true) rows come before informal
             // (false) ones, so each group opens at most one formal and one informal table.
-            courseItem =
+            List<UserCourseItem> courseItems =
                 (from u in (List<UserCourseItem>)Session["CourseList"] select u).OrderBy(u => u.PerformanceContribution).
                     ThenBy(u => u.Competency).ThenByDescending(u => u.Formal).ToList();
 
             long performanceContributionId = 0;
             long competencyId = 0;
             bool formal = true;
-            bool performanceContributionChange = false;
-            bool competencyChange = false;
-            bool subButtonsCreated = false;
-            long formalSubButtonId = 0;
-            long informalSubButtonId = 0;
-            string formalSubButtonText = string.Empty;
+            bool newTable = false;
+            bool sameGroup = false;
+            bool formalTable = false;
+            long formalTypeId = 0;
+            long lastInformalHeaderId = 0;
+            string formalType = string.Empty;
             CourseItem formalCourse = null;
             DropDownListItem informalCourse = null;
             DropDownListItem informalSectionHeader = null;
-            long formalSectionHeader = 0;
+            long lastFormalType = 0;
 
             BusinessLayer bl = new BusinessLayer();
 
@@ -153,9 +152,9 @@ namespace QuaraDor
 
             string table = string.Empty;
 
-            if (courseItem != null)
+            if (courseItems != null)
             {
-                foreach (UserCourseItem ci in courseItem)
+                foreach (UserCourseItem ci in courseItems)
                 {
                     // Zero marks the first row; a real id of 0 would also be read as the first row
                     // and start a new group again.
@@ -163,15 +162,15 @@ namespace QuaraDor
                     {
                         if (ci.PerformanceContributionId != performanceContributionId)
                         {
-                            performanceContributionChange = true;
+                            newTable = true;
                         }
                         if (ci.CompetencyId != competencyId)
                         {
-                            performanceContributionChange = true;
+                            newTable = true;
                         }
                         if (ci.Formal != formal)
                         {
-                            performanceContributionChange = true;
+                            newTable = true;
                         }
                         // Same area and competency with only the formal flag flipped means the
                         // informal half of a group that already has its bordered box, so the box
@@ -180,30 +179,30 @@ namespace QuaraDor
                             ci.CompetencyId == competencyId &&
                             ci.Formal != formal)
                         {
-                            competencyChange = true;
+                            sameGroup = true;
                         }
                     }
                     else
                     {
-                        performanceContributionChange = true;
+                        newTable = true;
                     }
 
-                    if (performanceContributionChange != false)
+                    if (newTable)
                     {
-                        performanceContributionChange = false;
+                        newTable = false;
                         // Closes the previous table before a new one opens; the enclosing box div
                         // is closed only when a new area or competency starts, not on the
                         // formal-to-informal switch.
                         if (performanceContributionId != 0)
                         {
                             table += "</table>";
-                            if (!competencyChange)
+                            if (!sameGroup)
                             {
                                 table += "</div><br /><br />";
                             }
                             table += "<br />";
                         }
-                        if (!competencyChange)
+                        if (!sameGroup)
                         {
                             table += "<div style=\"border: 2px solid #cac8c9;\" align=\"left\">" +
                                      "<br />" +
@@ -215,30 +214,30 @@ namespace QuaraDor
                                      "</span>" +
                                      "<br /><br />";
                         }
-                        competencyChange = false;
+                        sameGroup = false;
                         performanceContributionId = ci.PerformanceContributionId;
                         competencyId = ci.CompetencyId;
                         formal = ci.Formal;
                         // Resetting both header trackers makes the first sub-heading of every new
                         // table print, even when it matches the last one from the previous group.
-                        formalSectionHeader = 0;
-                        informalSubButtonId = 0;
+                        lastFormalType = 0;
+                        lastInformalHeaderId = 0;
                         if (formal)
                         {
-                            // subButtonsCreated only records whether the current table is formal;
+                            // formalTable only records whether the current table is formal;
                             // it picks the formal or informal row layout for every row until the
                             // next group starts.
-                            subButtonsCreated = true;
+                            formalTable = true;
                             table += global::QuaraDor.Properties.Resources.FormalTableHeaderPDF;
                         }
                         else
                         {
-                            subButtonsCreated = false;
+                            formalTable = false;
                             table += global::QuaraDor.Properties.Resources.InformalTableHeaderPDF;
                         }
                     }
 
-                    if (subButtonsCreated)
+                    if (formalTable)
                     {
                         // formal courses
                         formalCourse = bl.GetFormalCourse(ci.CourseId);
@@ -246,32 +245,32 @@ namespace QuaraDor
                         {
                             if (formalCourse.OnlineLearning)
                             {
-                                formalSubButtonId = 1;
-                                formalSubButtonText = "Online Learning";
+                                formalTypeId = 1;
+                                formalType = "Online Learning";
                             }
                             else
                             {
-                                formalSubButtonId = 2;
-                                formalSubButtonText = "Instructor-Led Training";
+                                formalTypeId = 2;
+                                formalType = "Instructor-Led Training";
                             }
                             // Formal rows are sorted only by area, competency and the formal flag,
                             // so online and instructor-led courses may alternate, and a
                             // sub-heading is written at every switch.
-                            if (formalSubButtonId != formalSectionHeader)
+                            if (formalTypeId != lastFormalType)
                             {
-                                formalSectionHeader = formalSubButtonId;
+                                lastFormalType = formalTypeId;
                                 string lineBreak = string.Empty;
-                                // formalSectionHeader was already set to 1 or 2 just above, so
+                                // lastFormalType was already set to 1 or 2 just above, so
                                 // this test always holds and every formal sub-heading gets a
                                 // leading break.
-                                if (formalSectionHeader != 0)
+                                if (lastFormalType != 0)
                                 {
                                     lineBreak = "<br />";
                                 }
                                 table += "<tr style='page-break-inside:avoid'>" +
                                          "<td align=\"left\">" +
                                          lineBreak +
-                                         "<strong>" + formalSubButtonText + "</strong><br /><br />" +
+                                         "<strong>" + formalType + "</strong><br /><br />" +
                                          "</td>" +
                                          "</tr>";
                             }
@@ -294,11 +293,11 @@ namespace QuaraDor
                             // Assumes the header lookup returns an item for any informal course
                             // that was found; the heading repeats whenever the header id changes
                             // from the previous row.
-                            if (informalSectionHeader.ID != informalSubButtonId)
+                            if (informalSectionHeader.ID != lastInformalHeaderId)
                             {
-                                informalSubButtonId = informalSectionHeader.ID;
+                                lastInformalHeaderId = informalSectionHeader.ID;
                                 string lineBreak = string.Empty;
-                                if (informalSubButtonId != 0)
+                                if (lastInformalHeaderId != 0)
                                 {
                                     lineBreak = "<br />";
                                 }
@@ -311,17 +310,17 @@ namespace QuaraDor
                             }
                         }
 
-                        bool showUncheckedBox = false;
+                        bool anyBullets = false;
                         informalBullets = bl.GetInformalBullets(ci.CourseId);
                         // Courses with bullet points print without a checkbox image, as the
                         // bullets are listed under them instead; courses with no bullets get the
                         // checkbox and trailing spacing like formal rows.
                         if (informalBullets != null && informalBullets.Count > 0)
                         {
-                            showUncheckedBox = true;
+                            anyBullets = true;
                         }
 
-                        if (!showUncheckedBox)
+                        if (!anyBullets)
                         {
                             table += "<tr style='page-break-inside:avoid'>" +
                                  "<td align=\"left\">" +
@@ -343,7 +342,7 @@ namespace QuaraDor
                             table += "</ul>";
                         }
 
-                        if (!showUncheckedBox)
+                        if (!anyBullets)
                         {
                             table += "<br /><br />";
                         }

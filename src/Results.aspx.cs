@@ -56,14 +56,7 @@ namespace QuaraDor
                 ContinentText.Visible = false;
             }
 
-            List<UserCourseItem> list = null;
-
-            list = ((List<UserCourseItem>)Session["CourseList"]).
-                    Select(u => new
-                    {
-                        u1 = u
-                    }).
-                    Select(t => t.u1).
+            List<UserCourseItem> courseItems = ((List<UserCourseItem>)Session["CourseList"]).
                     OrderBy(u => u.PerformanceContribution).
                     ThenBy(u => u.Competency).
                     ThenByDescending(u => u.Formal).
@@ -75,12 +68,12 @@ namespace QuaraDor
             bool lastFormal = true;
             
             bool newTable = false;
-            bool newPerformanceContribution = false;
+            bool sameGroup = false;
             bool formal = false;
             /****************/
             /* INFORMAL BLOCK*/
             /****************/
-            long lastFormalHeaderID = 0;
+            long lastInformalHeaderID = 0;
 
             /****************/
             /* FORMAL BLOCK*/
@@ -88,24 +81,24 @@ namespace QuaraDor
             long lastFormalType = 0;
             string formalType = string.Empty;
 
-            CourseItem crs = null;
-            DropDownListItem headerItem = null;
+            CourseItem formalCourse = null;
+            DropDownListItem informalCourse = null;
             DropDownListItem header = null;
             long formalTypeId = 0;
 
-            BusinessLayer b = new BusinessLayer();
+            BusinessLayer businessLayer = new BusinessLayer();
             List<DropDownListItem> bullets = null;
 
-            string stringBuilder = string.Empty;
+            string table = string.Empty;
 
-            if (list != null)
+            if (courseItems != null)
             {
-                if (list.Count > 0)
+                if (courseItems.Count > 0)
                 {
                     ViewPDFLink.Visible = true;
                 }
 
-                foreach (UserCourseItem u in list)
+                foreach (UserCourseItem u in courseItems)
                 {
                     // Check if this is the first iteration
                     if (lastPerformanceContributionId != 0)
@@ -131,7 +124,7 @@ namespace QuaraDor
                             (u.CompetencyId == lastCompetencyId) &&
                             (u.Formal != lastFormal))
                         {
-                            newPerformanceContribution = true;
+                            sameGroup = true;
                         }
                     }
                     else
@@ -145,28 +138,28 @@ namespace QuaraDor
 
                         if (lastPerformanceContributionId != 0)
                         {
-                            stringBuilder += "</table>";
+                            table += "</table>";
 
-                            if (!newPerformanceContribution)
+                            if (!sameGroup)
                             {
-                                stringBuilder += "</div><br /><br />";
+                                table += "</div><br /><br />";
                             }
                             
-                            stringBuilder += "<br />";
+                            table += "<br />";
                         }
 
-                        if (!newPerformanceContribution)
+                        if (!sameGroup)
                         {
-                            stringBuilder = stringBuilder + "<div style=\"border: 2px solid #cac8c9;width:768px;\" align=\"left\"><br /><strong>" + u.PerformanceContribution + "</strong>: " + u.Competency + "<br /><br />";
+                            table = table + "<div style=\"border: 2px solid #cac8c9;width:768px;\" align=\"left\"><br /><strong>" + u.PerformanceContribution + "</strong>: " + u.Competency + "<br /><br />";
                         }
 
-                        newPerformanceContribution = false;
+                        sameGroup = false;
 
                         lastPerformanceContributionId = u.PerformanceContributionId;
                         lastCompetencyId = u.CompetencyId;
                         lastFormal = u.Formal;
 
-                        lastFormalHeaderID = 0;
+                        lastInformalHeaderID = 0;
 
                         lastFormalType = 0;
                         
@@ -174,22 +167,22 @@ namespace QuaraDor
                         {
                             formal = true;
 
-                            stringBuilder += Resources.FormalTableHeader;
+                            table += Resources.FormalTableHeader;
                         }
                         else
                         {
                             formal = false;
 
-                            stringBuilder += Resources.InformalTableHeader;
+                            table += Resources.InformalTableHeader;
                         }
                     }
 
                     if (formal)
                     {
-                        crs = b.GetFormalCourse(u.CourseId);
-                        if (crs != null)
+                        formalCourse = businessLayer.GetFormalCourse(u.CourseId);
+                        if (formalCourse != null)
                         {
-                            if (crs.OnlineLearning)
+                            if (formalCourse.OnlineLearning)
                             {
                                 formalTypeId = 1;
                                 formalType = "Online Learning";
@@ -210,38 +203,38 @@ namespace QuaraDor
 
                                 lastFormalType = formalTypeId;
 
-                                stringBuilder = stringBuilder + "<tr><td colspan=\"2\" align=\"left\">" + lineBreak + "<strong>" + formalType + "</strong><br /><br /></td></tr>";
+                                table = table + "<tr><td colspan=\"2\" align=\"left\">" + lineBreak + "<strong>" + formalType + "</strong><br /><br /></td></tr>";
                             }
                         }
 
-                        stringBuilder = stringBuilder + "<tr><td style=\"width:16px;vertical-align:top;\"><img src=\"sysimages/EmptyCheckbox.png\" /></td><td align=\"left\">" + u.Course;
-                        stringBuilder += "<br /><br /></td></tr>";
+                        table = table + "<tr><td style=\"width:16px;vertical-align:top;\"><img src=\"sysimages/EmptyCheckbox.png\" /></td><td align=\"left\">" + u.Course;
+                        table += "<br /><br /></td></tr>";
                     }
                     else
                     {
-                        headerItem = b.GetInformalCourse(u.CourseId);
-                        if (headerItem != null)
+                        informalCourse = businessLayer.GetInformalCourse(u.CourseId);
+                        if (informalCourse != null)
                         {
-                            header = b.GetInformalCourseHeader(headerItem.ID);
+                            header = businessLayer.GetInformalCourseHeader(informalCourse.ID);
 
-                            if (header.ID != lastFormalHeaderID)
+                            if (header.ID != lastInformalHeaderID)
                             {
                                 string lineBreak = "";
-                                if (lastFormalHeaderID != 0)
+                                if (lastInformalHeaderID != 0)
                                 {
                                     lineBreak = "<br />";
                                 }
 
-                                lastFormalHeaderID = header.ID;
+                                lastInformalHeaderID = header.ID;
 
-                                stringBuilder = stringBuilder + "<tr><td colspan=\"2\" align=\"left\">" + lineBreak + "<strong>" + header.Name + "</strong><br /><br /></td></tr>";
+                                table = table + "<tr><td colspan=\"2\" align=\"left\">" + lineBreak + "<strong>" + header.Name + "</strong><br /><br /></td></tr>";
                             }
                         }
 
                         // Bullets 
                         bool anyBullets = false;
 
-                        bullets = b.GetInformalBullets(u.CourseId);
+                        bullets = businessLayer.GetInformalBullets(u.CourseId);
                         if (bullets != null)
                         {
                             if (bullets.Count > 0)
@@ -252,42 +245,42 @@ namespace QuaraDor
 
                         if (!anyBullets)
                         {
-                            stringBuilder = stringBuilder + "<tr><td style=\"width:16px;vertical-align:top;\"><img src=\"sysimages/EmptyCheckbox.png\" /></td><td align=\"left\">" + u.Course;
+                            table = table + "<tr><td style=\"width:16px;vertical-align:top;\"><img src=\"sysimages/EmptyCheckbox.png\" /></td><td align=\"left\">" + u.Course;
                         }
                         else
                         {
-                            stringBuilder = stringBuilder + "<tr><td>&nbsp;</td><td align=\"left\">" + u.Course;
+                            table = table + "<tr><td>&nbsp;</td><td align=\"left\">" + u.Course;
                         }
 
                         if (bullets != null)
                         {
                             if (bullets.Count > 0)
                             {
-                                stringBuilder += "<ul>";
-                                foreach (DropDownListItem bu in bullets)
+                                table += "<ul>";
+                                foreach (DropDownListItem bullet in bullets)
                                 {
-                                    stringBuilder = stringBuilder + "<li>" + bu.Name + "</li>";
+                                    table = table + "<li>" + bullet.Name + "</li>";
                                 }
-                                stringBuilder += "</ul>";
+                                table += "</ul>";
                             }
                         }
 
                         if (!anyBullets)
                         {
-                            stringBuilder += "<br /><br />";
+                            table += "<br /><br />";
                         }
 
-                        stringBuilder += "</td></tr>";
+                        table += "</td></tr>";
                     }
                 }
             }
 
-            if (!string.IsNullOrEmpty(stringBuilder))
+            if (!string.IsNullOrEmpty(table))
             {
-                stringBuilder += "</table></div>";
+                table += "</table></div>";
             }
 
-            CourseTableText.Text = stringBuilder;
+            CourseTableText.Text = table;
         }
 
         #endregion

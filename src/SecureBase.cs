@@ -22,8 +22,7 @@ namespace QuaraDor
 
         public static string GetSecureBase()
         {
-            string AppPath = String.Empty;
-            AppPath = HttpContext.Current.Request.ApplicationPath;
+            string AppPath = HttpContext.Current.Request.ApplicationPath;
             
             // Removes a trailing slash so callers can append "/page". For the root path "/" this
             // leaves an empty string.
@@ -40,10 +39,7 @@ namespace QuaraDor
             else
                 hostAddress = HttpContext.Current.Request.Url.Host + ":" + HttpContext.Current.Request.Url.Port + AppPath;
             
-            string webAddress = String.Empty;
-            webAddress = HttpContext.Current.Request.Url.Scheme + "://" + hostAddress;
-
-            return webAddress;
+            return HttpContext.Current.Request.Url.Scheme + "://" + hostAddress;
         }
     }
 }
