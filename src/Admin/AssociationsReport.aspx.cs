@@ -114,16 +114,16 @@ namespace QuaraDor.Admin
             colPositionType.ItemStyle.HorizontalAlign = HorizontalAlign.Left;
 
 
-            GridBoundColumn colLeadershipLLevel = new GridBoundColumn();
-            rgDetails.MasterTableView.Columns.Add(colLeadershipLLevel);
-            colLeadershipLLevel.DataField = "LeadershipLevel";
-            colLeadershipLLevel.HeaderText = "Leadership Level";
-            colLeadershipLLevel.SortExpression = "LeadershipLevel";
-            colLeadershipLLevel.Resizable = true;
-            colLeadershipLLevel.HeaderStyle.HorizontalAlign = HorizontalAlign.Left;
-            colLeadershipLLevel.HeaderStyle.Width = Unit.Percentage(10);
-            colLeadershipLLevel.ItemStyle.Width = Unit.Percentage(10);
-            colLeadershipLLevel.ItemStyle.HorizontalAlign = HorizontalAlign.Left;
+            GridBoundColumn colLeadershipLevel = new GridBoundColumn();
+            rgDetails.MasterTableView.Columns.Add(colLeadershipLevel);
+            colLeadershipLevel.DataField = "LeadershipLevel";
+            colLeadershipLevel.HeaderText = "Leadership Level";
+            colLeadershipLevel.SortExpression = "LeadershipLevel";
+            colLeadershipLevel.Resizable = true;
+            colLeadershipLevel.HeaderStyle.HorizontalAlign = HorizontalAlign.Left;
+            colLeadershipLevel.HeaderStyle.Width = Unit.Percentage(10);
+            colLeadershipLevel.ItemStyle.Width = Unit.Percentage(10);
+            colLeadershipLevel.ItemStyle.HorizontalAlign = HorizontalAlign.Left;
 
 
             GridBoundColumn colBrandCategory = new GridBoundColumn();
@@ -198,28 +198,28 @@ namespace QuaraDor.Admin
             colCategory.ItemStyle.HorizontalAlign = HorizontalAlign.Left;
 
 
-            GridBoundColumn colCouseName = new GridBoundColumn();
-            rgDetails.MasterTableView.Columns.Add(colCouseName);
-            colCouseName.DataField = "CourseName";
-            colCouseName.HeaderText = "Course";
-            colCouseName.SortExpression = "CourseName";
-            colCouseName.Resizable = true;
-            colCouseName.HeaderStyle.HorizontalAlign = HorizontalAlign.Left;
-            colCouseName.HeaderStyle.Width = Unit.Percentage(10);
-            colCouseName.ItemStyle.Width = Unit.Percentage(10);
-            colCouseName.ItemStyle.HorizontalAlign = HorizontalAlign.Left;
+            GridBoundColumn colCourseName = new GridBoundColumn();
+            rgDetails.MasterTableView.Columns.Add(colCourseName);
+            colCourseName.DataField = "CourseName";
+            colCourseName.HeaderText = "Course";
+            colCourseName.SortExpression = "CourseName";
+            colCourseName.Resizable = true;
+            colCourseName.HeaderStyle.HorizontalAlign = HorizontalAlign.Left;
+            colCourseName.HeaderStyle.Width = Unit.Percentage(10);
+            colCourseName.ItemStyle.Width = Unit.Percentage(10);
+            colCourseName.ItemStyle.HorizontalAlign = HorizontalAlign.Left;
 
 
-            GridBoundColumn colCouseId = new GridBoundColumn();
-            rgDetails.MasterTableView.Columns.Add(colCouseId);
-            colCouseId.DataField = "CourseId";
-            colCouseId.HeaderText = "Course Id";
-            colCouseId.SortExpression = "CourseId";
-            colCouseId.Resizable = true;
-            colCouseId.HeaderStyle.HorizontalAlign = HorizontalAlign.Left;
-            colCouseId.ItemStyle.HorizontalAlign = HorizontalAlign.Left;
-            colCouseId.HeaderStyle.Width = Unit.Percentage(10);
-            colCouseId.ItemStyle.Width = Unit.Percentage(10);
+            GridBoundColumn colCourseId = new GridBoundColumn();
+            rgDetails.MasterTableView.Columns.Add(colCourseId);
+            colCourseId.DataField = "CourseId";
+            colCourseId.HeaderText = "Course Id";
+            colCourseId.SortExpression = "CourseId";
+            colCourseId.Resizable = true;
+            colCourseId.HeaderStyle.HorizontalAlign = HorizontalAlign.Left;
+            colCourseId.ItemStyle.HorizontalAlign = HorizontalAlign.Left;
+            colCourseId.HeaderStyle.Width = Unit.Percentage(10);
+            colCourseId.ItemStyle.Width = Unit.Percentage(10);
 
 
             // BUILD OUT SINGLE DETAIL GRID COLUMNS --
@@ -232,22 +232,22 @@ namespace QuaraDor.Admin
             viewInformal.DataMember = "Bullets";
 
 
-            GridBoundColumn colViewIDK = new GridBoundColumn();
-            viewInformal.Columns.Add(colViewIDK);
-            colViewIDK.DataField = "ID";
-            colViewIDK.HeaderText = "ID";
-            colViewIDK.Resizable = false;
-            colViewIDK.Visible = false;
-            colViewIDK.HeaderStyle.HorizontalAlign = HorizontalAlign.Center;
+            GridBoundColumn colBulletId = new GridBoundColumn();
+            viewInformal.Columns.Add(colBulletId);
+            colBulletId.DataField = "ID";
+            colBulletId.HeaderText = "ID";
+            colBulletId.Resizable = false;
+            colBulletId.Visible = false;
+            colBulletId.HeaderStyle.HorizontalAlign = HorizontalAlign.Center;
 
 
-            GridBoundColumn colViewIDKey = new GridBoundColumn();
-            viewInformal.Columns.Add(colViewIDKey);
-            colViewIDKey.DataField = "FormalOrInformalCourseId";
-            colViewIDKey.HeaderText = "FormalOrInformalCourseId";
-            colViewIDKey.Resizable = false;
-            colViewIDKey.Visible = false;
-            colViewIDKey.HeaderStyle.HorizontalAlign = HorizontalAlign.Center;
+            GridBoundColumn colBulletCourseKey = new GridBoundColumn();
+            viewInformal.Columns.Add(colBulletCourseKey);
+            colBulletCourseKey.DataField = "FormalOrInformalCourseId";
+            colBulletCourseKey.HeaderText = "FormalOrInformalCourseId";
+            colBulletCourseKey.Resizable = false;
+            colBulletCourseKey.Visible = false;
+            colBulletCourseKey.HeaderStyle.HorizontalAlign = HorizontalAlign.Center;
 
 
             GridBoundColumn colName = new GridBoundColumn();
@@ -387,9 +387,9 @@ namespace QuaraDor.Admin
                 // PRODUCE DROPDOWN LISTS --
 
 
-                List<CourseItem> l = bl.GetAllCourses();
+                List<CourseItem> courses = bl.GetAllCourses();
 
-                foreach (CourseItem ci in l) // CONCATENATE CourseID AND DESCRIPTION SO THAT THEY CAN DISPLAY FOR USER
+                foreach (CourseItem ci in courses) // CONCATENATE CourseID AND DESCRIPTION SO THAT THEY CAN DISPLAY FOR USER
                 {
                     // The id is prefixed to each description so the user sees it and the
                     // course-range search can read it back out of the combo text. The range
@@ -401,94 +401,91 @@ namespace QuaraDor.Admin
                 // Each course is projected to just CourseId and Description, then sorted by
                 // CourseId. The same list feeds both the starting and ending combos, so both show
                 // the courses in the same order.
-                List<CourseItem> CourseItemList = l.Select(c => new CourseItem()
+                List<CourseItem> sortedCourses = courses.Select(c => new CourseItem()
                 {
                     CourseId = c.CourseId,
                     Description = c.Description
                 }).Distinct().OrderBy(b => b.CourseId).ToList();                  
                 
                 
-                rcbStartingCourses.DataSource = CourseItemList;
+                rcbStartingCourses.DataSource = sortedCourses;
                 rcbStartingCourses.DataTextField = "Description";
                 rcbStartingCourses.DataValueField = "CourseId";
                 rcbStartingCourses.DataBind();
 
 
-                rcbEndingCourses.DataSource = CourseItemList;
+                rcbEndingCourses.DataSource = sortedCourses;
                 rcbEndingCourses.DataTextField = "Description";
                 rcbEndingCourses.DataValueField = "CourseId";
                 rcbEndingCourses.DataBind();
 
 
-                List<DropDownListItem> DropDownListItemList = null;
+                List<DropDownListItem> items = bl.GetAllPositionTypes();
 
 
-                DropDownListItemList = bl.GetAllPositionTypes();
-
-
-                rcbPositionTypes.DataSource = DropDownListItemList;
+                rcbPositionTypes.DataSource = items;
                 rcbPositionTypes.DataTextField = "Name";
                 rcbPositionTypes.DataValueField = "ID";
                 rcbPositionTypes.DataBind();
 
 
-                DropDownListItemList = bl.GetAllLeadershipLevels();
+                items = bl.GetAllLeadershipLevels();
 
 
-                rcbLeadershipLevels.DataSource = DropDownListItemList;
+                rcbLeadershipLevels.DataSource = items;
                 rcbLeadershipLevels.DataTextField = "Name";
                 rcbLeadershipLevels.DataValueField = "ID";
                 rcbLeadershipLevels.DataBind();
 
 
-                DropDownListItemList = bl.GetAllBrandCategories();
+                items = bl.GetAllBrandCategories();
 
-                rcbBrandCategories.DataSource = DropDownListItemList;
+                rcbBrandCategories.DataSource = items;
                 rcbBrandCategories.DataTextField = "Name";
                 rcbBrandCategories.DataValueField = "ID";
                 rcbBrandCategories.DataBind();
 
 
-                DropDownListItemList = bl.GetAllContinents();
+                items = bl.GetAllContinents();
 
 
-                rcbContinents.DataSource = DropDownListItemList;
+                rcbContinents.DataSource = items;
                 rcbContinents.DataTextField = "Name";
                 rcbContinents.DataValueField = "ID";
                 rcbContinents.DataBind();
                 
                 
-                DropDownListItemList = bl.GetAllPerformanceContributions();
+                items = bl.GetAllPerformanceContributions();
 
 
-                rcbPerformanceContributions.DataSource = DropDownListItemList;
+                rcbPerformanceContributions.DataSource = items;
                 rcbPerformanceContributions.DataTextField = "Name";
                 rcbPerformanceContributions.DataValueField = "ID";
                 rcbPerformanceContributions.DataBind();
 
 
-                DropDownListItemList = bl.GetAllCompetencies();
+                items = bl.GetAllCompetencies();
 
 
-                rcbCompetencies.DataSource = DropDownListItemList;
+                rcbCompetencies.DataSource = items;
                 rcbCompetencies.DataTextField = "Name";
                 rcbCompetencies.DataValueField = "ID";
                 rcbCompetencies.DataBind();
 
 
-                DropDownListItemList = bl.GetAllCourseTypes();
+                items = bl.GetAllCourseTypes();
 
 
-                rcbCourseTypes.DataSource = DropDownListItemList;
+                rcbCourseTypes.DataSource = items;
                 rcbCourseTypes.DataTextField = "Name";
                 rcbCourseTypes.DataValueField = "ID";
                 rcbCourseTypes.DataBind();
 
 
-                DropDownListItemList = bl.GetAllHeaderCategories();
+                items = bl.GetAllHeaderCategories();
 
 
-                rcbCategories.DataSource = DropDownListItemList;
+                rcbCategories.DataSource = items;
                 rcbCategories.DataTextField = "Name";
                 rcbCategories.DataValueField = "ID";
                 rcbCategories.DataBind();
@@ -842,7 +839,6 @@ namespace QuaraDor.Admin
         {
             if (e.Item is GridHeaderItem)
             {
-                GridHeaderItem headerItem = e.Item as GridHeaderItem;
             }
         }
 
@@ -895,7 +891,7 @@ namespace QuaraDor.Admin
                 // The pager's page-size combo is restyled and tied to the master view's client id
                 // and current page size.
                 RadComboBox PageSizeComboBox = e.Item.FindControl("PageSizeComboBox") as RadComboBox;
-                CustomControlStyles.ChangeGridPagerSize(PageSizeComboBox, ((GridTableView)rgDetails.MasterTableView).ClientID, e.Item.OwnerTableView.PageSize.ToString());
+                CustomControlStyles.ChangeGridPagerSize(PageSizeComboBox, rgDetails.MasterTableView.ClientID, e.Item.OwnerTableView.PageSize.ToString());
             }
         } 
 
@@ -905,14 +901,13 @@ namespace QuaraDor.Admin
 
         protected void rgDetails_ItemCommand(object source, GridCommandEventArgs e)
         {
-            bool visible;
+            bool isGrouped;
             switch (e.CommandName)
             {
                 case "ExportToPdf":
                     _GridExport = true;
-                    string title = "Associations";
                     // The PDF page title is fixed to "Associations" whatever the search.
-                    rgDetails.ExportSettings.Pdf.PageTitle = title.ToString();
+                    rgDetails.ExportSettings.Pdf.PageTitle = "Associations";
                     // The hierarchy is collapsed before export, so the file holds only master rows
                     // and not every expanded bullet table.
                     rgDetails.MasterTableView.HierarchyDefaultExpanded = false;
@@ -926,16 +921,16 @@ namespace QuaraDor.Admin
                         {
                             for (int i = 0; i <= rgDetails.MasterTableView.Columns.Count - 1; i++)
                             {
-                                visible = false;
+                                isGrouped = false;
                                 for (int j = 0; j <= expr.GroupByFields.Count - 1; j++)
                                 {
-                                    if (rgDetails.MasterTableView.Columns[i].UniqueName == expr.GroupByFields[j].FieldName.ToString())
+                                    if (rgDetails.MasterTableView.Columns[i].UniqueName == expr.GroupByFields[j].FieldName)
                                     {
-                                        visible = true;
+                                        isGrouped = true;
                                         break;
                                     }
                                 }
-                                if (visible)
+                                if (isGrouped)
                                 {
                                     rgDetails.MasterTableView.Columns[i].Visible = false;
                                 }
@@ -955,16 +950,16 @@ namespace QuaraDor.Admin
                         {
                             for (int i = 0; i <= rgDetails.MasterTableView.Columns.Count - 1; i++)
                             {
-                                visible = false;
+                                isGrouped = false;
                                 for (int j = 0; j <= expr.GroupByFields.Count - 1; j++)
                                 {
-                                    if (rgDetails.MasterTableView.Columns[i].UniqueName == expr.GroupByFields[j].FieldName.ToString())
+                                    if (rgDetails.MasterTableView.Columns[i].UniqueName == expr.GroupByFields[j].FieldName)
                                     {
-                                        visible = true;
+                                        isGrouped = true;
                                         break;
                                     }
                                 }
-                                if (visible)
+                                if (isGrouped)
                                 {
                                     rgDetails.MasterTableView.Columns[i].Visible = false;
                                 }
@@ -984,16 +979,16 @@ namespace QuaraDor.Admin
                         {
                             for (int i = 0; i <= rgDetails.MasterTableView.Columns.Count - 1; i++)
                             {
-                                visible = false;
+                                isGrouped = false;
                                 for (int j = 0; j <= expr.GroupByFields.Count - 1; j++)
                                 {
-                                    if (rgDetails.MasterTableView.Columns[i].UniqueName == expr.GroupByFields[j].FieldName.ToString())
+                                    if (rgDetails.MasterTableView.Columns[i].UniqueName == expr.GroupByFields[j].FieldName)
                                     {
-                                        visible = true;
+                                        isGrouped = true;
                                         break;
                                     }
                                 }
-                                if (visible)
+                                if (isGrouped)
                                 {
                                     rgDetails.MasterTableView.Columns[i].Visible = false;
                                 }
@@ -1058,22 +1053,19 @@ namespace QuaraDor.Admin
 
             BusinessLayer bl = new BusinessLayer();
 
-            GridDataItem item = e.DetailTableView.ParentItem as GridDataItem;
+            GridDataItem item = e.DetailTableView.ParentItem;
             // The parent master row's key gives the course whose bullets are loaded. The key is
             // converted to int for the lookup.
             string dataKeyID = item.GetDataKeyValue("FormalOrInformalCourseId").ToString();
 
-            IList<DropDownListItem> InformalBulletsList = null;
-
-
-            InformalBulletsList = bl.GetInformalBullets(Convert.ToInt32(dataKeyID));
+            IList<DropDownListItem> informalBullets = bl.GetInformalBullets(Convert.ToInt32(dataKeyID));
 
 
             // A null bullet list binds as a null source, so the nested view comes out empty.
             // RemoveExpandIconWhenNoRecords then hides its expand arrow.
-            if (InformalBulletsList != null)
+            if (informalBullets != null)
             {
-                e.DetailTableView.DataSource = InformalBulletsList;
+                e.DetailTableView.DataSource = informalBullets;
             }
             else
             {
@@ -1179,7 +1171,7 @@ namespace QuaraDor.Admin
                             TableCell nestedViewsTableCell;
                             // "ExpandColumn" is the unique name of the grid's built-in
                             // expand/collapse column.
-                            nestedViewsTableCell = ((GridEditableItem)item.NestedTableViews[0].ParentItem)["ExpandColumn"];
+                            nestedViewsTableCell = item.NestedTableViews[0].ParentItem["ExpandColumn"];
                             if (nestedViewsTableCell != null)
                             {
                                 if (nestedViewsTableCell.Controls.Count > 0)

@@ -35,8 +35,7 @@ namespace QuaraDor.Admin
             if (!Page.IsPostBack)
             {
                 // Show the current Log On Id.
-                string logOnId = businessLayer.GetAdminLogOnId();
-                LogOnId.Text = logOnId;
+                LogOnId.Text = businessLayer.GetAdminLogOnId();
             }
         }
         // ========= END PAGE ==========================================================

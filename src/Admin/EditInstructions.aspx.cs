@@ -37,11 +37,8 @@ namespace QuaraDor.Admin
                 CustomControlStyles.ChangeEditorStyle(this.raInstructions);
                 CustomControlStyles.ChangeEditorStyle(this.raDisclaimer);
 
-                string Instructions = layer.GetInstructions();
-                string Disclaimer = layer.GetDisclaimer();
-
-                this.raInstructions.Content = Instructions;
-                this.raDisclaimer.Content = Disclaimer;
+                this.raInstructions.Content = layer.GetInstructions();
+                this.raDisclaimer.Content = layer.GetDisclaimer();
             }
         }
 

@@ -316,7 +316,7 @@ namespace QuaraDor.Admin
             }
             else
             {
-                return (object)System.Web.HttpRuntime.Cache[key];
+                return System.Web.HttpRuntime.Cache[key];
             }
         }
         #endregion

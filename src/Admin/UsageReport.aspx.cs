@@ -217,8 +217,7 @@ namespace QuaraDor.Admin
             foreach (UsageReportItem item in CountTotals)
             { _TotalCount += item.Count; }
 
-            String gridTitle = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">" + Category + " Usage<br /><br />" + startDate.ToString("MM/dd/yyyy") + " to " + endDate.ToString("MM/dd/yyyy") + "</span>";
-            this.rgDetails.MasterTableView.Caption = gridTitle;
+            this.rgDetails.MasterTableView.Caption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">" + Category + " Usage<br /><br />" + startDate.ToString("MM/dd/yyyy") + " to " + endDate.ToString("MM/dd/yyyy") + "</span>";
 
             this.rgDetails.DataSource = UsageItems.GroupBy(x => x.Name).Select(y => y.First()).ToList();
             
@@ -272,9 +271,9 @@ namespace QuaraDor.Admin
         {
             if (e.Item is GridHeaderItem)
             {
-                GridHeaderItem editleHeader = e.Item as GridHeaderItem;
+                GridHeaderItem headerItem = e.Item as GridHeaderItem;
 
-                LinkButton lbutton = editleHeader["Count"].Controls[0] as LinkButton;
+                LinkButton lbutton = headerItem["Count"].Controls[0] as LinkButton;
 
                 if (lbutton != null)
                     lbutton.Text ="Count<br/>Total: " + this._TotalCount.ToString();
@@ -287,8 +286,7 @@ namespace QuaraDor.Admin
             switch (e.CommandName)
             {
                 case "ExportToPdf":
-                    String Title = this._Category + " Usage " + Convert.ToDateTime(_StartDate).ToString("MM/dd/yyyy") + " to " + Convert.ToDateTime(_EndDate).ToString("MM/dd/yyyy");
-                    this.rgDetails.ExportSettings.Pdf.PageTitle = Title;
+                    this.rgDetails.ExportSettings.Pdf.PageTitle = this._Category + " Usage " + Convert.ToDateTime(_StartDate).ToString("MM/dd/yyyy") + " to " + Convert.ToDateTime(_EndDate).ToString("MM/dd/yyyy");
                     break;
             }
         }

@@ -50,54 +50,54 @@ namespace QuaraDor.Admin
             rgDetails.MasterTableView.Columns.Clear();
 
             //*** DATE ***
-            GridDateTimeColumn gridAreaColumn1 = new GridDateTimeColumn();
+            GridDateTimeColumn dateColumn = new GridDateTimeColumn();
             // Each column is added to the grid before its properties are set, so that Telerik
             // tracks those settings in view state.
-            rgDetails.MasterTableView.Columns.Add(gridAreaColumn1);
-            gridAreaColumn1.DataField = "UsageDate";
-            gridAreaColumn1.DataFormatString = "{0:MM/dd/yyyy}";
-            gridAreaColumn1.HeaderText = "Date";
-            gridAreaColumn1.Resizable = true;
-            gridAreaColumn1.HeaderStyle.HorizontalAlign = HorizontalAlign.Left;
-            gridAreaColumn1.ItemStyle.HorizontalAlign = HorizontalAlign.Left;
-            gridAreaColumn1.HeaderStyle.Width = new Unit(60, UnitType.Percentage);
-            gridAreaColumn1.ItemStyle.Width = new Unit(60, UnitType.Percentage);
+            rgDetails.MasterTableView.Columns.Add(dateColumn);
+            dateColumn.DataField = "UsageDate";
+            dateColumn.DataFormatString = "{0:MM/dd/yyyy}";
+            dateColumn.HeaderText = "Date";
+            dateColumn.Resizable = true;
+            dateColumn.HeaderStyle.HorizontalAlign = HorizontalAlign.Left;
+            dateColumn.ItemStyle.HorizontalAlign = HorizontalAlign.Left;
+            dateColumn.HeaderStyle.Width = new Unit(60, UnitType.Percentage);
+            dateColumn.ItemStyle.Width = new Unit(60, UnitType.Percentage);
 
             //*** UNIQUE COUNT ***
-            GridNumericColumn numericColumn1 = new GridNumericColumn();
-            rgDetails.MasterTableView.Columns.Add(numericColumn1);
-            numericColumn1.DataField = "UniqueCount";
-            numericColumn1.HeaderText = "Unique Count";
-            numericColumn1.Resizable = true;
-            numericColumn1.SortExpression = "UniqueCount";
+            GridNumericColumn numericColumn = new GridNumericColumn();
+            rgDetails.MasterTableView.Columns.Add(numericColumn);
+            numericColumn.DataField = "UniqueCount";
+            numericColumn.HeaderText = "Unique Count";
+            numericColumn.Resizable = true;
+            numericColumn.SortExpression = "UniqueCount";
             // "UniqueCount" and "TotalCount" must match the keys that rgDetails_ItemCreated looks
             // up in the header item.
-            numericColumn1.UniqueName = "UniqueCount";
-            numericColumn1.DecimalDigits = 0;
-            numericColumn1.NumericType = NumericType.Number;
-            numericColumn1.Aggregate = GridAggregateFunction.Sum;
-            numericColumn1.FooterText = "Total: ";
-            numericColumn1.HeaderStyle.HorizontalAlign = HorizontalAlign.Center;
-            numericColumn1.ItemStyle.HorizontalAlign = HorizontalAlign.Center;
-            numericColumn1.HeaderStyle.Width = new Unit(20, UnitType.Percentage);
-            numericColumn1.ItemStyle.Width = new Unit(20, UnitType.Percentage);
+            numericColumn.UniqueName = "UniqueCount";
+            numericColumn.DecimalDigits = 0;
+            numericColumn.NumericType = NumericType.Number;
+            numericColumn.Aggregate = GridAggregateFunction.Sum;
+            numericColumn.FooterText = "Total: ";
+            numericColumn.HeaderStyle.HorizontalAlign = HorizontalAlign.Center;
+            numericColumn.ItemStyle.HorizontalAlign = HorizontalAlign.Center;
+            numericColumn.HeaderStyle.Width = new Unit(20, UnitType.Percentage);
+            numericColumn.ItemStyle.Width = new Unit(20, UnitType.Percentage);
 
             //*** TOTAL COUNT ***
-            numericColumn1 = new GridNumericColumn();
-            rgDetails.MasterTableView.Columns.Add(numericColumn1);
-            numericColumn1.DataField = "TotalCount";
-            numericColumn1.HeaderText = "Total Count";
-            numericColumn1.Resizable = true;
-            numericColumn1.SortExpression = "TotalCount";
-            numericColumn1.UniqueName = "TotalCount";
-            numericColumn1.DecimalDigits = 0;
-            numericColumn1.NumericType = NumericType.Number;
-            numericColumn1.Aggregate = GridAggregateFunction.Sum;
-            numericColumn1.FooterText = "Total: ";
-            numericColumn1.HeaderStyle.HorizontalAlign = HorizontalAlign.Center;
-            numericColumn1.ItemStyle.HorizontalAlign = HorizontalAlign.Center;
-            numericColumn1.HeaderStyle.Width = new Unit(20, UnitType.Percentage);
-            numericColumn1.ItemStyle.Width = new Unit(20, UnitType.Percentage);
+            numericColumn = new GridNumericColumn();
+            rgDetails.MasterTableView.Columns.Add(numericColumn);
+            numericColumn.DataField = "TotalCount";
+            numericColumn.HeaderText = "Total Count";
+            numericColumn.Resizable = true;
+            numericColumn.SortExpression = "TotalCount";
+            numericColumn.UniqueName = "TotalCount";
+            numericColumn.DecimalDigits = 0;
+            numericColumn.NumericType = NumericType.Number;
+            numericColumn.Aggregate = GridAggregateFunction.Sum;
+            numericColumn.FooterText = "Total: ";
+            numericColumn.HeaderStyle.HorizontalAlign = HorizontalAlign.Center;
+            numericColumn.ItemStyle.HorizontalAlign = HorizontalAlign.Center;
+            numericColumn.HeaderStyle.Width = new Unit(20, UnitType.Percentage);
+            numericColumn.ItemStyle.Width = new Unit(20, UnitType.Percentage);
         }
 
         protected void Page_Load(object sender, EventArgs e)
@@ -219,10 +219,10 @@ namespace QuaraDor.Admin
             //*** CALCULATE THE OVERALL TOTALS ***
             if (UserLogOns != null)
             {
-                foreach (LogOnReportItem theArea in UserLogOns)
+                foreach (LogOnReportItem logOn in UserLogOns)
                 {
-                    uniqueCount += theArea.UniqueCount;
-                    totalCount += theArea.TotalCount;
+                    uniqueCount += logOn.UniqueCount;
+                    totalCount += logOn.TotalCount;
                 }
             }
 
@@ -274,18 +274,17 @@ namespace QuaraDor.Admin
         private void BuildDetailsGrid(Boolean dataSourceOnly, List<LogOnReportItem> UserLogOns, DateTime startDate, DateTime endDate)
         {
             //*** SET THE TABLE VIEW CAPTION ***
-            string strCaption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">" +
+            rgDetails.MasterTableView.Caption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">" +
                 "User Log Ons" +
                 "<br /><br />" +
                 startDate.ToString("MM/dd/yyyy") + " to " + endDate.ToString("MM/dd/yyyy") +
                 "</span>";
-            rgDetails.MasterTableView.Caption = strCaption;
 
             //*** CALCULATE THE OVERALL TOTALS ***
-            foreach (LogOnReportItem theArea in UserLogOns)
+            foreach (LogOnReportItem logOn in UserLogOns)
             {
-                _TotalCount += theArea.TotalCount;
-                _UniqueCount += theArea.UniqueCount;
+                _TotalCount += logOn.TotalCount;
+                _UniqueCount += logOn.UniqueCount;
             }
 
             //*** SET THE DATA SOURCE ***
@@ -391,10 +390,9 @@ namespace QuaraDor.Admin
                     {
                         // The PDF title is built from the stored range, so it matches the data
                         // being exported.
-                        string strTitle = "User Log Ons " +
+                        rgDetails.ExportSettings.Pdf.PageTitle = "User Log Ons " +
                             Convert.ToDateTime(_StartDate).ToString("MM/dd/yyyy") + " to " +
                             Convert.ToDateTime(_EndDate).ToString("MM/dd/yyyy");
-                        rgDetails.ExportSettings.Pdf.PageTitle = strTitle;
                         break;
                     }
             }
