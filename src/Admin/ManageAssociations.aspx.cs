@@ -91,12 +91,12 @@ namespace QuaraDor.Admin
                     // Each button is disabled in the browser as soon as it is clicked, which stops
                     // a second submit. That is why every validation failure path below sets
                     // Enabled back to true.
-                    btnAddNew.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnAddNew, "").ToString());
-                    btnInsert.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnInsert, "").ToString());
-                    btnUpdate.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnUpdate, "").ToString());
+                    btnAddNew.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnAddNew, ""));
+                    btnInsert.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnInsert, ""));
+                    btnUpdate.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnUpdate, ""));
 
                     // The page only opens when the caller set FromPage to "AddEditAssociation".
-                    // The flag is cleared at line 116, so a refresh or a direct visit is sent back
+                    // The flag is cleared below, so a refresh or a direct visit is sent back
                     // to Home.aspx.
                     if (Convert.ToString(Session["FromPage"]) == "AddEditAssociation")
                     {
@@ -108,8 +108,7 @@ namespace QuaraDor.Admin
                         }
 
                         //Set the header for the grid
-                        string caption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">Associations</span>";
-                        rgMain.MasterTableView.Caption = caption;
+                        rgMain.MasterTableView.Caption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">Associations</span>";
 
                         // Informal rows come first and formal rows are appended after them. The
                         // CourseType data key is what tells the two kinds apart later, for delete,
@@ -152,8 +151,6 @@ namespace QuaraDor.Admin
 
                     // Every combo box after position types stays disabled until the level above it
                     // has a selection. Each one is loaded from the choices made above it.
-                    rcbLeadershipLevels.Enabled = false;
-
                     rcbLeadershipLevels.Enabled = false;
 
                     rcbBrandCategories.Enabled = false;
@@ -220,7 +217,7 @@ namespace QuaraDor.Admin
         {
             BusinessLayer dBOps = new BusinessLayer();
 
-            int CourseId = 0;
+            int associationId = 0;
             string CourseType;
 
             switch (e.CommandName)
@@ -228,25 +225,25 @@ namespace QuaraDor.Admin
                 case "Delete":
                     // The delete call is chosen by the row's CourseType key. Any value other than
                     // "Formal" is deleted as an informal course.
-                    CourseId = (int)(e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["CourseId"]);
+                    associationId = (int)(e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["CourseId"]);
                     CourseType = (string)(e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["CourseType"]);
 
                     // A key of 0 or less is treated as no row, so nothing is deleted and no
                     // message is shown.
-                    if (CourseId > 0)
+                    if (associationId > 0)
                     {
-                        bool b = false;
+                        bool deleted = false;
 
                         if (CourseType != "Formal")
                         {
-                            b = dBOps.DeleteInformalCourse(CourseId);
+                            deleted = dBOps.DeleteInformalCourse(associationId);
                         }
                         else
                         {
-                            b = dBOps.DeleteFormalCourse(CourseId);
+                            deleted = dBOps.DeleteFormalCourse(associationId);
                         }
                         
-                        if (b)
+                        if (deleted)
                         {
                             ValidationMessage.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/check.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Green;\">Association&nbsp;successfully&nbsp;deleted</span></div></div></div><br />";
                             rgMain.Rebind();
@@ -402,25 +399,23 @@ namespace QuaraDor.Admin
                     LinkButton lb = (LinkButton)sender;
                     Telerik.Web.UI.GridDataItem dataItem = lb.NamingContainer as GridDataItem;
 
-                    int Id = 0;
-
                     // The row's CourseId key and CourseType key are kept in session.
                     // UpdateAssociation reads them on the next postback to decide which table to
                     // update and which row.
-                    Id = Convert.ToInt32(((GridEditableItem)dataItem).GetDataKeyValue("CourseId").ToString());
-                    Session["FormalOrInformalCourseId"] = Id.ToString();
+                    int associationId = Convert.ToInt32(dataItem.GetDataKeyValue("CourseId").ToString());
+                    Session["FormalOrInformalCourseId"] = associationId.ToString();
 
-                    string FormalOrInformal = ((GridEditableItem)dataItem).GetDataKeyValue("CourseType").ToString();
-                    Session["FormalOrInformal"] = FormalOrInformal;
+                    string courseType = dataItem.GetDataKeyValue("CourseType").ToString();
+                    Session["FormalOrInformal"] = courseType;
 
-                    if (FormalOrInformal == "Formal")
+                    if (courseType == "Formal")
                     {
                         //Lookup the formal course association information
-                        List<CourseText> formalList = dBOps.GetFormalCoursesByCourseIDWithText(Convert.ToInt32(Convert.ToInt32(Session["TableId1"])));
+                        List<CourseText> formalList = dBOps.GetFormalCoursesByCourseIDWithText(Convert.ToInt32(Session["TableId1"]));
 
                         // The row is looked up again from the database rather than taken from the
                         // grid. If it no longer exists, the window opens with nothing selected.
-                        CourseText formalAssociation = formalList.Where(x => x.CourseId == Id).FirstOrDefault();
+                        CourseText formalAssociation = formalList.Where(x => x.CourseId == associationId).FirstOrDefault();
 
                         if (formalAssociation != null)
                         {
@@ -517,7 +512,7 @@ namespace QuaraDor.Admin
                             }
                         }
                     }
-                    else if (FormalOrInformal == "Informal")
+                    else if (courseType == "Informal")
                     {
                         rcbPositionTypes.CheckBoxes = false;
                         rcbLeadershipLevels.CheckBoxes = false;
@@ -539,9 +534,9 @@ namespace QuaraDor.Admin
 
                         ddlCourseTypes.Enabled = false;
                         //Lookup the informal course association information
-                        List<CourseText> informalList = dBOps.GetInformalCoursesByCourseIDWithText(Convert.ToInt32(Convert.ToInt32(Session["TableId1"])));
+                        List<CourseText> informalList = dBOps.GetInformalCoursesByCourseIDWithText(Convert.ToInt32(Session["TableId1"]));
 
-                        CourseText informalAssociation = informalList.Where(x => x.CourseId == Id).FirstOrDefault();
+                        CourseText informalAssociation = informalList.Where(x => x.CourseId == associationId).FirstOrDefault();
 
                         if (informalAssociation != null)
                         {
@@ -623,7 +618,7 @@ namespace QuaraDor.Admin
         {
             BusinessLayer dBOps = new BusinessLayer();
 
-            bool b = false;
+            bool saved = false;
             // Cleared first, so a validation failure followed by any later postback does not run
             // the save again.
             hdnFormAction.Value = "";
@@ -725,9 +720,9 @@ namespace QuaraDor.Admin
 
                     // Inserts every combination of the checked values for the course in
                     // Session["TableId1"].
-                    b = SaveAssociations(Convert.ToInt32(Session["TableId1"]));
+                    saved = SaveAssociations(Convert.ToInt32(Session["TableId1"]));
 
-                    if (b)
+                    if (saved)
                     {
                         ValidationMessage.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/check.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Green;\">Associations&nbsp;successfully&nbsp;added</span></div></div></div><br />";
 
@@ -748,9 +743,9 @@ namespace QuaraDor.Admin
                 case "PerformUpdate":
 
                     //Perform update operations
-                    b = UpdateAssociation();
+                    saved = UpdateAssociation();
 
-                    if (b)
+                    if (saved)
                     {
                         ValidationMessage.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/check.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Green;\">Associations&nbsp;successfully&nbsp;updated</span></div></div></div><br />";
 
@@ -810,7 +805,7 @@ namespace QuaraDor.Admin
         {
             BusinessLayer dBOps = new BusinessLayer();
 
-            bool b = false;
+            bool updated = false;
 
             int PositionTypeId = 0;
             int LeadershipLevelId = 0;
@@ -818,7 +813,7 @@ namespace QuaraDor.Admin
             int ContinentId = 0;
             int PerformanceContributionId = 0;
             int CompetencyId = 0;
-            int OnlineLearning = 0;
+            int categoryId = 0;
 
             _PositionTypes = hdnPositionTypes.Value;
             _LeadershipLevels = hdnLeadershipLevels.Value;
@@ -988,15 +983,15 @@ namespace QuaraDor.Admin
                 ContinentId = Convert.ToInt32(rcbContinents.SelectedValue);
                 PerformanceContributionId = Convert.ToInt32(rcbPerformanceContributions.SelectedValue);
                 CompetencyId = Convert.ToInt32(rcbCompetencies.SelectedValue);
-                OnlineLearning = Convert.ToInt32(rcbCategories.SelectedValue);
+                categoryId = Convert.ToInt32(rcbCategories.SelectedValue);
 
                 // A category value of -2 is stored as OnlineLearning = true. Any other value is
                 // stored as false.
-                bool boolOnlineLearning = OnlineLearning == -2 ? true : false;
+                bool onlineLearning = categoryId == -2;
 
-                b = dBOps.UpdateFormalCourse(Convert.ToInt32(Session["FormalOrInformalCourseId"].ToString()), PositionTypeId, LeadershipLevelId, BrandCategoryId, ContinentId, PerformanceContributionId, CompetencyId, boolOnlineLearning);
+                updated = dBOps.UpdateFormalCourse(Convert.ToInt32(Session["FormalOrInformalCourseId"].ToString()), PositionTypeId, LeadershipLevelId, BrandCategoryId, ContinentId, PerformanceContributionId, CompetencyId, onlineLearning);
 
-                if (!b)
+                if (!updated)
                 {
                     ValidationMessageWindow.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/error.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Maroon;\">Association failed to update</span></div></div></div><br />";
 
@@ -1099,9 +1094,9 @@ namespace QuaraDor.Admin
                 PerformanceContributionId = Convert.ToInt32(rcbPerformanceContributions.SelectedValue);
                 CompetencyId = Convert.ToInt32(rcbCompetencies.SelectedValue);
 
-                b = dBOps.UpdateInformalCourse(Convert.ToInt32(Session["FormalOrInformalCourseId"].ToString()), PositionTypeId, LeadershipLevelId, PerformanceContributionId, CompetencyId, Convert.ToInt32(rcbCategories.SelectedValue));
+                updated = dBOps.UpdateInformalCourse(Convert.ToInt32(Session["FormalOrInformalCourseId"].ToString()), PositionTypeId, LeadershipLevelId, PerformanceContributionId, CompetencyId, Convert.ToInt32(rcbCategories.SelectedValue));
 
-                if (!b)
+                if (!updated)
                 {
                     ValidationMessageWindow.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/error.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Maroon;\">Association failed to update</span></div></div></div><br />";
 
@@ -1113,7 +1108,7 @@ namespace QuaraDor.Admin
                 }
             }
             
-            return b;
+            return updated;
         }
 
         /// <summary>
@@ -1147,7 +1142,7 @@ namespace QuaraDor.Admin
 
             if (!String.IsNullOrEmpty(_PositionTypes))
             {
-                PositionTypeArray = _PositionTypes.ToString().Split(new char[] { '|' });
+                PositionTypeArray = _PositionTypes.Split(new char[] { '|' });
                 foreach (string item in PositionTypeArray)
                 {
                     // Each pipe-separated token must be an integer, otherwise Convert.ToInt32
@@ -1160,7 +1155,7 @@ namespace QuaraDor.Admin
 
             if (!String.IsNullOrEmpty(_LeadershipLevels))
             {
-                LeadershipLevelArray = _LeadershipLevels.ToString().Split(new char[] { '|' });
+                LeadershipLevelArray = _LeadershipLevels.Split(new char[] { '|' });
                 foreach (string item in LeadershipLevelArray)
                 {
                     iLeadershipLevels.Add(Convert.ToInt32(item));
@@ -1170,7 +1165,7 @@ namespace QuaraDor.Admin
 
             if (!String.IsNullOrEmpty(_BrandCategories))
             {
-                BrandArray = _BrandCategories.ToString().Split(new char[] { '|' });
+                BrandArray = _BrandCategories.Split(new char[] { '|' });
                 foreach (string item in BrandArray)
                 {
                     iBrandCategories.Add(Convert.ToInt32(item));
@@ -1179,7 +1174,7 @@ namespace QuaraDor.Admin
 
             if (!String.IsNullOrEmpty(_Continents))
             {
-                ContinentArray = _Continents.ToString().Split(new char[] { '|' });
+                ContinentArray = _Continents.Split(new char[] { '|' });
                 foreach (string item in ContinentArray)
                 {
                     iContinents.Add(Convert.ToInt32(item));
@@ -1188,7 +1183,7 @@ namespace QuaraDor.Admin
 
             if (!String.IsNullOrEmpty(_PerformanceContributions))
             {
-                PerformanceContributionArray = _PerformanceContributions.ToString().Split(new char[] { '|' });
+                PerformanceContributionArray = _PerformanceContributions.Split(new char[] { '|' });
                 foreach (string item in PerformanceContributionArray)
                 {
                     iPerformanceContributions.Add(Convert.ToInt32(item));
@@ -1197,7 +1192,7 @@ namespace QuaraDor.Admin
 
             if (!String.IsNullOrEmpty(_Competencies))
             {
-                CompetencyArray = _Competencies.ToString().Split(new char[] { '|' });
+                CompetencyArray = _Competencies.Split(new char[] { '|' });
                 foreach (string item in CompetencyArray)
                 {
                     iCompetencies.Add(Convert.ToInt32(item));
@@ -1206,7 +1201,7 @@ namespace QuaraDor.Admin
 
             if (!String.IsNullOrEmpty(_Categories))
             {
-                CategoryArray = _Categories.ToString().Split(new char[] { '|' });
+                CategoryArray = _Categories.Split(new char[] { '|' });
                 foreach (string item in CategoryArray)
                 {
                     iCategories.Add(Convert.ToInt32(item));
@@ -1227,27 +1222,27 @@ namespace QuaraDor.Admin
                             {
                                 foreach(int CategoryHeaderId in iCategories)
                                 {
-                                    var vacInformal = dBOps.GetInformalCourses(PositionTypeId, LeadershipLevelId, 0, 0, PerformanceContributionId, CompetencyId, CategoryHeaderId);
+                                    var informalLinks = dBOps.GetInformalCourses(PositionTypeId, LeadershipLevelId, 0, 0, PerformanceContributionId, CompetencyId, CategoryHeaderId);
 
                                     // The new row is placed last in its group. For example, if the
                                     // existing sort orders are 1, 2 and 5, the new row gets 6. A
                                     // group with no rows starts at 1.
-                                    var vacInformalMax = vacInformal.OrderByDescending(x => x.SortOrder).Take(1).FirstOrDefault();
+                                    var lastInformalLink = informalLinks.OrderByDescending(x => x.SortOrder).Take(1).FirstOrDefault();
                                     
-                                    var vacInformal2 = vacInformal.Where(x => x.CourseId == CourseId).FirstOrDefault();
+                                    var existingInformalLink = informalLinks.Where(x => x.CourseId == CourseId).FirstOrDefault();
 
-                                    if (vacInformal2 == null)
+                                    if (existingInformalLink == null)
                                     {
-                                        int maxSortOrder = 1;
+                                        int nextSortOrder = 1;
 
-                                        if (vacInformalMax != null)
+                                        if (lastInformalLink != null)
                                         {
-                                            maxSortOrder = vacInformalMax.SortOrder + 1;
+                                            nextSortOrder = lastInformalLink.SortOrder + 1;
                                         }
 
-                                        int iReturn2 = dBOps.InsertInformalCourse(CategoryHeaderId, CourseId, PositionTypeId, LeadershipLevelId, PerformanceContributionId, CompetencyId, maxSortOrder, true);
+                                        int newId = dBOps.InsertInformalCourse(CategoryHeaderId, CourseId, PositionTypeId, LeadershipLevelId, PerformanceContributionId, CompetencyId, nextSortOrder, true);
                                         // An insert result of 0 or less counts as failure.
-                                        if (iReturn2 <= 0)
+                                        if (newId <= 0)
                                         {
                                             ValidationMessage.Text = "<span style=\"font-weight:bold; color:Maroon;\">Course failed to save</span><br /><br />";
                                             return false;
@@ -1267,7 +1262,7 @@ namespace QuaraDor.Admin
                 {
                     foreach (int LeadershipLevelId in iLeadershipLevels)
                     {
-                        foreach (int BrandTypeId in iBrandCategories)
+                        foreach (int BrandCategoryId in iBrandCategories)
                         {
                             foreach (int ContinentId in iContinents)
                             {
@@ -1275,38 +1270,38 @@ namespace QuaraDor.Admin
                                 {
                                     foreach (int CompetencyId in iCompetencies)
                                     {
-                                        foreach (int OnlineLearningId in iCategories)
+                                        foreach (int CategoryId in iCategories)
                                         {
-                                            bool bOnlineLearning = false;
+                                            bool onlineLearning = false;
 
                                             // -2 in the category list stands for the online
                                             // learning flag on formal rows. Every other id maps to
                                             // false.
-                                            if (OnlineLearningId == -2)
+                                            if (CategoryId == -2)
                                             {
-                                                bOnlineLearning = true;
+                                                onlineLearning = true;
                                             }
                                             else
                                             {
-                                                bOnlineLearning = false;
+                                                onlineLearning = false;
                                             }
-                                            var vAFormal = dBOps.GetFormalCourses(PositionTypeId, LeadershipLevelId, BrandTypeId, ContinentId, PerformanceContributionId, CompetencyId, bOnlineLearning);
+                                            var formalLinks = dBOps.GetFormalCourses(PositionTypeId, LeadershipLevelId, BrandCategoryId, ContinentId, PerformanceContributionId, CompetencyId, onlineLearning);
 
-                                            var vAFormalMax = vAFormal.OrderByDescending(x => x.SortOrder).Take(1).FirstOrDefault();
+                                            var lastFormalLink = formalLinks.OrderByDescending(x => x.SortOrder).Take(1).FirstOrDefault();
 
-                                            var vAFormal2 = vAFormal.Where(x => x.CourseId == CourseId).FirstOrDefault();
+                                            var existingFormalLink = formalLinks.Where(x => x.CourseId == CourseId).FirstOrDefault();
 
-                                            if (vAFormal2 == null) //Not already Found
+                                            if (existingFormalLink == null) //Not already Found
                                             {
-                                                int maxSortOrder = 1;
+                                                int nextSortOrder = 1;
 
-                                                if (vAFormalMax != null)
+                                                if (lastFormalLink != null)
                                                 {
-                                                    maxSortOrder = vAFormalMax.SortOrder + 1;
+                                                    nextSortOrder = lastFormalLink.SortOrder + 1;
                                                 }
 
-                                                int iReturn2 = dBOps.InsertFormalCourse(CourseId, PositionTypeId, LeadershipLevelId, BrandTypeId, ContinentId, PerformanceContributionId, CompetencyId, bOnlineLearning, maxSortOrder, true);
-                                                if (iReturn2 <= 0)
+                                                int newId = dBOps.InsertFormalCourse(CourseId, PositionTypeId, LeadershipLevelId, BrandCategoryId, ContinentId, PerformanceContributionId, CompetencyId, onlineLearning, nextSortOrder, true);
+                                                if (newId <= 0)
                                                 {
                                                     ValidationMessage.Text = "<span style=\"font-weight:bold; color:Maroon;\">Course failed to save</span><br /><br />";
                                                     return false;
@@ -1330,8 +1325,6 @@ namespace QuaraDor.Admin
         /// </summary>
         protected void rgMain_ItemCreated(object sender, GridItemEventArgs e)
         {
-            BusinessLayer dBOps = new BusinessLayer();
-
             int Count = 0;
             string CourseType = "";
 
@@ -1439,9 +1432,7 @@ namespace QuaraDor.Admin
         {
             BusinessLayer dBOps = new BusinessLayer();
 
-            List<DropDownListItem> positionTypeList = dBOps.GetAllPositionTypes();
-
-            rcbPositionTypes.DataSource = positionTypeList;
+            rcbPositionTypes.DataSource = dBOps.GetAllPositionTypes();
             rcbPositionTypes.DataTextField = "Name";
             rcbPositionTypes.DataValueField = "ID";
             rcbPositionTypes.DataBind();
@@ -1456,21 +1447,17 @@ namespace QuaraDor.Admin
         {
             List<int> iSelectedPositionTypes = new List<int>();
 
-            string[] PositionTypeArray = null;
+            string[] keyParts = itemsChecked.Split(new char[] { '|' });
 
-            PositionTypeArray = itemsChecked.ToString().Split(new char[] { '|' });
+            string strCourseType = keyParts[0];
 
-            string strCourseType = PositionTypeArray[0];
+            string strAssocType = keyParts[1];
 
-            string strAssocType = PositionTypeArray[1];
+            int i = 3;
 
-            int i = 0;
-
-            i = 3;
-
-            for (; i <= PositionTypeArray.GetUpperBound(0); i++)
+            for (; i <= keyParts.GetUpperBound(0); i++)
             {
-                iSelectedPositionTypes.Add(Convert.ToInt32(PositionTypeArray[i]));
+                iSelectedPositionTypes.Add(Convert.ToInt32(keyParts[i]));
                 // The same list object is stored on each pass, so the session ends up holding
                 // every parsed id. The key is left unchanged when there are no ids.
                 Session["SelectedPositionTypes"] = iSelectedPositionTypes;
@@ -1478,24 +1465,18 @@ namespace QuaraDor.Admin
 
             BusinessLayer dBOps = new BusinessLayer();
 
-            List<DropDownListItem> leadershipLevelList;
-
             if (strAssocType == "1")  //Core
             {
                 if (strCourseType == "1") //Formal
                 {
-                    leadershipLevelList = dBOps.GetFormalLeadershipLevels(iSelectedPositionTypes);
-
-                    rcbLeadershipLevels.DataSource = leadershipLevelList;
+                    rcbLeadershipLevels.DataSource = dBOps.GetFormalLeadershipLevels(iSelectedPositionTypes);
                     rcbLeadershipLevels.DataTextField = "Name";
                     rcbLeadershipLevels.DataValueField = "ID";
                     rcbLeadershipLevels.DataBind();
                 }
                 else //Informal
                 {
-                    leadershipLevelList = dBOps.GetInformalLeadershipLevels(iSelectedPositionTypes);
-
-                    rcbLeadershipLevels.DataSource = leadershipLevelList;
+                    rcbLeadershipLevels.DataSource = dBOps.GetInformalLeadershipLevels(iSelectedPositionTypes);
                     rcbLeadershipLevels.DataTextField = "Name";
                     rcbLeadershipLevels.DataValueField = "ID";
                     rcbLeadershipLevels.DataBind();
@@ -1503,9 +1484,7 @@ namespace QuaraDor.Admin
             }
             else
             {
-                leadershipLevelList = dBOps.GetAllLeadershipLevels();
-
-                rcbLeadershipLevels.DataSource = leadershipLevelList;
+                rcbLeadershipLevels.DataSource = dBOps.GetAllLeadershipLevels();
                 rcbLeadershipLevels.DataTextField = "Name";
                 rcbLeadershipLevels.DataValueField = "ID";
                 rcbLeadershipLevels.DataBind();
@@ -1518,30 +1497,24 @@ namespace QuaraDor.Admin
             List<int> iSelectedPositionTypes = new List<int>();
             List<int> iSelectedLeadershipLevels = new List<int>();
 
-            string[] PositionTypeArray = null;
+            string[] keyParts = itemsChecked.Split(new char[] { '|' });
 
-            PositionTypeArray = itemsChecked.ToString().Split(new char[] { '|' });
+            string strAssocType = keyParts[1];
 
-            string strCourseType = PositionTypeArray[0];
-
-            string strAssocType = PositionTypeArray[1];
-
-            int i = 0;
-
-            i = 3;
-            for (; i <= PositionTypeArray.GetUpperBound(0); i++)
+            int i = 3;
+            for (; i <= keyParts.GetUpperBound(0); i++)
             {
                 // Position ids are read until the "L" marker. The tokens after it are leadership
                 // level ids. For example, "1|1|P|4|L|2|5" gives positions [4] and levels [2, 5].
-                if (PositionTypeArray[i] == "L") { break; }
-                iSelectedPositionTypes.Add(Convert.ToInt32(PositionTypeArray[i]));
+                if (keyParts[i] == "L") { break; }
+                iSelectedPositionTypes.Add(Convert.ToInt32(keyParts[i]));
                 Session["SelectedPositionTypes"] = iSelectedPositionTypes;
             }
 
-            int intIndex = i + 1;
-            for (; intIndex <= PositionTypeArray.GetUpperBound(0); intIndex++)
+            int levelIndex = i + 1;
+            for (; levelIndex <= keyParts.GetUpperBound(0); levelIndex++)
             {
-                iSelectedLeadershipLevels.Add(Convert.ToInt32(PositionTypeArray[intIndex]));
+                iSelectedLeadershipLevels.Add(Convert.ToInt32(keyParts[levelIndex]));
                 Session["SelectedLeadershipLevels"] = iSelectedLeadershipLevels;
             }
 
@@ -1549,16 +1522,14 @@ namespace QuaraDor.Admin
 
             if (strAssocType == "1")  //Core
             {
-                List<DropDownListItem> l = dBOps.GetFormalBrandCategories(iSelectedPositionTypes, iSelectedLeadershipLevels);
-                rcbBrandCategories.DataSource = l;
+                rcbBrandCategories.DataSource = dBOps.GetFormalBrandCategories(iSelectedPositionTypes, iSelectedLeadershipLevels);
                 rcbBrandCategories.DataTextField = "Name";
                 rcbBrandCategories.DataValueField = "ID";
                 rcbBrandCategories.DataBind();
             }
             else
             {
-                List<DropDownListItem> l = dBOps.GetAllBrandCategories();
-                rcbBrandCategories.DataSource = l;
+                rcbBrandCategories.DataSource = dBOps.GetAllBrandCategories();
                 rcbBrandCategories.DataTextField = "Name";
                 rcbBrandCategories.DataValueField = "ID";
                 rcbBrandCategories.DataBind();
@@ -1572,40 +1543,34 @@ namespace QuaraDor.Admin
             List<int> iSelectedLeadershipLevels = new List<int>();
             List<int> iSelectedBrandCategories = new List<int>();
 
-            string[] PositionTypeArray = null;
+            string[] keyParts = itemsChecked.Split(new char[] { '|' });
 
-            PositionTypeArray = itemsChecked.ToString().Split(new char[] { '|' });
-
-            string strCourseType = PositionTypeArray[0];
-
-            string strAssocType = PositionTypeArray[1];
+            string strAssocType = keyParts[1];
 
             //Build the checked items lists for each item type
 
-            int i = 0;
-
-            i = 3;
-            for (; i <= PositionTypeArray.GetUpperBound(0); i++)
+            int i = 3;
+            for (; i <= keyParts.GetUpperBound(0); i++)
             {
-                if (PositionTypeArray[i] == "L") { break; }
-                iSelectedPositionTypes.Add(Convert.ToInt32(PositionTypeArray[i]));
+                if (keyParts[i] == "L") { break; }
+                iSelectedPositionTypes.Add(Convert.ToInt32(keyParts[i]));
                 Session["SelectedPositionTypes"] = iSelectedPositionTypes;
             }
 
-            int intIndex = i + 1;
-            for (; intIndex <= PositionTypeArray.GetUpperBound(0); intIndex++)
+            int levelIndex = i + 1;
+            for (; levelIndex <= keyParts.GetUpperBound(0); levelIndex++)
             {
                 // Each section ends at the marker of the next one, in the fixed order P, L, B, CO,
                 // PC. A missing marker lets the loop run on into tokens that are not integers.
-                if (PositionTypeArray[intIndex] == "B") { break; }
-                iSelectedLeadershipLevels.Add(Convert.ToInt32(PositionTypeArray[intIndex]));
+                if (keyParts[levelIndex] == "B") { break; }
+                iSelectedLeadershipLevels.Add(Convert.ToInt32(keyParts[levelIndex]));
                 Session["SelectedLeadershipLevels"] = iSelectedLeadershipLevels;
             }
 
-            int intIndex1 = intIndex + 1;
-            for (; intIndex1 <= PositionTypeArray.GetUpperBound(0); intIndex1++)
+            int brandIndex = levelIndex + 1;
+            for (; brandIndex <= keyParts.GetUpperBound(0); brandIndex++)
             {
-                iSelectedBrandCategories.Add(Convert.ToInt32(PositionTypeArray[intIndex1]));
+                iSelectedBrandCategories.Add(Convert.ToInt32(keyParts[brandIndex]));
                 Session["SelectedBrandCategories"] = iSelectedBrandCategories;
             }
 
@@ -1613,16 +1578,14 @@ namespace QuaraDor.Admin
 
             if (strAssocType == "1")  //Core
             {
-                List<DropDownListItem> l = dBOps.GetFormalContinents(iSelectedPositionTypes, iSelectedLeadershipLevels, iSelectedBrandCategories);
-                rcbContinents.DataSource = l;
+                rcbContinents.DataSource = dBOps.GetFormalContinents(iSelectedPositionTypes, iSelectedLeadershipLevels, iSelectedBrandCategories);
                 rcbContinents.DataTextField = "Name";
                 rcbContinents.DataValueField = "ID";
                 rcbContinents.DataBind();
             }
             else
             {
-                List<DropDownListItem> l = dBOps.GetAllContinents();
-                rcbContinents.DataSource = l;
+                rcbContinents.DataSource = dBOps.GetAllContinents();
                 rcbContinents.DataTextField = "Name";
                 rcbContinents.DataValueField = "ID";
                 rcbContinents.DataBind();
@@ -1636,71 +1599,65 @@ namespace QuaraDor.Admin
             List<int> iSelectedBrandCategories = new List<int>();
             List<int> iSelectedContinents = new List<int>();
 
-            string[] PositionTypeArray = null;
+            string[] keyParts = itemsChecked.Split(new char[] { '|' });
 
-            PositionTypeArray = itemsChecked.ToString().Split(new char[] { '|' });
+            string strCourseType = keyParts[0];
 
-            string strCourseType = PositionTypeArray[0];
-
-            string strAssocType = PositionTypeArray[1];
+            string strAssocType = keyParts[1];
 
             // The formal key carries B and CO sections. The informal key goes from L straight to
             // PC, so the two are parsed differently.
             if (strCourseType == "1") //Formal Only
             {
-                int i = 0;
-
                 //if strCourseType = "1"
                 //we need to build the selected arrays for location (across the continents where we display items) 
                 //and position (across which position types have been specified)
-                i = 3;
-                for (; i <= PositionTypeArray.GetUpperBound(0); i++)
+                int i = 3;
+                for (; i <= keyParts.GetUpperBound(0); i++)
                 {
-                    if (PositionTypeArray[i] == "L") { break; }
-                    iSelectedPositionTypes.Add(Convert.ToInt32(PositionTypeArray[i]));
+                    if (keyParts[i] == "L") { break; }
+                    iSelectedPositionTypes.Add(Convert.ToInt32(keyParts[i]));
                     Session["SelectedPositionTypes"] = iSelectedPositionTypes;
                 }
 
-                int intIndex = i + 1;
-                for (; intIndex <= PositionTypeArray.GetUpperBound(0); intIndex++)
+                int levelIndex = i + 1;
+                for (; levelIndex <= keyParts.GetUpperBound(0); levelIndex++)
                 {
-                    if (PositionTypeArray[intIndex] == "B") { break; }
-                    iSelectedLeadershipLevels.Add(Convert.ToInt32(PositionTypeArray[intIndex]));
+                    if (keyParts[levelIndex] == "B") { break; }
+                    iSelectedLeadershipLevels.Add(Convert.ToInt32(keyParts[levelIndex]));
                     Session["SelectedLeadershipLevels"] = iSelectedLeadershipLevels;
                 }
 
-                int intIndex1 = intIndex + 1;
-                for (; intIndex1 <= PositionTypeArray.GetUpperBound(0); intIndex1++)
+                int brandIndex = levelIndex + 1;
+                for (; brandIndex <= keyParts.GetUpperBound(0); brandIndex++)
                 {
-                    if (PositionTypeArray[intIndex1] == "CO") { break; }
-                    iSelectedBrandCategories.Add(Convert.ToInt32(PositionTypeArray[intIndex1]));
+                    if (keyParts[brandIndex] == "CO") { break; }
+                    iSelectedBrandCategories.Add(Convert.ToInt32(keyParts[brandIndex]));
                     Session["SelectedBrandCategories"] = iSelectedBrandCategories;
                 }
 
-                int intIndex2 = intIndex1 + 1;
-                for (; intIndex2 <= PositionTypeArray.GetUpperBound(0); intIndex2++)
+                int continentIndex = brandIndex + 1;
+                for (; continentIndex <= keyParts.GetUpperBound(0); continentIndex++)
                 {
-                    iSelectedContinents.Add(Convert.ToInt32(PositionTypeArray[intIndex2]));
+                    iSelectedContinents.Add(Convert.ToInt32(keyParts[continentIndex]));
                     Session["SelectedContinents"] = iSelectedContinents;
                 }
             }
             else
             //This means strCourseType = "2" so we build the position types and leadership levels
             {
-                int i = 0;
-
-                i = 3;
-                for (; i <= PositionTypeArray.GetUpperBound(0); i++)
+                int i = 3;
+                for (; i <= keyParts.GetUpperBound(0); i++)
                 {
-                    if (PositionTypeArray[i] == "L") { break; }
-                    iSelectedPositionTypes.Add(Convert.ToInt32(PositionTypeArray[i]));
+                    if (keyParts[i] == "L") { break; }
+                    iSelectedPositionTypes.Add(Convert.ToInt32(keyParts[i]));
                     Session["SelectedPositionTypes"] = iSelectedPositionTypes;
                 }
 
-                int intIndex = i + 1;
-                for (; intIndex <= PositionTypeArray.GetUpperBound(0); intIndex++)
+                int levelIndex = i + 1;
+                for (; levelIndex <= keyParts.GetUpperBound(0); levelIndex++)
                 {
-                    iSelectedLeadershipLevels.Add(Convert.ToInt32(PositionTypeArray[intIndex]));
+                    iSelectedLeadershipLevels.Add(Convert.ToInt32(keyParts[levelIndex]));
                     Session["SelectedLeadershipLevels"] = iSelectedLeadershipLevels;
                 }
             }
@@ -1711,16 +1668,14 @@ namespace QuaraDor.Admin
             {
                 if (strCourseType == "1") //Formal
                 {
-                    List<DropDownListItem> l = dBOps.GetFormalPerformanceContributions(iSelectedPositionTypes, iSelectedLeadershipLevels, iSelectedBrandCategories, iSelectedContinents);
-                    rcbPerformanceContributions.DataSource = l;
+                    rcbPerformanceContributions.DataSource = dBOps.GetFormalPerformanceContributions(iSelectedPositionTypes, iSelectedLeadershipLevels, iSelectedBrandCategories, iSelectedContinents);
                     rcbPerformanceContributions.DataTextField = "Name";
                     rcbPerformanceContributions.DataValueField = "ID";
                     rcbPerformanceContributions.DataBind();
                 }
                 else //Informal
                 {
-                    List<DropDownListItem> l = dBOps.GetInformalPerformanceContributions(iSelectedPositionTypes, iSelectedLeadershipLevels);
-                    rcbPerformanceContributions.DataSource = l;
+                    rcbPerformanceContributions.DataSource = dBOps.GetInformalPerformanceContributions(iSelectedPositionTypes, iSelectedLeadershipLevels);
                     rcbPerformanceContributions.DataTextField = "Name";
                     rcbPerformanceContributions.DataValueField = "ID";
                     rcbPerformanceContributions.DataBind();
@@ -1728,8 +1683,7 @@ namespace QuaraDor.Admin
             }
             else
             {
-                List<DropDownListItem> l = dBOps.GetAllPerformanceContributions();
-                rcbPerformanceContributions.DataSource = l;
+                rcbPerformanceContributions.DataSource = dBOps.GetAllPerformanceContributions();
                 rcbPerformanceContributions.DataTextField = "Name";
                 rcbPerformanceContributions.DataValueField = "ID";
                 rcbPerformanceContributions.DataBind();
@@ -1744,81 +1698,75 @@ namespace QuaraDor.Admin
             List<int> iSelectedContinents = new List<int>();
             List<int> iSelectedPerformanceContributions = new List<int>();
 
-            string[] PositionTypeArray = null;
+            string[] keyParts = itemsChecked.Split(new char[] { '|' });
 
-            PositionTypeArray = itemsChecked.ToString().Split(new char[] { '|' });
+            string strCourseType = keyParts[0];
 
-            string strCourseType = PositionTypeArray[0];
-
-            string strAssocType = PositionTypeArray[1];
+            string strAssocType = keyParts[1];
 
             if (strCourseType == "1") //Formal Only selections
             {
-                int i = 0;
-
-                i = 3;
-                for (; i <= PositionTypeArray.GetUpperBound(0); i++)
+                int i = 3;
+                for (; i <= keyParts.GetUpperBound(0); i++)
                 {
-                    if (PositionTypeArray[i] == "L") { break; }
-                    iSelectedPositionTypes.Add(Convert.ToInt32(PositionTypeArray[i]));
+                    if (keyParts[i] == "L") { break; }
+                    iSelectedPositionTypes.Add(Convert.ToInt32(keyParts[i]));
                     Session["SelectedPositionTypes"] = iSelectedPositionTypes;
                 }
 
-                int intIndex = i + 1;
-                for (; intIndex <= PositionTypeArray.GetUpperBound(0); intIndex++)
+                int levelIndex = i + 1;
+                for (; levelIndex <= keyParts.GetUpperBound(0); levelIndex++)
                 {
-                    if (PositionTypeArray[intIndex] == "B") { break; }
-                    iSelectedLeadershipLevels.Add(Convert.ToInt32(PositionTypeArray[intIndex]));
+                    if (keyParts[levelIndex] == "B") { break; }
+                    iSelectedLeadershipLevels.Add(Convert.ToInt32(keyParts[levelIndex]));
                     Session["SelectedLeadershipLevels"] = iSelectedLeadershipLevels;
                 }
 
-                int intIndex1 = intIndex + 1;
-                for (; intIndex1 <= PositionTypeArray.GetUpperBound(0); intIndex1++)
+                int brandIndex = levelIndex + 1;
+                for (; brandIndex <= keyParts.GetUpperBound(0); brandIndex++)
                 {
-                    if (PositionTypeArray[intIndex1] == "CO") { break; }
-                    iSelectedBrandCategories.Add(Convert.ToInt32(PositionTypeArray[intIndex1]));
+                    if (keyParts[brandIndex] == "CO") { break; }
+                    iSelectedBrandCategories.Add(Convert.ToInt32(keyParts[brandIndex]));
                     Session["SelectedBrandCategories"] = iSelectedBrandCategories;
                 }
 
-                int intIndex2 = intIndex1 + 1;
-                for (; intIndex2 <= PositionTypeArray.GetUpperBound(0); intIndex2++)
+                int continentIndex = brandIndex + 1;
+                for (; continentIndex <= keyParts.GetUpperBound(0); continentIndex++)
                 {
-                    if (PositionTypeArray[intIndex2] == "PC") { break; }
-                    iSelectedContinents.Add(Convert.ToInt32(PositionTypeArray[intIndex2]));
+                    if (keyParts[continentIndex] == "PC") { break; }
+                    iSelectedContinents.Add(Convert.ToInt32(keyParts[continentIndex]));
                     Session["SelectedContinents"] = iSelectedContinents;
                 }
 
-                int intIndex3 = intIndex2 + 1;
-                for (; intIndex3 <= PositionTypeArray.GetUpperBound(0); intIndex3++)
+                int contributionIndex = continentIndex + 1;
+                for (; contributionIndex <= keyParts.GetUpperBound(0); contributionIndex++)
                 {
-                    iSelectedPerformanceContributions.Add(Convert.ToInt32(PositionTypeArray[intIndex3]));
+                    iSelectedPerformanceContributions.Add(Convert.ToInt32(keyParts[contributionIndex]));
                     Session["SelectedPerformanceContributions"] = iSelectedPerformanceContributions;
                 }
             }
             else //Informal Only Selections
             {
-                int i = 0;
-
-                i = 3;
-                for (; i <= PositionTypeArray.GetUpperBound(0); i++)
+                int i = 3;
+                for (; i <= keyParts.GetUpperBound(0); i++)
                 {
-                    if (PositionTypeArray[i] == "L") { break; }
-                    iSelectedPositionTypes.Add(Convert.ToInt32(PositionTypeArray[i]));
+                    if (keyParts[i] == "L") { break; }
+                    iSelectedPositionTypes.Add(Convert.ToInt32(keyParts[i]));
                     Session["SelectedPositionTypes"] = iSelectedPositionTypes;
                 }
 
-                int intIndex = i + 1;
-                for (; intIndex <= PositionTypeArray.GetUpperBound(0); intIndex++)
+                int levelIndex = i + 1;
+                for (; levelIndex <= keyParts.GetUpperBound(0); levelIndex++)
                 {
-                    if (PositionTypeArray[intIndex] == "PC") { break; }
-                    iSelectedLeadershipLevels.Add(Convert.ToInt32(PositionTypeArray[intIndex]));
+                    if (keyParts[levelIndex] == "PC") { break; }
+                    iSelectedLeadershipLevels.Add(Convert.ToInt32(keyParts[levelIndex]));
                     Session["SelectedLeadershipLevels"] = iSelectedLeadershipLevels;
                 }
 
-                int intIndex1 = intIndex + 1;
-                for (; intIndex1 <= PositionTypeArray.GetUpperBound(0); intIndex1++)
+                int contributionIndex = levelIndex + 1;
+                for (; contributionIndex <= keyParts.GetUpperBound(0); contributionIndex++)
                 {
-                    iSelectedPerformanceContributions.Add(Convert.ToInt32(PositionTypeArray[intIndex1]));
+                    iSelectedPerformanceContributions.Add(Convert.ToInt32(keyParts[contributionIndex]));
                     Session["SelectedPerformanceContributions"] = iSelectedPerformanceContributions;
                 }
             }
@@ -1829,16 +1777,14 @@ namespace QuaraDor.Admin
             {
                 if (strCourseType == "1") //Formal
                 {
-                    List<DropDownListItem> l = dBOps.GetFormalCompetencies(iSelectedPositionTypes, iSelectedLeadershipLevels, iSelectedBrandCategories, iSelectedContinents, iSelectedPerformanceContributions);
-                    rcbCompetencies.DataSource = l;
+                    rcbCompetencies.DataSource = dBOps.GetFormalCompetencies(iSelectedPositionTypes, iSelectedLeadershipLevels, iSelectedBrandCategories, iSelectedContinents, iSelectedPerformanceContributions);
                     rcbCompetencies.DataTextField = "Name";
                     rcbCompetencies.DataValueField = "ID";
                     rcbCompetencies.DataBind();
                 }
                 else //Informal
                 {
-                    List<DropDownListItem> l = dBOps.GetInformalCompetencies(iSelectedPositionTypes, iSelectedLeadershipLevels, iSelectedPerformanceContributions);
-                    rcbCompetencies.DataSource = l;
+                    rcbCompetencies.DataSource = dBOps.GetInformalCompetencies(iSelectedPositionTypes, iSelectedLeadershipLevels, iSelectedPerformanceContributions);
                     rcbCompetencies.DataTextField = "Name";
                     rcbCompetencies.DataValueField = "ID";
                     rcbCompetencies.DataBind();
@@ -1846,8 +1792,7 @@ namespace QuaraDor.Admin
             }
             else
             {
-                List<DropDownListItem> l = dBOps.GetAllCompetencies();
-                rcbCompetencies.DataSource = l;
+                rcbCompetencies.DataSource = dBOps.GetAllCompetencies();
                 rcbCompetencies.DataTextField = "Name";
                 rcbCompetencies.DataValueField = "ID";
                 rcbCompetencies.DataBind();
@@ -1860,25 +1805,21 @@ namespace QuaraDor.Admin
         /// </summary>
         void LoadCategories(string itemsChecked)
         {
-            string[] PositionTypeArray = null;
-            PositionTypeArray = itemsChecked.ToString().Split(new char[] { '|' });
-            string strCourseType = PositionTypeArray[0];
-            string strAssocType = PositionTypeArray[1];
+            string[] keyParts = itemsChecked.Split(new char[] { '|' });
+            string strCourseType = keyParts[0];
 
             BusinessLayer dBOps = new BusinessLayer();
 
             if (strCourseType == "1") //Formal
             {
-                List<DropDownListItem> l = dBOps.GetFormalHeaderCategories();
-                rcbCategories.DataSource = l;
+                rcbCategories.DataSource = dBOps.GetFormalHeaderCategories();
                 rcbCategories.DataTextField = "Name";
                 rcbCategories.DataValueField = "ID";
                 rcbCategories.DataBind();
             }
             else //Informal
             {
-                List<DropDownListItem> l = dBOps.GetInformalHeaderCategories();
-                rcbCategories.DataSource = l;
+                rcbCategories.DataSource = dBOps.GetInformalHeaderCategories();
                 rcbCategories.DataTextField = "Name";
                 rcbCategories.DataValueField = "ID";
                 rcbCategories.DataBind();
@@ -1893,43 +1834,43 @@ namespace QuaraDor.Admin
         /// Combo box item requests pass the cascade key built in the browser as e.Text, in the same
         /// pipe-separated format the Load methods parse.
         /// </summary>
-        protected void rcbPositionTypes_ItemsRequested(object o, RadComboBoxItemsRequestedEventArgs e)
+        protected void rcbPositionTypes_ItemsRequested(object sender, RadComboBoxItemsRequestedEventArgs e)
         {
             if (e == null) return;
             LoadPositionTypes();
         }
 
-        protected void rcbLeadershipLevels_ItemsRequested(object o, RadComboBoxItemsRequestedEventArgs e)
+        protected void rcbLeadershipLevels_ItemsRequested(object sender, RadComboBoxItemsRequestedEventArgs e)
         {
             if (e == null) return;
             LoadLeadershipLevels(e.Text);
         }
 
-        protected void rcbBrandCategories_ItemsRequested(object o, RadComboBoxItemsRequestedEventArgs e)
+        protected void rcbBrandCategories_ItemsRequested(object sender, RadComboBoxItemsRequestedEventArgs e)
         {
             if (e == null) return;
             LoadBrandCategories(e.Text);
         }
 
-        protected void rcbContinents_ItemsRequested(object o, RadComboBoxItemsRequestedEventArgs e)
+        protected void rcbContinents_ItemsRequested(object sender, RadComboBoxItemsRequestedEventArgs e)
         {
             if (e == null) return;
             LoadContinents(e.Text);
         }
 
-        protected void rcbPerformanceContributions_ItemsRequested(object o, RadComboBoxItemsRequestedEventArgs e)
+        protected void rcbPerformanceContributions_ItemsRequested(object sender, RadComboBoxItemsRequestedEventArgs e)
         {
             if (e == null) return;
             LoadPerformanceContributions(e.Text);
         }
 
-        protected void rcbCompetencies_ItemsRequested(object o, RadComboBoxItemsRequestedEventArgs e)
+        protected void rcbCompetencies_ItemsRequested(object sender, RadComboBoxItemsRequestedEventArgs e)
         {
             if (e == null) return;
             LoadCompetencies(e.Text);
         }
 
-        protected void rcbCategories_ItemsRequested(object o, RadComboBoxItemsRequestedEventArgs e)
+        protected void rcbCategories_ItemsRequested(object sender, RadComboBoxItemsRequestedEventArgs e)
         {
             if (e == null) return;
             LoadCategories(e.Text);
