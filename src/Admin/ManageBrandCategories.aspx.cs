@@ -42,14 +42,13 @@ namespace QuaraDor.Admin
                 // below hides it, and only the command handlers show it again.
                 rwAddEdit.AutoSize = true;
                 rwAddEdit.AutoSizeBehaviors = WindowAutoSizeBehaviors.HeightProportional;
-                string headerCaption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">Brand Categories</span>";
-                rgMain.MasterTableView.Caption = headerCaption;
+                rgMain.MasterTableView.Caption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">Brand Categories</span>";
 
                 // Each button disables itself on click and then raises its own postback through
                 // script. Because of this, every path that returns to the form must set Enabled
                 // back to true, or the button stays greyed out.
-                btnAddNew.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnAddNew, "").ToString());
-                btnInsertUpdate.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnInsertUpdate, "").ToString());
+                btnAddNew.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnAddNew, ""));
+                btnInsertUpdate.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnInsertUpdate, ""));
 
                 //populate dataGrid
                 List<DropDownListItem> listItems = bLayer.GetAllBrandCategories();
@@ -111,9 +110,7 @@ namespace QuaraDor.Admin
 
                 if (dataID > 0)
                 {
-                    bool success = bLayer.DeleteBrandCategory(dataID);
-
-                    if (success)
+                    if (bLayer.DeleteBrandCategory(dataID))
                     {
                         ValidationMessage.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/check.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Green;\">Brand&nbsp;Category&nbsp;successfully&nbsp;deleted</span></div></div></div><br />";
                         // The grid is rebound again after the if/else, so on success it is rebound
@@ -183,7 +180,7 @@ namespace QuaraDor.Admin
                     hdnID.Value = e.CommandArgument.ToString();
                     txtName.Text = item.Name;
                     cbEnabled.Checked = item.Enabled;
-                    txtSortOrder.Value = Convert.ToDouble(item.SortOrder);
+                    txtSortOrder.Value = item.SortOrder;
 
                     btnInsertUpdate.Text = "Update";
                     btnInsertUpdate.CommandName = "PerformUpdate";

@@ -21,7 +21,7 @@ namespace QuaraDor.Admin
             ValidationMessage.Text = "";
             ValidationMessageWindow.Text = "";
 
-            BusinessLayer b = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
             CustomControlStyles.ChangeAddEditGridStyle(rgMain, "BulletList");
             CustomControlStyles.SetupGridViewState(rgMain);
@@ -35,12 +35,12 @@ namespace QuaraDor.Admin
                 rwAddEdit.AutoSize = true;
                 rwAddEdit.AutoSizeBehaviors = WindowAutoSizeBehaviors.HeightProportional;
 
-                btnAddNew.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnAddNew, "").ToString());
-                btnInsertUpdate.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnInsertUpdate, "").ToString());
+                btnAddNew.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnAddNew, ""));
+                btnInsertUpdate.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnInsertUpdate, ""));
 
                 if (Session["FromPage"].ToString() == "AddEditBullet")
                 {
-                    CourseItem c = b.GetCourse(Convert.ToInt32(Session["TableId1"]));
+                    CourseItem c = bl.GetCourse(Convert.ToInt32(Session["TableId1"]));
                     if (c != null)
                     {
                         CourseTitle.Text = "<div style=\"text-align:left;\"><div style=\"display:inline-block;\">" +
@@ -48,7 +48,7 @@ namespace QuaraDor.Admin
                                                 "<span style=\"font-weight:bold; color:Black;\">" + c.Description + "</span></div></div></div><br />";
                     }
 
-                    CourseItem cInformal = b.GetInformalCoursesByCourseIDWithDescriptionAsChoices(Convert.ToInt32(Session["TableId2"]));
+                    CourseItem cInformal = bl.GetInformalCoursesByCourseIDWithDescriptionAsChoices(Convert.ToInt32(Session["TableId2"]));
                     if (cInformal != null)
                     {
                         AssociationTitle.Text = "<div style=\"text-align:left;\"><div style=\"display:inline-block;\">" +
@@ -56,10 +56,9 @@ namespace QuaraDor.Admin
                                                 "<span style=\"font-weight:bold; color:Black;\">" + cInformal.Description + "</span></div></div></div><br />";
                     }
 
-                    string caption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">Bullets</span>";
-                    rgMain.MasterTableView.Caption = caption;
+                    rgMain.MasterTableView.Caption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">Bullets</span>";
 
-                    List<DropDownListItem> bullets = b.GetInformalBullets(Convert.ToInt32(Session["TableId2"]));
+                    List<DropDownListItem> bullets = bl.GetInformalBullets(Convert.ToInt32(Session["TableId2"]));
                     rgMain.DataSource = bullets;
                     rgMain.DataBind();
 
@@ -84,8 +83,8 @@ namespace QuaraDor.Admin
 
         protected void rgMain_NeedDataSource(object sender, GridNeedDataSourceEventArgs e)
         {
-            BusinessLayer b = new BusinessLayer();
-            List<DropDownListItem> bullets = b.GetInformalBullets(Convert.ToInt32(Session["TableId2"]));
+            BusinessLayer bl = new BusinessLayer();
+            List<DropDownListItem> bullets = bl.GetInformalBullets(Convert.ToInt32(Session["TableId2"]));
 
             rgMain.DataSource = bullets;
         }
@@ -97,7 +96,7 @@ namespace QuaraDor.Admin
 
         protected void rgMain_ItemCommand(object source, GridCommandEventArgs e)
         {
-            BusinessLayer b = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
             int bulletId = 0;
             bool success = false;
@@ -108,7 +107,7 @@ namespace QuaraDor.Admin
                     bulletId = (Int32)e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["ID"];
                     if (bulletId > 0)
                     {
-                        success = b.DeleteInformalCourseBullet(bulletId);
+                        success = bl.DeleteInformalCourseBullet(bulletId);
                         if (success)
                         {
                             ValidationMessage.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\">" +
@@ -151,7 +150,7 @@ namespace QuaraDor.Admin
 
         protected void SetupAddEdit_Command(object sender, CommandEventArgs e)
         {
-            BusinessLayer b = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
             switch (e.CommandName)
             {
@@ -172,7 +171,7 @@ namespace QuaraDor.Admin
                     ValidationMessageWindow.Text = "";
                     ValidationMessage.Text = "";
 
-                    List<DropDownListItem> bullets = b.GetInformalBullets(Convert.ToInt32(Session["TableId2"]));
+                    List<DropDownListItem> bullets = bl.GetInformalBullets(Convert.ToInt32(Session["TableId2"]));
                     DropDownListItem d = bullets.Where(x => x.ID == Convert.ToInt32(e.CommandArgument.ToString())).FirstOrDefault();
                     if (d != null)
                     {
@@ -195,7 +194,7 @@ namespace QuaraDor.Admin
 
         protected void AddEdit_Command(object sender, CommandEventArgs e)
         {
-            BusinessLayer b = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
             string name = "";
             string sortOrder = "";
@@ -244,7 +243,7 @@ namespace QuaraDor.Admin
                         break;
                     }
 
-                    bulletId = b.InsertInformalCourseBullet(Convert.ToInt32(Session["TableId2"]), name, Convert.ToInt32(sortOrder));
+                    bulletId = bl.InsertInformalCourseBullet(Convert.ToInt32(Session["TableId2"]), name, Convert.ToInt32(sortOrder));
                     if (bulletId > 0)
                     {
                         ValidationMessage.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\">" +
@@ -308,7 +307,7 @@ namespace QuaraDor.Admin
                         break;
                     }
 
-                    success = b.UpdateInformalCourseBullet(bulletId, name, Convert.ToInt32(sortOrder), true);
+                    success = bl.UpdateInformalCourseBullet(bulletId, name, Convert.ToInt32(sortOrder), true);
                     if (success)
                     {
                         ValidationMessage.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\">" +

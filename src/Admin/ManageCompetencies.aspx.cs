@@ -31,10 +31,9 @@ namespace QuaraDor.Admin
             {
                 rwAddEdit.AutoSize = true;
                 rwAddEdit.AutoSizeBehaviors = WindowAutoSizeBehaviors.HeightProportional;
-                btnAddNew.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnAddNew, "").ToString());
-                btnInsertUpdate.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnInsertUpdate, "").ToString());
-                string strCaption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">Competencies</span>";
-                rgMain.MasterTableView.Caption = strCaption;
+                btnAddNew.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnAddNew, ""));
+                btnInsertUpdate.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnInsertUpdate, ""));
+                rgMain.MasterTableView.Caption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">Competencies</span>";
                 List<Business.DropDownListItem> myList = bl.GetAllCompetencies();
                 rgMain.DataSource = myList;
                 rgMain.DataBind();
@@ -64,15 +63,15 @@ namespace QuaraDor.Admin
         {
             Business.BusinessLayer bl = new Business.BusinessLayer();
             int nID = 0;
-            bool bFlag = false;
+            bool deleted = false;
             switch (e.CommandName)
             {
                 case "Delete":
-                    nID = (int)((Hashtable)e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex])["ID"];
+                    nID = (int)e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["ID"];
                     if (nID > 0)
                     {
-                        bFlag = bl.DeleteCompetency(nID);
-                        if (bFlag)
+                        deleted = bl.DeleteCompetency(nID);
+                        if (deleted)
                         {
                             ValidationMessage.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/check.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Green;\">Competency&nbsp;successfully&nbsp;deleted</span></div></div></div><br />";
                             rgMain.Rebind();
@@ -82,7 +81,7 @@ namespace QuaraDor.Admin
                             ValidationMessage.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/error.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Maroon;\">Competency&nbsp;failed&nbsp;to&nbsp;delete</span></div></div></div><br />";
                         }
                         rgMain.Rebind();
-                        ((RadWindowBase)this.rwAddEdit).VisibleOnPageLoad = false;
+                        this.rwAddEdit.VisibleOnPageLoad = false;
                         this.rwAddEdit.Visible = false;
                     }
                     break;
@@ -149,13 +148,13 @@ namespace QuaraDor.Admin
                         ValidationMessageWindow.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/error.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Maroon;\">Please enter a name</span></div></div></div><br />";
                         btnAddNew.Enabled = true;
                         btnInsertUpdate.Enabled = true;
-                        ((RadWindowBase)this.rwAddEdit).VisibleOnPageLoad = true;
+                        this.rwAddEdit.VisibleOnPageLoad = true;
                         this.rwAddEdit.Visible = true;
                     }
                     else
                     {
-                        int RowNumber = bl.InsertCompetency(strName);
-                        if (RowNumber > 0)
+                        int newCompetencyId = bl.InsertCompetency(strName);
+                        if (newCompetencyId > 0)
                         {
                             ValidationMessage.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/check.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Green;\">Competency&nbsp;successfully&nbsp;added</span></div></div></div><br />";
                             rgMain.Rebind();
@@ -177,7 +176,7 @@ namespace QuaraDor.Admin
                     {
                         ValidationMessageWindow.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/error.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Maroon;\">Please enter a name</span></div></div></div><br />";
                         btnInsertUpdate.Enabled = true;
-                        ((RadWindowBase)this.rwAddEdit).VisibleOnPageLoad = true;
+                        this.rwAddEdit.VisibleOnPageLoad = true;
                         this.rwAddEdit.Visible = true;
                     }
                     else

@@ -22,7 +22,7 @@ namespace QuaraDor.Admin
             ValidationMessage.Text = "";
             ValidationMessageWindow.Text = "";
 
-            BusinessLayer bBL = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
             CustomControlStyles.ChangeAddEditGridStyle(rgMain, "ContinentList");
             CustomControlStyles.SetupGridViewState(rgMain);
@@ -38,14 +38,13 @@ namespace QuaraDor.Admin
 
                 // The button disables itself on click and then posts back explicitly, because a
                 // disabled button would not submit on its own; this blocks double submits.
-                btnAddNew.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnAddNew, "").ToString());
-                btnInsertUpdate.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnInsertUpdate, "").ToString());
+                btnAddNew.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnAddNew, ""));
+                btnInsertUpdate.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnInsertUpdate, ""));
 
-                string strCaption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">Continents</span>";
-                rgMain.MasterTableView.Caption = strCaption;
+                rgMain.MasterTableView.Caption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">Continents</span>";
 
-                List<DropDownListItem> qryContinent = bBL.GetAllContinents();
-                rgMain.DataSource = qryContinent;
+                List<DropDownListItem> continents = bl.GetAllContinents();
+                rgMain.DataSource = continents;
                 rgMain.DataBind();
 
                 // The SaveSuccess flag in the query string shows a saved message after a redirect.
@@ -70,10 +69,10 @@ namespace QuaraDor.Admin
         /// </summary>
         protected void rgMain_NeedDataSource(object sender, GridNeedDataSourceEventArgs e)
         {
-            BusinessLayer bBL = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
-            List<DropDownListItem> qryContinent = bBL.GetAllContinents();
-            rgMain.DataSource = qryContinent;
+            List<DropDownListItem> continents = bl.GetAllContinents();
+            rgMain.DataSource = continents;
         }
 
         protected void rgMain_PageSizeChanged(object sender, GridPageSizeChangedEventArgs e)
@@ -84,7 +83,7 @@ namespace QuaraDor.Admin
 
         protected void rgMain_ItemCommand(object source, GridCommandEventArgs e)
         {
-            BusinessLayer bBL = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
             int iContinentKey = 0;
             bool DeleteSuccess = false;
@@ -99,7 +98,7 @@ namespace QuaraDor.Admin
                     // Rows with a key of zero or less are skipped and nothing is deleted.
                     if (iContinentKey > 0)
                     {
-                        DeleteSuccess = bBL.DeleteContinent(iContinentKey);
+                        DeleteSuccess = bl.DeleteContinent(iContinentKey);
 
                         if (DeleteSuccess == true)
                         {
@@ -149,7 +148,7 @@ namespace QuaraDor.Admin
         /// </summary>
         protected void SetupAddEdit_Command(object sender, CommandEventArgs e)
         {
-            BusinessLayer bBL = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
             switch (e.CommandName)
             {
@@ -172,11 +171,11 @@ namespace QuaraDor.Admin
                     break;
 
                 case "SetupEditItem":
-                    List<DropDownListItem> qryContinent = bBL.GetAllContinents();
+                    List<DropDownListItem> continents = bl.GetAllContinents();
 
                     // Edit reloads the full list and looks up the row by the ID from the command
                     // argument; if no match is found, the window stays closed.
-                    DropDownListItem result = qryContinent.Where(x => x.ID == Convert.ToInt32(e.CommandArgument.ToString())).FirstOrDefault();
+                    DropDownListItem result = continents.Where(x => x.ID == Convert.ToInt32(e.CommandArgument.ToString())).FirstOrDefault();
                     
                     if (result != null)
                     {
@@ -186,7 +185,7 @@ namespace QuaraDor.Admin
 
                         txtName.Text = result.Name;
                         cbEnabled.Checked = result.Enabled;
-                        txtSortOrder.Value = Convert.ToDouble(result.SortOrder);
+                        txtSortOrder.Value = result.SortOrder;
 
                         btnInsertUpdate.Text = "Update";
                         btnInsertUpdate.CommandName = "PerformUpdate";
@@ -206,7 +205,7 @@ namespace QuaraDor.Admin
         /// </summary>
         protected void AddEdit_Command(object sender, CommandEventArgs e)
         {
-            BusinessLayer bBL = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
             String Name = "";
             Boolean Enabled = false;
@@ -214,7 +213,7 @@ namespace QuaraDor.Admin
 
             int ContinentID = 0;
 
-            bool InsertUpdateSuccess = false;
+            bool updated = false;
 
             switch (e.CommandName)
             {
@@ -253,7 +252,7 @@ namespace QuaraDor.Admin
 
                     // A positive returned ID means the insert succeeded; zero or less is treated
                     // as failure.
-                    ContinentID = bBL.InsertContinent(Name, Enabled, Convert.ToInt32(SortOrder));
+                    ContinentID = bl.InsertContinent(Name, Enabled, Convert.ToInt32(SortOrder));
 
                     if (ContinentID > 0)
                     {
@@ -300,9 +299,9 @@ namespace QuaraDor.Admin
                         return;
                     }
 
-                    InsertUpdateSuccess = bBL.UpdateContinent(ContinentID, Name, Enabled, Convert.ToInt32(SortOrder), true);
+                    updated = bl.UpdateContinent(ContinentID, Name, Enabled, Convert.ToInt32(SortOrder), true);
 
-                    if (InsertUpdateSuccess == true)
+                    if (updated == true)
                     {
                         ValidationMessage.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/check.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Green;\">Continent&nbsp;successfully&nbsp;updated</span></div></div></div><br />";
                         rgMain.Rebind();

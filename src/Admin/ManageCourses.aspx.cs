@@ -34,22 +34,22 @@ namespace QuaraDor.Admin
         private List<CourseItem> ReturnCoursesBySearch(string courseType, string positionType, string leadershipLevel, string brandCategory,
             string continent, string performanceContribution, string competency, string title)
         {
-            BusinessLayer objBusinessLayer = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
             List<CourseItem> courses = null;
             // The Formal and Self Directed branches pass the same arguments and differ only in the
             // business method they call.
             if (courseType == "1") // Formal
-                courses = objBusinessLayer.GetFormalCourses(Convert.ToInt32(positionType), ddlLeadershipLevels.Enabled == false ? 0 : Convert.ToInt32(leadershipLevel),
+                courses = bl.GetFormalCourses(Convert.ToInt32(positionType), ddlLeadershipLevels.Enabled == false ? 0 : Convert.ToInt32(leadershipLevel),
                     ddlBrandCategories.Enabled == false ? 0 : Convert.ToInt32(brandCategory), ddlContinents.Enabled == false ? 0 : Convert.ToInt32(continent),
                     ddlPerformanceContributions.Enabled == false ? 0 : Convert.ToInt32(performanceContribution),
                     ddlCompetencies.Enabled == false ? 0 : Convert.ToInt32(competency), title);
             else if (courseType == "2")  // Self Directed
-                courses = objBusinessLayer.GetInformalCourses(Convert.ToInt32(positionType), ddlLeadershipLevels.Enabled == false ? 0 : Convert.ToInt32(leadershipLevel),
+                courses = bl.GetInformalCourses(Convert.ToInt32(positionType), ddlLeadershipLevels.Enabled == false ? 0 : Convert.ToInt32(leadershipLevel),
                     ddlBrandCategories.Enabled == false ? 0 : Convert.ToInt32(brandCategory), ddlContinents.Enabled == false ? 0 : Convert.ToInt32(continent),
                     ddlPerformanceContributions.Enabled == false ? 0 : Convert.ToInt32(performanceContribution),
                     ddlCompetencies.Enabled == false ? 0 : Convert.ToInt32(competency), title);
             else // Unassigned
-                courses = objBusinessLayer.GetUnassignedCourses(title);
+                courses = bl.GetUnassignedCourses(title);
             return courses;
         }
 
@@ -80,7 +80,7 @@ namespace QuaraDor.Admin
 
             rgMain.ExportSettings.Pdf.PageTitle = "Courses";
 
-            BusinessLayer objBusinessLayer = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
             // The filter dropdowns sit inside the panel bar's item template, so they are not
             // generated fields. They have to be found again on every request, before any event
             // handler uses them.
@@ -107,15 +107,15 @@ namespace QuaraDor.Admin
                 // The onclick script disables the button to block a second click. It then posts
                 // back by script, because a button that is already disabled would not submit the
                 // form itself.
-                btnAddNew.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnAddNew, "").ToString());
-                btnInsertUpdate.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnInsertUpdate, "").ToString());
+                btnAddNew.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnAddNew, ""));
+                btnInsertUpdate.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnInsertUpdate, ""));
 
                 // The grid stays hidden until a search or a restored filter set returns at least
                 // one course.
                 rgMain.Visible = false;
 
                 // Course Types
-                List<DropDownListItem> list = objBusinessLayer.GetAllCourseTypes();
+                List<DropDownListItem> list = bl.GetAllCourseTypes();
                 // "Unassigned" is added here instead of coming from the course type list. Its ID
                 // of -1 matches neither "1" nor "2", so a search with it goes to the unassigned
                 // branch.
@@ -131,7 +131,7 @@ namespace QuaraDor.Admin
                 ddlCourseTypes.DataBind();
 
                 // Position Types
-                List<DropDownListItem> listPositionTypes = objBusinessLayer.GetAllPositionTypes();
+                List<DropDownListItem> listPositionTypes = bl.GetAllPositionTypes();
                 ddlPositionTypes.DataSource = listPositionTypes;
                 ddlPositionTypes.DataTextField = "Name";
                 ddlPositionTypes.DataValueField = "ID";
@@ -165,8 +165,7 @@ namespace QuaraDor.Admin
                     SelectedCompetency.Value = _Competency;
                     SelectedTitle.Value = _Title;
 
-                    string captionText = @"<span style=""font-weight:bold;font-size:16px;color:Maroon;"">Courses</span>";
-                    rgMain.MasterTableView.Caption = captionText;
+                    rgMain.MasterTableView.Caption = @"<span style=""font-weight:bold;font-size:16px;color:Maroon;"">Courses</span>";
 
                     List<CourseItem> courses = ReturnCoursesBySearch(_CourseType, _PositionType, _LeadershipLevel, _BrandCategory, _Continent, _PerformanceContribution,
                         _Competency, _Title);
@@ -301,7 +300,7 @@ namespace QuaraDor.Admin
                 Session["TableId3"] = "";
                 Session["TableId4"] = "";
 
-                btnAddNew.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnAddNew, "").ToString());
+                btnAddNew.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnAddNew, ""));
 
                 // The "SaveSuccess" message comes from the redirect back to this page after a save
                 // elsewhere.
@@ -375,14 +374,14 @@ namespace QuaraDor.Admin
         {
             
 
-            _PositionType = ddlPositionTypes.SelectedValue.ToString();
-            _LeadershipLevel = ddlLeadershipLevels.SelectedValue.ToString();
-            _BrandCategory = ddlBrandCategories.SelectedValue.ToString();
-            _Continent = ddlContinents.SelectedValue.ToString();
-            _PerformanceContribution = ddlPerformanceContributions.SelectedValue.ToString();
-            _Competency = ddlCompetencies.SelectedValue.ToString();
-            _CourseType = ddlCourseTypes.SelectedValue.ToString();
-            _Title = txtTitle.Text.ToString();
+            _PositionType = ddlPositionTypes.SelectedValue;
+            _LeadershipLevel = ddlLeadershipLevels.SelectedValue;
+            _BrandCategory = ddlBrandCategories.SelectedValue;
+            _Continent = ddlContinents.SelectedValue;
+            _PerformanceContribution = ddlPerformanceContributions.SelectedValue;
+            _Competency = ddlCompetencies.SelectedValue;
+            _CourseType = ddlCourseTypes.SelectedValue;
+            _Title = txtTitle.Text;
 
             SelectedCourseType.Value = _CourseType;
             SelectedPositionType.Value = _PositionType;
@@ -407,8 +406,7 @@ namespace QuaraDor.Admin
             Session["Filter9"] = rgMain.PageSize;
             Session["Filter10"] = 0;
 
-            string captionText = @"<span style=""font-weight:bold;font-size:16px;color:Maroon;"">Courses</span>";
-            rgMain.MasterTableView.Caption = captionText;
+            rgMain.MasterTableView.Caption = @"<span style=""font-weight:bold;font-size:16px;color:Maroon;"">Courses</span>";
 
             List<CourseItem> courses = ReturnCoursesBySearch(_CourseType, _PositionType, _LeadershipLevel, _BrandCategory, _Continent, _PerformanceContribution,
                 _Competency, _Title);
@@ -438,7 +436,7 @@ namespace QuaraDor.Admin
         /// </summary>
         protected void ddlCourseTypes_SelectedIndexChanged(object sender, EventArgs e)
         {
-            LoadCourseTypes(ddlCourseTypes.SelectedValue.ToString());
+            LoadCourseTypes(ddlCourseTypes.SelectedValue);
         }
 
         /// <summary>
@@ -449,10 +447,10 @@ namespace QuaraDor.Admin
         {
             if ((selectedCourseType == "1") || (selectedCourseType == "2"))
             {
-                BusinessLayer objBusinessLayer = new BusinessLayer();
+                BusinessLayer bl = new BusinessLayer();
 
                 ddlPositionTypes.Items.Clear();
-                List<DropDownListItem> listPositionTypes = objBusinessLayer.GetAllPositionTypes();
+                List<DropDownListItem> listPositionTypes = bl.GetAllPositionTypes();
                 ddlPositionTypes.DataSource = listPositionTypes;
                 ddlPositionTypes.DataTextField = "Name";
                 ddlPositionTypes.DataValueField = "ID";
@@ -491,7 +489,7 @@ namespace QuaraDor.Admin
 
         protected void ddlPositionTypes_SelectedIndexChanged(object sender, EventArgs e)
         {
-            LoadPositionTypes(ddlCourseTypes.SelectedValue.ToString(), ddlPositionTypes.SelectedValue.ToString());
+            LoadPositionTypes(ddlCourseTypes.SelectedValue, ddlPositionTypes.SelectedValue);
         }
 
         /// <summary>
@@ -502,9 +500,9 @@ namespace QuaraDor.Admin
         {
             if (selectedPositionType != "0")
             {
-                BusinessLayer objBusinessLayer = new BusinessLayer();
+                BusinessLayer bl = new BusinessLayer();
 
-                List<DropDownListItem> listLeadershipLevels = objBusinessLayer.GetLeadershipLevels(Convert.ToInt32(selectedPositionType),
+                List<DropDownListItem> listLeadershipLevels = bl.GetLeadershipLevels(Convert.ToInt32(selectedPositionType),
                     Convert.ToInt32(selectedCourseType));
                 ddlLeadershipLevels.Enabled = true;
                 ddlLeadershipLevels.DataSource = listLeadershipLevels;
@@ -533,7 +531,7 @@ namespace QuaraDor.Admin
 
         protected void ddlLeadershipLevels_SelectedIndexChanged(object sender, EventArgs e)
         {
-            LoadLeadershipLevels(ddlCourseTypes.SelectedValue.ToString(), ddlPositionTypes.SelectedValue.ToString(), ddlLeadershipLevels.SelectedValue.ToString());
+            LoadLeadershipLevels(ddlCourseTypes.SelectedValue, ddlPositionTypes.SelectedValue, ddlLeadershipLevels.SelectedValue);
         }
 
         /// <summary>
@@ -545,11 +543,11 @@ namespace QuaraDor.Admin
         {
             if (selectedLeadershipLevel != "0")
             {
-                BusinessLayer objBusinessLayer = new BusinessLayer();
+                BusinessLayer bl = new BusinessLayer();
 
                 if (Convert.ToInt32(selectedCourseType) == 1) // Formal
                 {
-                    List<DropDownListItem> listBrandCategories = objBusinessLayer.GetBrandCategories(Convert.ToInt32(selectedPositionType),
+                    List<DropDownListItem> listBrandCategories = bl.GetBrandCategories(Convert.ToInt32(selectedPositionType),
                         Convert.ToInt32(selectedLeadershipLevel));
                     ddlBrandCategories.Enabled = true;
                     ddlBrandCategories.DataSource = listBrandCategories;
@@ -571,7 +569,7 @@ namespace QuaraDor.Admin
                 {
                     // The 0, 0 values stand in for brand category and continent, which Self
                     // Directed courses do not use.
-                    List<DropDownListItem> listPerformanceContributions = objBusinessLayer.GetPerformanceContributions(Convert.ToInt32(selectedPositionType),
+                    List<DropDownListItem> listPerformanceContributions = bl.GetPerformanceContributions(Convert.ToInt32(selectedPositionType),
                         Convert.ToInt32(selectedLeadershipLevel), 0, 0, Convert.ToInt32(selectedCourseType));
                     ddlPerformanceContributions.Enabled = true;
                     ddlPerformanceContributions.DataSource = listPerformanceContributions;
@@ -620,7 +618,7 @@ namespace QuaraDor.Admin
 
         protected void ddlBrandCategories_SelectedIndexChanged(object sender, EventArgs e)
         {
-            LoadBrandCategories(ddlPositionTypes.SelectedValue.ToString(), ddlLeadershipLevels.SelectedValue.ToString(), ddlBrandCategories.SelectedValue.ToString());
+            LoadBrandCategories(ddlPositionTypes.SelectedValue, ddlLeadershipLevels.SelectedValue, ddlBrandCategories.SelectedValue);
         }
 
         /// <summary>
@@ -631,9 +629,9 @@ namespace QuaraDor.Admin
         {
             if (selectedBrandCategory != "0")
             {
-                BusinessLayer objBusinessLayer = new BusinessLayer();
+                BusinessLayer bl = new BusinessLayer();
 
-                List<DropDownListItem> listContinents = objBusinessLayer.GetContinents(Convert.ToInt32(selectedPositionType), Convert.ToInt32(selectedLeadershipLevel),
+                List<DropDownListItem> listContinents = bl.GetContinents(Convert.ToInt32(selectedPositionType), Convert.ToInt32(selectedLeadershipLevel),
                     Convert.ToInt32(selectedBrandCategory));
                 ddlContinents.Enabled = true;
                 ddlContinents.DataSource = listContinents;
@@ -658,8 +656,8 @@ namespace QuaraDor.Admin
 
         protected void ddlContinents_SelectedIndexChanged(object sender, EventArgs e)
         {
-            LoadContinents(ddlPositionTypes.SelectedValue.ToString(), ddlLeadershipLevels.SelectedValue.ToString(), ddlBrandCategories.SelectedValue.ToString(),
-                ddlContinents.SelectedValue.ToString());
+            LoadContinents(ddlPositionTypes.SelectedValue, ddlLeadershipLevels.SelectedValue, ddlBrandCategories.SelectedValue,
+                ddlContinents.SelectedValue);
         }
 
         /// <summary>
@@ -670,9 +668,9 @@ namespace QuaraDor.Admin
         {
             if (selectedContinent != "0")
             {
-                BusinessLayer objBusinessLayer = new BusinessLayer();
+                BusinessLayer bl = new BusinessLayer();
 
-                List<DropDownListItem> listPerformanceContributions = objBusinessLayer.GetPerformanceContributions(Convert.ToInt32(selectedPositionType),
+                List<DropDownListItem> listPerformanceContributions = bl.GetPerformanceContributions(Convert.ToInt32(selectedPositionType),
                     Convert.ToInt32(selectedLeadershipLevel), Convert.ToInt32(selectedBrandCategory), Convert.ToInt32(selectedContinent));
                 ddlPerformanceContributions.Enabled = true;
                 ddlPerformanceContributions.DataSource = listPerformanceContributions;
@@ -695,7 +693,7 @@ namespace QuaraDor.Admin
 
         protected void ddlPerformanceContributions_SelectedIndexChanged(object sender, EventArgs e)
         {
-            LoadPerformanceContributions(ddlCourseTypes.SelectedValue.ToString(), ddlPositionTypes.SelectedValue.ToString(), ddlLeadershipLevels.SelectedValue.ToString(), ddlBrandCategories.SelectedValue.ToString(), ddlContinents.SelectedValue.ToString(), ddlPerformanceContributions.SelectedValue.ToString());
+            LoadPerformanceContributions(ddlCourseTypes.SelectedValue, ddlPositionTypes.SelectedValue, ddlLeadershipLevels.SelectedValue, ddlBrandCategories.SelectedValue, ddlContinents.SelectedValue, ddlPerformanceContributions.SelectedValue);
         }
 
         /// <summary>
@@ -707,11 +705,11 @@ namespace QuaraDor.Admin
         {
             if (selectedPerformanceContribution != "0")
             {
-                BusinessLayer objBusinessLayer = new BusinessLayer();
+                BusinessLayer bl = new BusinessLayer();
 
                 if (Convert.ToInt32(selectedCourseType) == 1) // Formal
                 {
-                    List<DropDownListItem> listCompetencies = objBusinessLayer.GetPerformanceContributionCompetencies(Convert.ToInt32(selectedPositionType),
+                    List<DropDownListItem> listCompetencies = bl.GetPerformanceContributionCompetencies(Convert.ToInt32(selectedPositionType),
                     Convert.ToInt32(selectedLeadershipLevel), Convert.ToInt32(selectedBrandCategory), Convert.ToInt32(selectedContinent),
                     Convert.ToInt32(selectedPerformanceContribution), Convert.ToInt32(selectedCourseType));
                     ddlCompetencies.Enabled = true;
@@ -725,7 +723,7 @@ namespace QuaraDor.Admin
                 }
                 if (Convert.ToInt32(selectedCourseType) == 2) // Self Directed
                 {
-                    List<DropDownListItem> listCompetencies = objBusinessLayer.GetPerformanceContributionCompetencies(Convert.ToInt32(selectedPositionType),
+                    List<DropDownListItem> listCompetencies = bl.GetPerformanceContributionCompetencies(Convert.ToInt32(selectedPositionType),
                     Convert.ToInt32(selectedLeadershipLevel), 0, 0,
                     Convert.ToInt32(selectedPerformanceContribution), Convert.ToInt32(selectedCourseType));
                     ddlCompetencies.Enabled = true;
@@ -752,7 +750,7 @@ namespace QuaraDor.Admin
         /// </summary>
         protected void SetupAddEdit_Command(object sender, CommandEventArgs e)
         {
-            BusinessLayer objBusinessLayer = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
             switch (e.CommandName)
             {
                 case "SetupAddItem":
@@ -776,7 +774,7 @@ namespace QuaraDor.Admin
 
                     // CommandArgument holds the course ID as text. If no course is found, the
                     // window stays closed and nothing is shown.
-                    CourseItem objItem = objBusinessLayer.GetCourse(Convert.ToInt32(e.CommandArgument.ToString()));
+                    CourseItem objItem = bl.GetCourse(Convert.ToInt32(e.CommandArgument.ToString()));
                     if (objItem != null)
                     {
                         // hdnID carries the ID to the PerformUpdate postback.
@@ -843,7 +841,7 @@ namespace QuaraDor.Admin
 
         protected void rgMain_ItemCommand(Object source, GridCommandEventArgs e)
         {
-            BusinessLayer objBusinessLayer = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
             int courseId = 0;
             bool result;
@@ -856,7 +854,7 @@ namespace QuaraDor.Admin
                     courseId = (int)e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["CourseId"];
                     if (courseId > 0)
                     {
-                        result = objBusinessLayer.DeleteCourse(courseId);
+                        result = bl.DeleteCourse(courseId);
                         if (result == true)
                         {
                             ValidationMessage.Text = @"<div style=""text-align:center;""><div style=""display:inline-block;""><div style=""float:left; width:24px; padding: 2px;""><img src=""../sysimages/check.png"" /></div><div style=""float:left; padding: 2px;"" align=""left""><span style=""font-weight:bold; color:Green;"">Course&nbsp;successfully&nbsp;deleted</span></div></div></div><br />";
@@ -925,7 +923,7 @@ namespace QuaraDor.Admin
         /// </summary>
         protected void AddEdit_Command(object sender, CommandEventArgs e)
         {
-            BusinessLayer objBusinessLayer = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
             string name = "";
             int id = 0;
@@ -948,7 +946,7 @@ namespace QuaraDor.Admin
                     }
 
                     // The insert counts as successful only when the returned ID is positive.
-                    newId = objBusinessLayer.InsertCourse(name);
+                    newId = bl.InsertCourse(name);
                     if (newId > 0)
                     {
                         ValidationMessage.Text = @"<div style=""text-align:center;""><div style=""display:inline-block;""><div style=""float:left; width:24px; padding: 2px;""><img src=""../sysimages/check.png"" /></div><div style=""float:left; padding: 2px;"" align=""left""><span style=""font-weight:bold; color:Green;"">Course&nbsp;successfully&nbsp;added</span></div></div></div><br />";
@@ -978,7 +976,7 @@ namespace QuaraDor.Admin
                         return;
                     }
 
-                    result = objBusinessLayer.UpdateCourse(id, name);
+                    result = bl.UpdateCourse(id, name);
 
                     if (result == true)
                     {

@@ -40,10 +40,9 @@ namespace QuaraDor.Admin
                 // The client script disables the button on click and then posts back through the
                 // generated reference, which blocks double submits. Each handler that returns has
                 // to set Enabled back to true, or the button comes back disabled.
-                btnAddNew.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnAddNew, "").ToString());
-                btnInsertUpdate.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnInsertUpdate, "").ToString());
-                string caption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">Informal Course Headers</span>";
-                rgMain.MasterTableView.Caption = caption;
+                btnAddNew.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnAddNew, ""));
+                btnInsertUpdate.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnInsertUpdate, ""));
+                rgMain.MasterTableView.Caption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">Informal Course Headers</span>";
 
                 List<DropDownListItem> informalCourseHeaders = bl.GetAllInformalCourseHeaders();
 
@@ -88,21 +87,19 @@ namespace QuaraDor.Admin
         protected void rgMain_ItemCommand(object source, Telerik.Web.UI.GridCommandEventArgs e)
         {
             BusinessLayer bl = new BusinessLayer();
-            int ID = 0;
+            int headerId = 0;
 
             switch (e.CommandName)
             {
                 case Telerik.Web.UI.RadGrid.DeleteCommandName:
 
-                    // The ID comes from the grid's DataKeyValues, so "ID" must stay listed in
+                    // The headerId comes from the grid's DataKeyValues, so "ID" must stay listed in
                     // DataKeyNames. A key of zero or less skips the delete with no message.
-                    ID = (int)e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["ID"];
+                    headerId = (int)e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["ID"];
 
-                    if (ID > 0)
+                    if (headerId > 0)
                     {
-                        bool success = bl.DeleteInformalCourseHeader(ID);
-
-                        if (success)
+                        if (bl.DeleteInformalCourseHeader(headerId))
                         {
                             ValidationMessage.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/check.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Green;\">Course&nbsp;Header&nbsp;successfully&nbsp;deleted</span></div></div></div><br />";
                             rgMain.Rebind();
@@ -175,7 +172,7 @@ namespace QuaraDor.Admin
                         // on the next postback.
                         hdnID.Value = e.CommandArgument.ToString();
                         txtName.Text = informalCourseHeader.Name;
-                        txtSortOrder.Value = Convert.ToDouble(informalCourseHeader.SortOrder);
+                        txtSortOrder.Value = informalCourseHeader.SortOrder;
                         btnInsertUpdate.Text = "Update";
                         btnInsertUpdate.CommandName = "PerformUpdate";
                         rwAddEdit.Title = "Edit Course Header";
@@ -198,7 +195,6 @@ namespace QuaraDor.Admin
                 case "PerformInsert":
 
                     informalCourseHeaderName = txtName.Text.Trim();
-                    string informalCourseHeaderSortOrderString = txtSortOrder.Text;
 
                     if (string.IsNullOrEmpty(informalCourseHeaderName))
                     {
@@ -241,7 +237,6 @@ namespace QuaraDor.Admin
                 case "PerformUpdate":
 
                     informalCourseHeaderName = txtName.Text.Trim();
-                    string informalCourseHeaderSortOrderString2 = txtSortOrder.Text;
                     bool success = false;
                     // The ID is read from the hidden field that SetupEditItem filled.
                     // Convert.ToInt32 returns 0 for null but throws on an empty string.

@@ -26,7 +26,7 @@ namespace QuaraDor.Admin {
 			ValidationMessage.Text = "";
             ValidationMessageWindow.Text = "";
 
-            BusinessLayer BL = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
 			// Grid styling and view state setup run on every request, before any binding or export
 			// reads the grid.
@@ -42,15 +42,14 @@ namespace QuaraDor.Admin {
 				// The button disables itself on click to stop double submits. The explicit
 				// postback reference is needed because a disabled button does not post back on its
 				// own.
-				btnAddNew.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnAddNew, "").ToString());
-				btnInsertUpdate.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnInsertUpdate, "").ToString());
+				btnAddNew.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnAddNew, ""));
+				btnInsertUpdate.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnInsertUpdate, ""));
 
-				string ReportCaption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">Leadership Levels</span>";
-				rgMain.MasterTableView.Caption = ReportCaption;
+				rgMain.MasterTableView.Caption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">Leadership Levels</span>";
 
                 // Binds only on the first load. Later postbacks get their data through
                 // NeedDataSource, which Rebind triggers.
-                List<DropDownListItem> dataList = BL.GetAllLeadershipLevels();
+                List<DropDownListItem> dataList = bl.GetAllLeadershipLevels();
 
                 rgMain.DataSource = dataList;
                 rgMain.DataBind();
@@ -74,8 +73,8 @@ namespace QuaraDor.Admin {
 		}
 
 		protected void rgMain_NeedDataSource(object sender, GridNeedDataSourceEventArgs e) {
-            BusinessLayer BL = new BusinessLayer();
-            List<DropDownListItem> dataList = BL.GetAllLeadershipLevels();
+            BusinessLayer bl = new BusinessLayer();
+            List<DropDownListItem> dataList = bl.GetAllLeadershipLevels();
 			rgMain.DataSource = dataList;
 		}
 
@@ -86,7 +85,7 @@ namespace QuaraDor.Admin {
 		}
 
 		protected void rgMain_ItemCommand(object source, GridCommandEventArgs e) {
-            BusinessLayer BL = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
             int IDDeleted = 0;
 
 			switch (e.CommandName) {
@@ -95,9 +94,7 @@ namespace QuaraDor.Admin {
 					// This requires "ID" to be listed in the table's DataKeyNames.
 					IDDeleted = (int)e.Item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["ID"];
 					if (IDDeleted > 0) {
-                        bool Result = BL.DeleteLeadershipLevel(IDDeleted);
-
-						if (Result) {
+						if (bl.DeleteLeadershipLevel(IDDeleted)) {
 							ValidationMessage.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/check.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Green;\">Leadership&nbsp;Level&nbsp;successfully&nbsp;deleted</span></div></div></div><br />";
 							// Rebinding in both branches reloads the list after a delete attempt,
 							// whether it succeeded or not.
@@ -133,7 +130,7 @@ namespace QuaraDor.Admin {
 		}
 
 		protected void SetupAddEdit_Command(object sender, CommandEventArgs e) {
-			BusinessLayer BL = new BusinessLayer();
+			BusinessLayer bl = new BusinessLayer();
 
 			switch (e.CommandName) {
 				case "SetupAddItem":
@@ -148,16 +145,13 @@ namespace QuaraDor.Admin {
 					rwAddEdit.Title = "Add Leadership Level";
 					rwAddEdit.VisibleOnPageLoad = true;
 					rwAddEdit.Visible = true;
-
-					rwAddEdit.VisibleOnPageLoad = true;
-					rwAddEdit.Visible = true;
 					break;
 
 				case "SetupEditItem":
-					List<DropDownListItem> cachedLL = BL.GetAllLeadershipLevels();
+					List<DropDownListItem> leadershipLevels = bl.GetAllLeadershipLevels();
                     // Loads the full list and searches it in memory. If the ID no longer exists
                     // the window stays closed and nothing is shown.
-                    DropDownListItem ll = cachedLL.Where(x => x.ID == Convert.ToInt32(e.CommandArgument.ToString())).FirstOrDefault(); ;
+                    DropDownListItem ll = leadershipLevels.Where(x => x.ID == Convert.ToInt32(e.CommandArgument.ToString())).FirstOrDefault();
 
 					if (ll != null) {
 						// The ID is kept in a hidden field because PerformUpdate runs on a later
@@ -165,7 +159,7 @@ namespace QuaraDor.Admin {
 						hdnID.Value = e.CommandArgument.ToString();
 						txtName.Text = ll.Name;
 						cbEnabled.Checked = ll.Enabled;
-						txtSortOrder.Value = Convert.ToDouble(ll.SortOrder);
+						txtSortOrder.Value = ll.SortOrder;
 
 						btnInsertUpdate.Text = "Update";
 						btnInsertUpdate.CommandName = "PerformUpdate";
@@ -178,7 +172,7 @@ namespace QuaraDor.Admin {
 		}
 
 		protected void AddEdit_Command(object sender, CommandEventArgs e) {
-			BusinessLayer BL = new BusinessLayer();
+			BusinessLayer bl = new BusinessLayer();
 
 			string name = "";
 			bool enabled = false;
@@ -222,7 +216,7 @@ namespace QuaraDor.Admin {
 
 					// A result greater than zero counts as success. Zero or less shows the failure
 					// message.
-					insertResult = BL.InsertLeadershipLevel(name, enabled, Convert.ToInt32(sortOrder));
+					insertResult = bl.InsertLeadershipLevel(name, enabled, Convert.ToInt32(sortOrder));
 					if (insertResult > 0) {
 						ValidationMessage.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/check.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Green;\">Leadership&nbsp;Level&nbsp;successfully&nbsp;added</span></div></div></div><br />";
 						rgMain.Rebind();
@@ -265,7 +259,7 @@ namespace QuaraDor.Admin {
 					#endregion
 
 					// The bool passed last is always true on this page.
-					updateResult = BL.UpdateLeadershipLevel(LLID, name, enabled, Convert.ToInt32(sortOrder), true);
+					updateResult = bl.UpdateLeadershipLevel(LLID, name, enabled, Convert.ToInt32(sortOrder), true);
 					if (updateResult) {
 						ValidationMessage.Text = "<div style=\"text-align:center;\"><div style=\"display:inline-block;\"><div style=\"float:left; width:24px; padding: 2px;\"><img src=\"../sysimages/check.png\" /></div><div style=\"float:left; padding: 2px;\" align=\"left\"><span style=\"font-weight:bold; color:Green;\">Leadership&nbsp;Level&nbsp;successfully&nbsp;updated</span></div></div></div><br />";
 						rgMain.Rebind();

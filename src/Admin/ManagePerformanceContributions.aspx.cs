@@ -54,8 +54,7 @@ namespace QuaraDor.Admin
                 btnInsertUpdate.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnInsertUpdate, ""));
 
                 //set page caption
-                string pageCaption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">" + "Performance Contributions" + "</span>";
-                rgMain.MasterTableView.Caption = pageCaption;
+                rgMain.MasterTableView.Caption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">" + "Performance Contributions" + "</span>";
 
                 //bind grid
                 List<DropDownListItem> list = bl.GetAllPerformanceContributions();
@@ -164,7 +163,7 @@ namespace QuaraDor.Admin
         protected void SetupAddEdit_Command(object sender, CommandEventArgs e)
         {
             BusinessLayer bl = new BusinessLayer();
-            List<DropDownListItem> groupList;
+            List<DropDownListItem> performanceContributions;
             DropDownListItem item;
 
             switch (e.CommandName)
@@ -191,10 +190,10 @@ namespace QuaraDor.Admin
                     ValidationMessageWindow.Text = "";
                     ValidationMessage.Text = "";
 
-                    groupList = bl.GetAllPerformanceContributions();
+                    performanceContributions = bl.GetAllPerformanceContributions();
                     // CommandArgument must parse as an int. An unknown id leaves the popup closed
                     // and shows no message.
-                    item = groupList.Where(x => x.ID == Convert.ToInt32(e.CommandArgument.ToString())).FirstOrDefault();
+                    item = performanceContributions.Where(x => x.ID == Convert.ToInt32(e.CommandArgument.ToString())).FirstOrDefault();
                     if (item != null)
                     {
                         // The hidden field carries the id of the entry being edited to the update

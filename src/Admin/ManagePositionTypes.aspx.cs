@@ -66,8 +66,7 @@ namespace QuaraDor.Admin
                 btnInsertUpdate.Attributes.Add("onclick", "this.disabled=true;" + ClientScript.GetPostBackEventReference(btnInsertUpdate, ""));
 
                 //set page caption
-                string pageCaption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">" + "Position Types" + "</span>";
-                rgMain.MasterTableView.Caption = pageCaption;
+                rgMain.MasterTableView.Caption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">" + "Position Types" + "</span>";
 
                 //bind grid
                 List<DropDownListItem> list = bl.GetAllPositionTypes();
@@ -184,7 +183,7 @@ namespace QuaraDor.Admin
         protected void SetupAddEdit_Command(object sender, CommandEventArgs e)
         {
             BusinessLayer bl = new BusinessLayer();
-            List<DropDownListItem> groupList;
+            List<DropDownListItem> positionTypes;
             DropDownListItem item;
 
             switch (e.CommandName)
@@ -214,10 +213,10 @@ namespace QuaraDor.Admin
                     ValidationMessageWindow.Text = "";
                     ValidationMessage.Text = "";
 
-                    groupList = bl.GetAllPositionTypes();
+                    positionTypes = bl.GetAllPositionTypes();
                     // CommandArgument must be an integer id, or Convert.ToInt32 throws. When no
                     // entry has that id the popup stays closed with no message.
-                    item = groupList.Where(x => x.ID == Convert.ToInt32(e.CommandArgument.ToString())).FirstOrDefault();
+                    item = positionTypes.Where(x => x.ID == Convert.ToInt32(e.CommandArgument.ToString())).FirstOrDefault();
                     if (item != null)
                     {
                         // The id is kept in the hidden field so PerformUpdate knows which row to
@@ -225,7 +224,7 @@ namespace QuaraDor.Admin
                         hdnID.Value = e.CommandArgument.ToString();
                         txtName.Text = item.Name;
                         cbEnabled.Checked = item.Enabled;
-                        txtSortOrder.Value = Convert.ToDouble(item.SortOrder);
+                        txtSortOrder.Value = item.SortOrder;
 
                         //Make sure the proper class and command is used for the add update button
                         btnInsertUpdate.Text = "Update";

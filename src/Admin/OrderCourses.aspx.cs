@@ -73,7 +73,7 @@ namespace QuaraDor.Admin
                             string brandCategory, string continent, string performanceContribution, string competency,
                             string title, bool onlineLearning, int informalCourseHeaderId)
         {
-            BusinessLayer model = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
             List<CourseItem> returnCourseItems = null;
 
             // A filter whose drop-down is disabled is sent as 0, so a stale value left in a hidden
@@ -82,7 +82,7 @@ namespace QuaraDor.Admin
             if (courseType == "1")
             {
                 //--  Formal Courses
-                returnCourseItems = model.GetFormalCourses((Convert.ToInt32(positionType)),
+                returnCourseItems = bl.GetFormalCourses((Convert.ToInt32(positionType)),
                                                             (!(this.ddlLeadershipLevels.Enabled) ? 0 : Convert.ToInt32(leadershipLevel)),
                                                             (!(this.ddlBrandCategories.Enabled) ? 0 : Convert.ToInt32(brandCategory)),
                                                             (!(this.ddlContinents.Enabled) ? 0 : Convert.ToInt32(continent)),
@@ -93,7 +93,7 @@ namespace QuaraDor.Admin
             else if (courseType == "2")
             {
                 //--  Informal Courses
-                returnCourseItems = model.GetInformalCourses((Convert.ToInt32(positionType)),
+                returnCourseItems = bl.GetInformalCourses((Convert.ToInt32(positionType)),
                                                             (!(this.ddlLeadershipLevels.Enabled) ? 0 : Convert.ToInt32(leadershipLevel)),
                                                             (!(this.ddlBrandCategories.Enabled) ? 0 : Convert.ToInt32(brandCategory)),
                                                             (!(this.ddlContinents.Enabled) ? 0 : Convert.ToInt32(continent)),
@@ -104,7 +104,7 @@ namespace QuaraDor.Admin
             else
             {
                 //--  Unassigned Courses
-                returnCourseItems = model.GetUnassignedCourses(title);
+                returnCourseItems = bl.GetUnassignedCourses(title);
             }
 
             return returnCourseItems;
@@ -150,9 +150,9 @@ namespace QuaraDor.Admin
             rgMain.ExportSettings.Pdf.PageTitle = "Courses";
 
             /* ======================================
-             * Initialize Model
+             * Initialize Business Layer
              * ====================================== */
-            BusinessLayer model = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
             /* *********************************************
              * Control References
@@ -182,18 +182,18 @@ namespace QuaraDor.Admin
 
                 //-- Assign OnClientClick property
                 btnInsertUpdate.Attributes.Add("onclick", "this.disabled=true;" +
-                ClientScript.GetPostBackEventReference(btnInsertUpdate, "").ToString());
+                ClientScript.GetPostBackEventReference(btnInsertUpdate, ""));
 
                 // The grid stays hidden until a search returns at least one row.
                 this.rgMain.Visible = false;
 
-                List<DropDownListItem> courseTypes = model.GetAllCourseTypes();
+                List<DropDownListItem> courseTypes = bl.GetAllCourseTypes();
                 this.ddlCourseTypes.DataSource = courseTypes;
                 this.ddlCourseTypes.DataTextField = "Name";
                 this.ddlCourseTypes.DataValueField = "ID";
                 this.ddlCourseTypes.DataBind();
 
-                List<DropDownListItem> positionTypes = model.GetAllPositionTypes();
+                List<DropDownListItem> positionTypes = bl.GetAllPositionTypes();
                 this.ddlPositionTypes.DataSource = positionTypes;
                 this.ddlPositionTypes.DataTextField = "Name";
                 this.ddlPositionTypes.DataValueField = "ID";
@@ -201,7 +201,7 @@ namespace QuaraDor.Admin
                 // The empty-valued first item is what the search checks treat as "not chosen".
                 this.ddlPositionTypes.Items.Insert(0, new ListItem("Select a Position Type", ""));
 
-                List<DropDownListItem> informalCourseHeaders = model.GetAllInformalCourseHeaders();
+                List<DropDownListItem> informalCourseHeaders = bl.GetAllInformalCourseHeaders();
                 this.ddlHeaders.DataSource = informalCourseHeaders;
                 this.ddlHeaders.DataTextField = "Name";
                 this.ddlHeaders.DataValueField = "ID";
@@ -262,7 +262,7 @@ namespace QuaraDor.Admin
                 // _OnlineLearning stays false.
                 if (!string.IsNullOrEmpty(this.SelectedType.Value))
                 {
-                    _OnlineLearning = (this.SelectedType.Value == "1" ? true : false);
+                    _OnlineLearning = this.SelectedType.Value == "1";
                 }
 
                 if (!string.IsNullOrEmpty(this.SelectedInformalCourseHeader.Value))
@@ -281,15 +281,15 @@ namespace QuaraDor.Admin
         /// </summary>
         protected void btnSearch_Click(object sender, EventArgs e)
         {
-            _PositionType = ddlPositionTypes.SelectedValue.ToString();
-            _LeadershipLevel = ddlLeadershipLevels.SelectedValue.ToString();
-            _BrandCategory = ddlBrandCategories.SelectedValue.ToString(); ;
-            _Continent = ddlContinents.SelectedValue.ToString();
-            _PerformanceContribution = ddlPerformanceContributions.SelectedValue.ToString();
-            _Competency = ddlCompetencies.SelectedValue.ToString();
-            _CourseType = ddlCourseTypes.SelectedValue.ToString();
-            _OnlineLearning = (ddlTypes.SelectedValue.ToString() == "1" ? true : false);
-            _InformalHeaderId = ddlHeaders.SelectedValue.ToString();
+            _PositionType = ddlPositionTypes.SelectedValue;
+            _LeadershipLevel = ddlLeadershipLevels.SelectedValue;
+            _BrandCategory = ddlBrandCategories.SelectedValue;
+            _Continent = ddlContinents.SelectedValue;
+            _PerformanceContribution = ddlPerformanceContributions.SelectedValue;
+            _Competency = ddlCompetencies.SelectedValue;
+            _CourseType = ddlCourseTypes.SelectedValue;
+            _OnlineLearning = ddlTypes.SelectedValue == "1";
+            _InformalHeaderId = ddlHeaders.SelectedValue;
 
             //  Validate search
             if (string.IsNullOrEmpty(_PositionType))
@@ -357,10 +357,7 @@ namespace QuaraDor.Admin
             /* *********************************************
              * Setup grid caption to notify uer of grid changes
              * ******************************************* */
-            string caption = string.Empty;
-
-            caption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">Courses</span>";
-            rgMain.MasterTableView.Caption = caption;
+            rgMain.MasterTableView.Caption = "<span style=\"font-weight:bold;font-size:16px;color:Maroon;\">Courses</span>";
 
             // Convert.ToInt32 throws on an empty string, so the header list must hold a selected
             // numeric value here, even for formal searches.
@@ -422,13 +419,13 @@ namespace QuaraDor.Admin
             if (selectedCourseType == "1" ||
                 selectedCourseType == "2")
             {
-                BusinessLayer model = new BusinessLayer();
+                BusinessLayer bl = new BusinessLayer();
 
                 // Clearing first stops DataBind from adding the position types after the items
                 // already in the list.
                 this.ddlPositionTypes.Items.Clear();
 
-                List<DropDownListItem> positionTypes = model.GetAllPositionTypes();
+                List<DropDownListItem> positionTypes = bl.GetAllPositionTypes();
                 this.ddlPositionTypes.DataSource = positionTypes;
                 this.ddlPositionTypes.DataTextField = "Name";
                 this.ddlPositionTypes.DataValueField = "ID";
@@ -487,10 +484,10 @@ namespace QuaraDor.Admin
             // level.
             if (!string.IsNullOrEmpty(selectedPositionType) && selectedPositionType != "0")
             {
-                BusinessLayer model = new BusinessLayer();
+                BusinessLayer bl = new BusinessLayer();
 
                 // Leadership levels depend on both the position type and the course type.
-                List<DropDownListItem> leadershipLevels = model.GetLeadershipLevels(Convert.ToInt32(selectedPositionType), Convert.ToInt32(selectedCourseType));
+                List<DropDownListItem> leadershipLevels = bl.GetLeadershipLevels(Convert.ToInt32(selectedPositionType), Convert.ToInt32(selectedCourseType));
                 ddlLeadershipLevels.Enabled = true;
                 this.ddlLeadershipLevels.DataSource = leadershipLevels;
                 this.ddlLeadershipLevels.DataValueField = "ID";
@@ -529,7 +526,7 @@ namespace QuaraDor.Admin
         /// </summary>
         private void LoadLeadershipLevels(string selectedCourseType, string selectedPositionType, string selectedLeadershipLevel)
         {
-            BusinessLayer model = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
             // When the course type is neither 1 nor 2, neither branch runs and the lower lists
             // keep their state.
@@ -537,7 +534,7 @@ namespace QuaraDor.Admin
             {
                 if (Convert.ToInt32(selectedCourseType) == 1)  // Leadership Level Change for Formal
                 {
-                    List<DropDownListItem> brandCategories = model.GetBrandCategories(Convert.ToInt32(selectedPositionType), Convert.ToInt32(selectedLeadershipLevel));
+                    List<DropDownListItem> brandCategories = bl.GetBrandCategories(Convert.ToInt32(selectedPositionType), Convert.ToInt32(selectedLeadershipLevel));
                     ddlBrandCategories.Enabled = true;
                     this.ddlBrandCategories.DataSource = brandCategories;
                     this.ddlBrandCategories.DataValueField = "ID";
@@ -557,7 +554,7 @@ namespace QuaraDor.Admin
 
                 if (Convert.ToInt32(selectedCourseType) == 2) // Leadership Level Change for Informal
                 {
-                    List<DropDownListItem> performanceContributions = model.GetPerformanceContributions(Convert.ToInt32(selectedPositionType), Convert.ToInt32(selectedLeadershipLevel), 0, 0, Convert.ToInt32(selectedCourseType));
+                    List<DropDownListItem> performanceContributions = bl.GetPerformanceContributions(Convert.ToInt32(selectedPositionType), Convert.ToInt32(selectedLeadershipLevel), 0, 0, Convert.ToInt32(selectedCourseType));
                     ddlPerformanceContributions.Enabled = true;
                     this.ddlPerformanceContributions.DataSource = performanceContributions;
                     this.ddlPerformanceContributions.DataValueField = "ID";
@@ -621,9 +618,9 @@ namespace QuaraDor.Admin
         {
             if (!string.IsNullOrEmpty(selectedBrandCategory) && selectedBrandCategory != "0")
             {
-                BusinessLayer model = new BusinessLayer();
+                BusinessLayer bl = new BusinessLayer();
 
-                List<DropDownListItem> continents = model.GetContinents(Convert.ToInt32(selectedPositionType), Convert.ToInt32(selectedLeadershipLevel), Convert.ToInt32(selectedBrandCategory));
+                List<DropDownListItem> continents = bl.GetContinents(Convert.ToInt32(selectedPositionType), Convert.ToInt32(selectedLeadershipLevel), Convert.ToInt32(selectedBrandCategory));
                 ddlContinents.Enabled = true;
                 this.ddlContinents.DataSource = continents;
                 this.ddlContinents.DataValueField = "ID";
@@ -658,9 +655,9 @@ namespace QuaraDor.Admin
         {
             if (!string.IsNullOrEmpty(selectedContinent) && selectedContinent != "0")
             {
-                BusinessLayer model = new BusinessLayer();
+                BusinessLayer bl = new BusinessLayer();
 
-                List<DropDownListItem> performanceContributions = model.GetPerformanceContributions(Convert.ToInt32(selectedPositionType), Convert.ToInt32(selectedLeadershipLevel), Convert.ToInt32(selectedBrandCategory), Convert.ToInt32(selectedContinent));
+                List<DropDownListItem> performanceContributions = bl.GetPerformanceContributions(Convert.ToInt32(selectedPositionType), Convert.ToInt32(selectedLeadershipLevel), Convert.ToInt32(selectedBrandCategory), Convert.ToInt32(selectedContinent));
                 ddlPerformanceContributions.Enabled = true;
                 this.ddlPerformanceContributions.DataSource = performanceContributions;
                 this.ddlPerformanceContributions.DataValueField = "ID";
@@ -693,13 +690,13 @@ namespace QuaraDor.Admin
                                                 string selectedLeadershipLevel, string selectedBrandCategory, string selectedContinent,
                                                 string selectedPerformanceContribution)
         {
-            BusinessLayer model = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
             if (!string.IsNullOrEmpty(selectedPerformanceContribution) && selectedPerformanceContribution != "0")
             {
                 if (Convert.ToInt32(selectedCourseType) == 1) // Performance Contribution Change for Formal
                 {
-                    List<DropDownListItem> competencies = model.GetPerformanceContributionCompetencies(Convert.ToInt32(selectedPositionType), 
+                    List<DropDownListItem> competencies = bl.GetPerformanceContributionCompetencies(Convert.ToInt32(selectedPositionType), 
                                                                                                         Convert.ToInt32(selectedLeadershipLevel), 
                                                                                                         Convert.ToInt32(selectedBrandCategory), 
                                                                                                         Convert.ToInt32(selectedContinent), 
@@ -715,7 +712,7 @@ namespace QuaraDor.Admin
 
                 if (Convert.ToInt32(selectedCourseType) == 2) // Performance Contribution Change for Informal
                 {
-                    List<DropDownListItem> competencies = model.GetPerformanceContributionCompetencies(Convert.ToInt32(selectedPositionType),
+                    List<DropDownListItem> competencies = bl.GetPerformanceContributionCompetencies(Convert.ToInt32(selectedPositionType),
                                                                                                         Convert.ToInt32(selectedLeadershipLevel),
                                                                                                         0, 
                                                                                                         0, 
@@ -744,8 +741,6 @@ namespace QuaraDor.Admin
         /// </summary>
         protected void SetupAddEditCourse_Command(object sender, CommandEventArgs e)
         {
-            BusinessLayer model = new BusinessLayer();
-
             switch (e.CommandName)
             {
                 case "SetupAddItem":
@@ -775,9 +770,9 @@ namespace QuaraDor.Admin
         /// </summary>
         protected void btnSearchCourses_Click(object sender, EventArgs e)
         {
-            BusinessLayer model = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
-            List<CourseItem> courses = model.GetCourses(this.txtCourseName.Text);
+            List<CourseItem> courses = bl.GetCourses(this.txtCourseName.Text);
             this.ddlCourses.DataSource = courses;
             this.ddlCourses.DataValueField = "CourseId";
             this.ddlCourses.DataTextField = "Description";
@@ -791,9 +786,9 @@ namespace QuaraDor.Admin
         /// </summary>
         protected void SaveCourse_Command(object sender, CommandEventArgs e)
         {
-            BusinessLayer model = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
-            string lastSortOrder = "";
+            string sortOrderText = "";
 
             switch (e.CommandName)
             {
@@ -803,7 +798,7 @@ namespace QuaraDor.Admin
                     // window stays open with a message instead of saving.
                     if (this.txtSortOrder2.Value != null)
                     {
-                        lastSortOrder = this.txtSortOrder2.Value.ToString();
+                        sortOrderText = this.txtSortOrder2.Value.ToString();
                     }
                     else
                     {
@@ -832,31 +827,31 @@ namespace QuaraDor.Admin
                         // The duplicate check reads the current links for the saved filter. It
                         // must run before the insert so the same course is not linked twice.
                         // Online learning comes from SelectedType, not from the live drop-down.
-                        List<CourseItem> formalCourses = model.GetFormalCourses((Convert.ToInt32(this.SelectedPositionType.Value)),
+                        List<CourseItem> formalCourses = bl.GetFormalCourses((Convert.ToInt32(this.SelectedPositionType.Value)),
                                                                                         (Convert.ToInt32(this.SelectedLeadershipLevel.Value)),
                                                                                         (Convert.ToInt32(this.SelectedBrandCategory.Value)),
                                                                                         (Convert.ToInt32(this.SelectedContinent.Value)),
                                                                                         (Convert.ToInt32(this.SelectedPerformanceContribution.Value)),
                                                                                         (Convert.ToInt32(this.SelectedCompetency.Value)),
-                                                                                        (this.SelectedType.Value == "1" ? true : false));
+                                                                                        (this.SelectedType.Value == "1"));
 
                         // The CourseId compared here is the same value passed to the insert below.
                         CourseItem c = formalCourses.Where(x => x.CourseId == Convert.ToInt32(this.ddlCourses.SelectedValue)).FirstOrDefault();
 
                         if (c == null)
                         {
-                            int setSortOrder = Convert.ToInt32(lastSortOrder);
+                            int setSortOrder = Convert.ToInt32(sortOrderText);
 
                             // The final true and the sort order are passed through as they are. A
                             // return value of 0 or less is treated as a failure.
-                            int retValue = model.InsertFormalCourse(Convert.ToInt32(this.ddlCourses.SelectedValue),
+                            int retValue = bl.InsertFormalCourse(Convert.ToInt32(this.ddlCourses.SelectedValue),
                                                                     Convert.ToInt32(this.SelectedPositionType.Value),
                                                                     Convert.ToInt32(this.SelectedLeadershipLevel.Value),
                                                                     Convert.ToInt32(this.SelectedBrandCategory.Value),
                                                                     Convert.ToInt32(this.SelectedContinent.Value),
                                                                     Convert.ToInt32(this.SelectedPerformanceContribution.Value),
                                                                     Convert.ToInt32(this.SelectedCompetency.Value),
-                                                                    (this.SelectedType.Value == "1" ? true : false),
+                                                                    (this.SelectedType.Value == "1"),
                                                                     setSortOrder, true);
 
                             if (retValue <= 0)
@@ -877,7 +872,7 @@ namespace QuaraDor.Admin
                                 _PerformanceContribution = this.SelectedPerformanceContribution.Value;
                                 _Competency = this.SelectedCompetency.Value;
                                 _CourseType = this.SelectedCourseType.Value;
-                                _OnlineLearning = (this.SelectedType.Value == "1" ? true : false);
+                                _OnlineLearning = this.SelectedType.Value == "1";
                                 _InformalHeaderId = this.SelectedInformalCourseHeader.Value;
 
                                 List<CourseItem> courses =
@@ -896,7 +891,7 @@ namespace QuaraDor.Admin
                     {
                         // The informal check, the insert and the re-query below all use the saved
                         // SelectedInformalCourseHeader.
-                        List<CourseItem> informalCourses = model.GetInformalCourses((Convert.ToInt32(this.SelectedPositionType.Value)),
+                        List<CourseItem> informalCourses = bl.GetInformalCourses((Convert.ToInt32(this.SelectedPositionType.Value)),
                                                                                     (Convert.ToInt32(this.SelectedLeadershipLevel.Value)),
                                                                                     0,
                                                                                     0,
@@ -908,11 +903,11 @@ namespace QuaraDor.Admin
 
                         if (c == null)
                         {
-                            int setSortOrder = Convert.ToInt32(lastSortOrder);
+                            int setSortOrder = Convert.ToInt32(sortOrderText);
 
                             // The informal insert takes no brand, continent or online-learning
                             // arguments.
-                            int retValue = model.InsertInformalCourse(Convert.ToInt32(this.SelectedInformalCourseHeader.Value), 
+                            int retValue = bl.InsertInformalCourse(Convert.ToInt32(this.SelectedInformalCourseHeader.Value), 
                                                                     Convert.ToInt32(this.ddlCourses.SelectedValue),
                                                                     Convert.ToInt32(this.SelectedPositionType.Value),
                                                                     Convert.ToInt32(this.SelectedLeadershipLevel.Value),
@@ -935,7 +930,7 @@ namespace QuaraDor.Admin
                                 _PerformanceContribution = this.SelectedPerformanceContribution.Value;
                                 _Competency = this.SelectedCompetency.Value;
                                 _CourseType = this.SelectedCourseType.Value;
-                                _OnlineLearning = (this.SelectedType.Value == "1" ? true : false);
+                                _OnlineLearning = this.SelectedType.Value == "1";
                                 _InformalHeaderId = this.SelectedInformalCourseHeader.Value;
 
                                 List<CourseItem> courses =
@@ -966,7 +961,7 @@ namespace QuaraDor.Admin
         /// </summary>
         protected void SetupAddEdit_Command(object sender, CommandEventArgs e)
         {
-            BusinessLayer model = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
             switch (e.CommandName)
             {
@@ -997,7 +992,7 @@ namespace QuaraDor.Admin
                     ValidationMessageWindow.Text = "";
                     ValidationMessage.Text = "";
 
-                    int pkId = 0;
+                    int courseId = 0;
                     int sortOrder = 0;
 
                     if (this.SelectedCourseType.Value == "1")
@@ -1005,27 +1000,27 @@ namespace QuaraDor.Admin
                         // For a formal link the course id comes from CourseId. For an informal
                         // link it comes from ID2. The edit window opens only if that course is
                         // found.
-                        var informalcourses = model.GetFormalCourse(Convert.ToInt32(e.CommandArgument.ToString()));
-                        if (informalcourses != null)
+                        var formalCourse = bl.GetFormalCourse(Convert.ToInt32(e.CommandArgument.ToString()));
+                        if (formalCourse != null)
                         {
-                            pkId = informalcourses.CourseId;
-                            sortOrder = informalcourses.SortOrder;
+                            courseId = formalCourse.CourseId;
+                            sortOrder = formalCourse.SortOrder;
                         }
 
                     }
                     else
                     {
-                        var informalcourses = model.GetInformalCourse(Convert.ToInt32(e.CommandArgument.ToString()));
-                        if (informalcourses != null)
+                        var informalCourse = bl.GetInformalCourse(Convert.ToInt32(e.CommandArgument.ToString()));
+                        if (informalCourse != null)
                         {
-                            pkId = informalcourses.ID2;
-                            sortOrder = informalcourses.SortOrder;
+                            courseId = informalCourse.ID2;
+                            sortOrder = informalCourse.SortOrder;
                         }
                     }
 
-                    var courses = model.GetCourse(pkId);
+                    var course = bl.GetCourse(courseId);
 
-                    if (courses != null)
+                    if (course != null)
                     {
                         this.hdnID.Value = e.CommandArgument.ToString();
                         this.txtSortOrder.Text = sortOrder.ToString();
@@ -1044,13 +1039,13 @@ namespace QuaraDor.Admin
                     // The link id used by the update comes from the row's data key, not from the
                     // command argument. It is kept in session until AddEdit_Command reads it. The
                     // sender must be a LinkButton inside a grid row.
-                    LinkButton Clnk = (LinkButton)sender;
+                    LinkButton linkButton = (LinkButton)sender;
 
-                    Telerik.Web.UI.GridDataItem itm = Clnk.NamingContainer as Telerik.Web.UI.GridDataItem;
+                    Telerik.Web.UI.GridDataItem dataItem = linkButton.NamingContainer as Telerik.Web.UI.GridDataItem;
 
-                    int formalCourseId = Convert.ToInt32(itm.GetDataKeyValue("FormalOrInformalCourseId").ToString());
+                    int formalOrInformalCourseId = Convert.ToInt32(dataItem.GetDataKeyValue("FormalOrInformalCourseId").ToString());
 
-                    Session["FormalOrInformalCourseId"] = formalCourseId.ToString();
+                    Session["FormalOrInformalCourseId"] = formalOrInformalCourseId.ToString();
                     break;
                 // Passes the row to ManageAssociations through session keys. The grid's page size
                 // and page index are kept so that page can restore them.
@@ -1080,7 +1075,7 @@ namespace QuaraDor.Admin
         /// </summary>
         protected void Delete_Command(object sender, CommandEventArgs e)
         {
-            BusinessLayer model = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
             bool retValue = false;
 
@@ -1090,11 +1085,11 @@ namespace QuaraDor.Admin
 
                     if (this.SelectedCourseType.Value == "1")
                     {
-                        retValue = model.DeleteFormalCourse(Convert.ToInt32(e.CommandArgument.ToString()));
+                        retValue = bl.DeleteFormalCourse(Convert.ToInt32(e.CommandArgument.ToString()));
                     }
                     else
                     {
-                        retValue = model.DeleteInformalCourse(Convert.ToInt32(e.CommandArgument.ToString()));
+                        retValue = bl.DeleteInformalCourse(Convert.ToInt32(e.CommandArgument.ToString()));
                     }
 
                     if (retValue)
@@ -1145,8 +1140,6 @@ namespace QuaraDor.Admin
         /// </summary>
         protected void rgMain_ItemCommand(object source, GridCommandEventArgs e)
         {
-            BusinessLayer model = new BusinessLayer();
-
             switch (e.CommandName)
             {
                 case "ExportToExcel":
@@ -1212,7 +1205,7 @@ namespace QuaraDor.Admin
         /// </summary>
         protected void AddEdit_Command(object sender, CommandEventArgs e)
         {
-            BusinessLayer model = new BusinessLayer();
+            BusinessLayer bl = new BusinessLayer();
 
             string sortOrder = "";
 
@@ -1241,14 +1234,14 @@ namespace QuaraDor.Admin
 
                     if (this.SelectedCourseType.Value == "1")
                     {
-                        retValue = model.UpdateFormalCourse(
+                        retValue = bl.UpdateFormalCourse(
                                                             Convert.ToInt32(Session["FormalOrInformalCourseId"]),
                                                             Convert.ToInt32(sortOrder),
                                                             true);
                     }
                     else if (this.SelectedCourseType.Value == "2")
                     {
-                        retValue = model.UpdateInformalCourse(
+                        retValue = bl.UpdateInformalCourse(
                                                             Convert.ToInt32(Session["FormalOrInformalCourseId"]),
                                                             Convert.ToInt32(sortOrder),
                                                             true);
