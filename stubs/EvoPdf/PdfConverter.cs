@@ -148,11 +148,11 @@ namespace EvoPdf.HtmlToPdf
             objects.Add("<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>");
             foreach (string content in pages)
             {
-                int pageNumber = objects.Count + 1;
-                kids.Append(pageNumber).Append(" 0 R ");
+                int pageObject = objects.Count + 1;
+                kids.Append(pageObject).Append(" 0 R ");
                 objects.Add(string.Format(CultureInfo.InvariantCulture,
                     "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 {0} {1}] /Resources << /Font << /F1 3 0 R >> >> /Contents {2} 0 R >>",
-                    width, height, pageNumber + 1));
+                    width, height, pageObject + 1));
                 objects.Add("<< /Length " + latin1.GetByteCount(content) + " >>\nstream\n" + content + "endstream");
             }
             objects[1] = "<< /Type /Pages /Kids [" + kids.ToString().Trim() + "] /Count " + pages.Count + " >>";

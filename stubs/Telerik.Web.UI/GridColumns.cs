@@ -218,8 +218,6 @@ namespace Telerik.Web.UI
     /// <summary>The expand/collapse column a table view gets when it has detail tables.</summary>
     public class GridExpandColumn : GridColumn
     {
-        internal const string CommandName = "ExpandCollapse";
-
         public GridExpandColumn()
         {
             UniqueName = "ExpandColumn";
@@ -229,7 +227,7 @@ namespace Telerik.Web.UI
 
         internal override void InitializeCell(TableCell cell, int columnIndex)
         {
-            cell.Controls.Add(new LinkButton { ID = "exp", Text = "+", CommandName = CommandName, CausesValidation = false });
+            cell.Controls.Add(new LinkButton { ID = "exp", Text = "+", CommandName = RadGrid.ExpandCollapseCommandName, CausesValidation = false });
         }
     }
 

@@ -101,9 +101,9 @@ namespace Telerik.Charting
 
     public class ChartItemDataBoundEventArgs : EventArgs
     {
-        public ChartItemDataBoundEventArgs(ChartSeries Series, ChartSeriesItem seriesItem, object dataItem)
+        public ChartItemDataBoundEventArgs(ChartSeries series, ChartSeriesItem seriesItem, object dataItem)
         {
-            ChartSeries = Series;
+            ChartSeries = series;
             SeriesItem = seriesItem;
             DataItem = dataItem;
         }
@@ -189,7 +189,6 @@ namespace Telerik.Web.UI
         {
             base.OnDataBinding(e);
             List<object> rows = DataSourceHelper.ToList(DataSource);
-            ArrayList table = new ArrayList();
             string[][] cells = rows.Select(r => new string[1 + 2 * Series.Count]).ToArray();
             for (int r = 0; r < rows.Count; r++)
             {
@@ -218,10 +217,9 @@ namespace Telerik.Web.UI
                     cells[r][2 + 2 * s] = (max <= 0 ? 0 : 100 * values[r] / max).ToString("0", CultureInfo.InvariantCulture);
                 }
             }
-            table.AddRange(cells);
             ViewState["_title"] = ChartTitle.TextBlock.Text;
             ViewState["_series"] = Series.Select(x => x.Name).ToArray();
-            ViewState["_rows"] = table;
+            ViewState["_rows"] = new ArrayList(cells);
         }
 
         private string LabelsColumn
@@ -243,10 +241,10 @@ namespace Telerik.Web.UI
             return value == null || value is DBNull ? 0 : Convert.ToDouble(value, CultureInfo.CurrentCulture);
         }
 
-        private string Shorten(string Label)
+        private string Shorten(string label)
         {
             int max = Legend.Appearance.ItemTextAppearance.MaxLength;
-            return max > 0 && Label.Length > max ? Label.Substring(0, max) + "..." : Label;
+            return max > 0 && label.Length > max ? label.Substring(0, max) + "..." : label;
         }
 
         protected override void RenderContents(HtmlTextWriter writer)
